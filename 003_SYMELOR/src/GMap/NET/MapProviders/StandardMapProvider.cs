@@ -1,0 +1,104 @@
+using GMap.NET.MapProviders;
+using System;
+
+namespace GMap.NET.MapProviders
+{
+    /// <summary>
+    /// StandardMapProvider provider
+    /// </summary>
+    public class StandardMapProvider : OpenStreetMapProviderBase
+    {
+        /// <summary>
+        /// Returns a new instance of <see cref="StandardMapProvider"/> that can be customized through properties.
+        /// </summary>
+        public static readonly StandardMapProvider Instance;
+
+        private GMapProvider[] overlays;
+
+        private readonly Guid id = Guid.NewGuid();
+
+        private StandardMapProvider()
+        {
+            TimeoutMs = SYMELOR.Desktop.Options.MAPTILE_TIMEOUT * 2;
+            MaxZoom = 19;
+
+            RefererUrl = "https://maps.gsi.go.jp/development/ichiran.html";
+            Copyright = string.Format("{0}（電子国土基本図）", "国土地理院");
+        }
+
+        static StandardMapProvider()
+        {
+            Instance = new StandardMapProvider();
+        }
+
+        static readonly string UrlFormat = "https://cyberjapandata.gsi.go.jp/xyz/std/{1}/{2}/{3}.png";
+
+        /// <summary>
+        /// GMapProvider Id
+        /// </summary>
+        public override System.Guid Id
+        {
+            get
+            {
+                return id;
+            }
+        }
+
+        /// <summary>
+        /// GMapProvider Overlays
+        /// </summary>
+        public override GMapProvider[] Overlays
+        {
+            get
+            {
+                if (overlays == null)
+                {
+                    overlays = new GMapProvider[] { this };
+                }
+                return overlays;
+            }
+        }
+
+        /// <summary>
+        /// GetTileImage
+        /// </summary>
+        /// <param name="pos">GPoint</param>
+        /// <param name="zoom">Zoom</param>
+        /// <returns>PureImage</returns>
+        public override PureImage GetTileImage(GPoint pos, int zoom)
+        {
+            string url = MakeTileImageUrl(pos, zoom, string.Empty);
+            PureImage result = null;
+
+            try
+            {
+                result = this.GetTileImageUsingHttp(url);
+            }
+            catch (Exception)
+            {
+                result = (PureImage)null;
+
+                for (int index = 0; index < 10; ++index)
+                {
+                    try
+                    {
+                        result = this.GetTileImageUsingHttp(url);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    if (result != null)
+                        break;
+                }
+
+                return result;
+            }
+            return result;
+        }
+
+        string MakeTileImageUrl(GPoint pos, int zoom, string language)
+        {
+            return string.Format(UrlFormat, " ", zoom, pos.X, pos.Y);
+        }
+    }
+}
