@@ -1,0 +1,37 @@
+// A stand-in for Microsoft.Office.Interop.Excel, written from its callers: Excel is a host program that is not here, so Application cannot start.
+using System.Runtime.InteropServices;
+
+namespace Microsoft.Office.Interop.Excel
+{
+    /// <summary>
+    /// Excel itself. Creating it fails as it does where no Excel COM server is registered, so the
+    /// callers' own fallbacks run.
+    /// </summary>
+    public class Application
+    {
+        public Application()
+        {
+            throw new COMException("Retrieving the COM class factory for Excel.Application failed: class not registered (0x80040154).", unchecked((int)0x80040154));
+        }
+
+        public bool Visible { get; set; }
+        public bool DisplayAlerts { get; set; }
+        public Workbooks Workbooks { get; }
+        public void Quit() { }
+    }
+
+    public interface Workbooks
+    {
+        Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password,
+            object WriteResPassword, object IgnoreReadOnlyRecommended, object Origin, object Delimiter,
+            object Editable, object Notify, object Converter, object AddToMru, object Local, object CorruptLoad);
+    }
+
+    public interface _Workbook
+    {
+        void Save();
+        void Close(object SaveChanges, object Filename, object RouteWorkbook);
+    }
+
+    public interface Workbook : _Workbook { }
+}
