@@ -30,8 +30,46 @@ namespace Microsoft.Office.Interop.Excel
     public interface _Workbook
     {
         void Save();
+        void SaveAs(object Filename, object FileFormat, object Password, object WriteResPassword,
+            object ReadOnlyRecommended, object CreateBackup, XlSaveAsAccessMode AccessMode);
         void Close(object SaveChanges, object Filename, object RouteWorkbook);
     }
 
-    public interface Workbook : _Workbook { }
+    public interface Workbook : _Workbook
+    {
+        Sheets Sheets { get; }
+        bool CheckCompatibility { get; set; }
+    }
+
+    public interface Sheets : System.Collections.IEnumerable
+    {
+        object this[object Index] { get; }
+        int Count { get; }
+    }
+
+    public interface _Worksheet
+    {
+        string Name { get; }
+        ChartObject ChartObjects(object Index);
+        void Paste(object Destination);
+        void Delete();
+    }
+
+    public interface ChartObject
+    {
+        Chart Chart { get; }
+        Range TopLeftCell { get; }
+        void Delete();
+    }
+
+    public interface Chart
+    {
+        void CopyPicture(XlPictureAppearance Appearance, XlCopyPictureFormat Format, XlPictureAppearance Size);
+    }
+
+    public interface Range { }
+
+    public enum XlPictureAppearance { xlScreen = 1, xlPrinter = 2 }
+    public enum XlCopyPictureFormat { xlPicture = -4147 }
+    public enum XlSaveAsAccessMode { xlNoChange = 1 }
 }

@@ -118,7 +118,7 @@ public partial class WxSingleForm : Form
                 {
                     // The body is decrypted before parsing. Any failure in the request, decryption
                     // or parsing returns false before the combo boxes are filled.
-                    string fetched = KeyProviderDLL.KeyProviderDLL.easyDecrypt(sr.ReadToEnd());
+                    string fetched = global::KeyProviderDLL.KeyProviderDLL.easyDecrypt(sr.ReadToEnd());
                     llStrFertDB = new List<List<string>>();
                     // "N/A" takes index 0, so selecting index 0 below means no fertilizer.
                     lstFertItem = new List<string>() { "N/A" }; //NONEを一行目に入れておく
