@@ -27,7 +27,6 @@ namespace GMap.NET.MapProviders
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Timeout = TimeoutMs;
             request.ReadWriteTimeout = TimeoutMs;
-            request.UserAgent = "GMap.NET";
             if (!string.IsNullOrEmpty(RefererUrl))
                 request.Referer = RefererUrl;
 
