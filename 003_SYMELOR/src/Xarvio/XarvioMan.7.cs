@@ -10,7 +10,6 @@ using Newtonsoft.Json.Serialization;
 using static ClosedXML.Excel.XLPredefinedFormat.Number;
 using ClosedXML.Excel;
 using GMap.NET.MapProviders;
-using static SYMELOR.clsMonitoringSheetData;
 
 
 
@@ -1406,10 +1405,8 @@ namespace Xarvio
         /// all distinct, so the reverse is one-to-one.
         /// </summary>
         public static Dictionary<string, string> dicEstMethodJpn2Name = null;
-        private static Dictionary<string, string> dicProductUuid2Name = null;
 
         //----------------------------------------------------------------------
-        public const string FARMNAME = "";
 
         /// <summary>
         /// Column headers for the exported sheets. The text itself is the header, so a change here
@@ -1932,7 +1929,6 @@ namespace Xarvio
             {"BBCH 99", "収穫後"}
             };
 
-        public static Dictionary<string, XarvioSchema.UserFarmItem[]> dicUserFarm = null;
 
         public const int MAXFIELD = 2000;      // 圃場取得最大数内部チェック
         public static int xProgress = -1;

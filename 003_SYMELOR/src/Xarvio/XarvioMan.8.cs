@@ -7,7 +7,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using SYMELOR.Desktop.SubForm;
-using static SYMELOR.Desktop.FileIO.ShpData;
+using static SYMELOR.Desktop.FileIO;
 
 namespace Xarvio {
     internal partial class XarvioMan {

@@ -7,7 +7,6 @@ using System.IO.Compression;
 using System.Reflection;
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
-using static SYMELOR.Desktop.RootModule;
 
 namespace Xarvio
 {
@@ -35,73 +34,17 @@ namespace Xarvio
         internal const string GRASSLAND_NAME = "牧草";
 
         #region public table
-        internal static Dictionary<string, string> dicCropName2Uuid = null;
-        /// <summary>
-        /// This maps each crop name to the name of its worksheet. The keys must be distinct, since
-        /// a duplicate would make the static initializer throw ArgumentException.
-        /// </summary>
-        internal static Dictionary<string, string> dicCrop2SheetName = new Dictionary<string, string>() {
-            { RICE_NAME, "Rice"},
-            { SOY_NAME, "Soybean"},
-            { DRYBEANS_NAME, "Drybeans"},
-            { CABBAGE_NAME, "Cabbage"},
-            { CARNATIONCLOVER_NAME, "CarnationClover"},
-            { BUCKWHEAT_NAME, "Buckwheat"},
-            { ONION_NAME, "Onion"},
-            { SUGARBEET_NAME, "SugarBeet"},
-            { CORN_NAME, "Corn"},
-            { RAPE_NAME, "Rape"},
-            { WINTERVETCH_NAME, "Hairy vetch"},
-            { CARROT_NAME, "Carrot"},
-            { POTATE_NAME, "Potato"},
-            { BROCCOLI_NAME, "Broccoli"},
-            { CHINESECLOVER_NAME, "Chinese clover"},
-            { REDMUNGBEAN_NAME, "Redmungbean"},
-            { WINTERWHEAT_NAME, "Winterwheat"},
-            { WINTERBARLEY_NAME, "Winterbarley"},
-            { GRASSLAND_NAME, "Grassland"}
-        };
         #region UUID-variety
-        private static Dictionary<string, string> dicRiceUuid2Variety = null;
-        private static Dictionary<string, string> dicSoiUuid2Variety = null;
-        private static Dictionary<string, string> dicDryBeansUuid2Variety = null;
-        private static Dictionary<string, string> dicCabbageUuid2Variety = null;
-        private static Dictionary<string, string> dicCarnationCloverUuid2Variety = null;
-        private static Dictionary<string, string> dicBuckWheatUuid2Variety = null;
-        private static Dictionary<string, string> dicOnionUuid2Variety = null;
-        private static Dictionary<string, string> dicSugarBeetTuid2Variety = null;
-        private static Dictionary<string, string> dicCornUuid2Variety = null;
-        private static Dictionary<string, string> dicRapeUuid2Variety = null;
-        private static Dictionary<string, string> dicWinterVetchUuid2Variety = null;
-        private static Dictionary<string, string> dicCarrotUuid2Variety = null;
-        private static Dictionary<string, string> dicPotateUuid2Variety = null;
-        private static Dictionary<string, string> dicBrocolliUuid2Variety = null;
-        private static Dictionary<string, string> dicChineseCloverUuid2Variety = null;
-        private static Dictionary<string, string> dicRedMungBeanUuid2Variety = null;
-        private static Dictionary<string, string> dicWinterWheatUuid2Variety = null;
-        private static Dictionary<string, string> dicWinterBarleyUuid2Variety = null;
         #endregion
 
         #endregion
         #region public table
-        internal static Dictionary<string, string> dicPreCropName2Uuid = null;
-        internal static Dictionary<string, string> dicRiceVariety2Uuid = null, dicSoyVariety2Uuid = null, dicDryBeansVariety2Uuid = null, dicCabbageVariety2Uuid = null, dicCarnationCloverVariety2Uuid = null;
-        internal static Dictionary<string, string> dicBuckWheatVariety2Uuid = null, dicOnionVariety2Uuid = null, dicSugarBeetVariety2Uuid = null, dicCornVariety2Uuid = null, dicRapeVariety2Uuid = null;
-        internal static Dictionary<string, string> dicWinterVetchVariety2Uuid = null, dicCarrotVariety2Uuid = null, dicPotateVariety2Uuid = null, dicBroccoliVariety2Uuid = null;
-        internal static Dictionary<string, string> dicChineseCloverVariety2Uuid = null, dicRedMungBeanVariety2Uuid = null, dicWinterWheatVariety2Uuid = null, dicWinterBarleyVariety2Uuid = null;
-        internal static Dictionary<string, string> dicGrassLandVariety2Uuid = null;
         #endregion
 
         #region UUID表示変換用
 
         #region Crop
         //common Uuid2Str
-        private static Dictionary<string, string> dicCropUuid2Name = null;
-        private static Dictionary<string, string> dicPreCropUuid2Name = null;
-        private static Dictionary<string, string> dicTillageUuid2Name = null;
-        private static Dictionary<string, string> dicDrainagePreparationUuid2Name = null;
-        private static Dictionary<string, string> dicDiseaseUuid2Name = null;
-        private static Dictionary<string, string> dicEstMethodJpn2Name = null;
         internal static Dictionary<string, string> dicProductUuid2Name = null;
         /// <summary>
         /// Yields are divided by this value, which means they are multiplied by 1000 on export.
@@ -114,17 +57,11 @@ namespace Xarvio
 
         internal const string STR_NA = "n/a";
 
-        internal static string FIELD_NAME = "圃場名", FIELD_UUID = "圃場UUID", FIELD_AREA = "面積(a)", CROPSEASON_UUID = "CropSeasonUuid";
-        internal static string CROP = "作物", VARIETY = "品種", SEEDED = "播種日", CROPPED = "最終作物更新";
-        internal static string LIFECYCLE_STATE = "ライフサイクル状態", YIELD_EX="平年収量(kg/10a)", YIELD = "収量(kg/10a)";
-        internal static string PRECROP = "前作物", TILLAGE = "営農方法", ESTABLISH_METHOD = "移植・直播等の区分", ESTABLISH_GROWTH_STAGE = "移植・播種時のステージ";
         private const string GROWTHSTAGE = "生育ステージ", RECOMM = "推奨事項", SEASON_STAT = "病害リスク";
         private const string DESEASE0 = "紋枯病", DESEASE1 = "葉いもち病", DESEASE2 = "稲こうじ病", DESEASE3 = "穂いもち病";
         private const string DESEASE4 = "白葉枯病", DESEASE5 = "うどんこ病", DESEASE6 = "網斑病", DESEASE7 = "赤さび病", DESEASE8 = "赤かび病";
         private const string SPRAYING0 = "散布作業", SPRAYINGX = "散布の内容",NUTRITION = "施肥状況", WATERSTATUS = "水管理状況", WATERMANTASK = "水管理作業";
         private const string SEED_TREATMENT = "種子処理", SEED_BOX_TREATMENT = "育苗期処理";
-        internal static string GROWTHSTAGE0;
-        internal static string GROWTHSTAGE1, GROWTHSTAGE2, GROWTHSTAGE3, GROWTHSTAGE4;
 
 
         internal static string GSR_21, GSR_22, GSR_23, GSR_24, GSR_25, GSR_26, GSR_27, GSR_28, GSR_29, GSR_32, GSR_34, GSR_43;
@@ -140,133 +77,33 @@ namespace Xarvio
         internal static string GSW_61, GSW_65, GSW_69, GSW_71, GSW_73, GSW_75, GSW_77, GSW_83, GSW_85, GSW_87, GSW_89, GSW_92, GSW_99;
 
 //nutri
-        internal static string NUTRITION0;
-        internal static string NUTRITION1, NUTRITION2, NUTRITION3, NUTRITION4;
 //waterstat
-        internal static string WATERSTAT0;
-        internal static string WATERSTAT1, WATERSTAT2, WATERSTAT3, WATERSTAT4;
 //recomm
-        internal static string NUTRITION_RECOMM;
-        internal static string WATERMAN_RECOMM;
-        internal static string RECOMM0;
-        internal static string RECOMM1, RECOMM2, RECOMM3, RECOMM4;
 //seasonstat
-        internal static string SEASON_STATUS0;
-        internal static string SEASON_STATUS1, SEASON_STATUS2, SEASON_STATUS3, SEASON_STATUS4;
 
-        internal static string RISK00;
-        internal static string RISK01, RISK02, RISK03, RISK04;
-        internal static string RISK10;
-        internal static string RISK11, RISK12, RISK13, RISK14;
-        internal static string RISK20;
-        internal static string RISK21, RISK22, RISK23, RISK24;
-        internal static string RISK30;
-        internal static string RISK31, RISK32, RISK33, RISK34;
-        internal static string RISK40;
-        internal static string RISK41, RISK42, RISK43, RISK44;
-        internal static string RISK50;
-        internal static string RISK51, RISK52, RISK53, RISK54;
-        internal static string RISK60;
-        internal static string RISK61, RISK62, RISK63, RISK64;
-        internal static string RISK70;
-        internal static string RISK71, RISK72, RISK73, RISK74;
-        internal static string RISK80;
-        internal static string RISK81, RISK82, RISK83, RISK84;
 
 //spraying
-        internal static string SPRAYING01;
-        internal static string SPRAYING02;
-        internal static string SPRAYING03;
-        internal static string SPRAYING04;
-        internal static string SPRAYING05;
-        internal static string SPRAYING06;
-        internal static string SPRAYING07;
-        internal static string SPRAYING08;
-        internal static string SPRAYING09;
-        internal static string SPRAYING10;
-        internal static string SPRAYING11;
-        internal static string SPRAYING12; 
-        internal static string SPRAYING13;
-        internal static string SPRAYING14;
-        internal static string SPRAYING15;
 
-        internal static string SPRAYINGX_01;
-        internal static string SPRAYINGX_02;
-        internal static string SPRAYINGX_03;
-        internal static string SPRAYINGX_04;
-        internal static string SPRAYINGX_05;
-        internal static string SPRAYINGX_06;
-        internal static string SPRAYINGX_07;
-        internal static string SPRAYINGX_08;
-        internal static string SPRAYINGX_09;
-        internal static string SPRAYINGX_10;
-        internal static string SPRAYINGX_11;
-        internal static string SPRAYINGX_12;
-        internal static string SPRAYINGX_13;
-        internal static string SPRAYINGX_14;
-        internal static string SPRAYINGX_15;
 
         //水管理作業的な
-        internal static string WATERMANTASK_01;
-        internal static string WATERMANTASK_02;
-        internal static string WATERMANTASK_03;
-        internal static string WATERMANTASK_04;
-        internal static string WATERMANTASK_05;
-        internal static string WATERMANTASK_06;
-        internal static string WATERMANTASK_07;
-        internal static string WATERMANTASK_08;
-        internal static string WATERMANTASK_09;
-        internal static string WATERMANTASK_10;
 
-        internal static string SEED_TREATMENT_01;
-        internal static string SEED_TREATMENT_02;
-        internal static string SEED_TREATMENT_03;
-        internal static string SEED_TREATMENT_04;
-        internal static string SEED_TREATMENT_05;
 
-        internal static string SEED_BOX_TREATMENT_01;
-        internal static string SEED_BOX_TREATMENT_02;
-        internal static string SEED_BOX_TREATMENT_03;
-        internal static string SEED_BOX_TREATMENT_04;
-        internal static string SEED_BOX_TREATMENT_05;
         #endregion
         #region everywhere
-        internal static Dictionary<string, string> dicTillageName2Uuid = null;
-        internal static Dictionary<string, string> dicDrainagePreparation2Uuid = null;
 
-        internal static Dictionary<string, string> dicLifeCycleStatus = null;
 
-        internal static string VoidCropName = null;
-        internal static Dictionary<string, string> dicDiseaseName2Uuid = null;
-        internal static Dictionary<string, string> dicEstMethodName2Jpn = null;
 
 
         #region Recomm
         #region 病害名、発病状態名、リスク表示名など
 
 
-        private static Dictionary<string, string> dicTroubleType = null;
-        private static Dictionary<string, string> dicTroubleStatus = null;
-        private static Dictionary<string, string> dicNutritionStatus = null;
-        private static Dictionary<string, string> dicWaterStatus = null;
-        private static Dictionary<string, string> dicWaterManType = null;
 
-        private static Dictionary<string, string> dicRecommType = null;
-        private static Dictionary<string, string> dicNutRecommStatus = null;
-        private static Dictionary<string, string> dicWaterRecommStatus = null;
-        private static Dictionary<string, string> dicRecommStatus = null;
 
-        internal static List<string> lstStressUuid = null;
         #endregion
         #region 散布系
-        private static Dictionary<string, string> dicExecState = null;
-        private static Dictionary<string, string> dicAssignedSate = null;
-        private static Dictionary<string, string> dicSprayActionType = null;
         #endregion
         //生育ステージ
-        private static Dictionary<string, string> dicRiceBBCH = null;
-        private static Dictionary<string, string> dicSoyBBCH = null;
-        private static Dictionary<string, string> dicWinterwheatBBCH = null;
         #endregion
         private IXLWorkbook wb2Save = null;
 
@@ -291,9 +128,7 @@ namespace Xarvio
         private Dictionary<string, Dictionary<string, string>> dicCrop2GrowthStr = null;
         //end of Uuid2Var
         internal static Dictionary<string, List<string>> dicDDLVariety = null;
-        internal static int MAXFIELD;
 
-        private static int xProgress;
         private List<FieldInfo> lstFieldInfo = null;
         internal List<XarOfflineSync> lstSyncField = null;
         internal JarvioUserDB jarvioDB;
@@ -312,7 +147,6 @@ namespace Xarvio
         /// MINAREA is a bare number, while STRMINAREA is the display text shown alongside it.
         /// </summary>
         private const int MINAREA = 195; internal const string STRMINAREA = "200㎡（2アール）";
-        internal static Boolean MinAreaFlg = false;
         #endregion
 
         /// <summary>

@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using System.Data;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
-using static SYMELOR.Extension_ClosedXML_ToDataTable;
 
 using SYMELOR.Desktop.Properties;
 

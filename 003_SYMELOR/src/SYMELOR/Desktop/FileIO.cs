@@ -20,7 +20,6 @@ using GMap.NET;
 using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
 using WebBrowserDialog;
-using SYMELOR.Properties;
 using ClosedXML.Excel;
 using ExcelDataReader;
 

@@ -19,7 +19,6 @@ using System.Media;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Resources;
 using EGIS.ShapeFileLib;
-using EGIS.Controls;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
@@ -113,7 +112,7 @@ namespace SYMELOR.Desktop
                 return;
             if (FileIO.ShpData == null)
                 return;
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             Program.MainForm.galvonexThumbnail.ClosePreview();
             Program.MainForm.galvonexThumbnail.Visible = false;
@@ -151,7 +150,7 @@ namespace SYMELOR.Desktop
                 return;
             if (FileIO.ShpData == null)
                 return;
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             Program.MainForm.galvonexThumbnail.ClosePreview();
             Program.MainForm.galvonexThumbnail.Visible = false;
@@ -203,7 +202,7 @@ namespace SYMELOR.Desktop
                 return;
             if (FileIO.ShpData == null)
                 return;
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             Program.MainForm.galvonexThumbnail.ClosePreview();
             Program.MainForm.galvonexThumbnail.Visible = false;
@@ -233,7 +232,7 @@ namespace SYMELOR.Desktop
                 this.tsslCtrl_MouseUp(null, null);
                 return;
             }
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             Program.MainForm.galvonexThumbnail.ClosePreview();
             Program.MainForm.galvonexThumbnail.Visible = false;
@@ -266,7 +265,7 @@ namespace SYMELOR.Desktop
         {
             if (this.bAreaMaking == true)
                 return;
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             if (this.smChart == null)
             {
@@ -329,7 +328,7 @@ namespace SYMELOR.Desktop
         {
             if (this.bAreaMaking == true)
                 return;
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             if (this.smBigCopy == null)
                 this.smBigCopy = new SlidingMenuBigCopy(Program.MainForm.splitContainerL.Panel1, Program.MainForm, true);
@@ -524,7 +523,7 @@ namespace SYMELOR.Desktop
             Program.MainForm.galvonexThumbnail.ClosePreview();
             if (this.bAreaMaking == true)
                 return;
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             if (this.smsp == null)
                 this.smsp = new SlidingMenuScreenPrint(this.splitContainerL.Panel1, this, true);
@@ -540,7 +539,7 @@ namespace SYMELOR.Desktop
         {
             if (this.bAreaMaking == true)
                 return;
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             Program.MainForm.galvonexThumbnail.ClosePreview();
             Program.MainForm.galvonexThumbnail.Visible = false;
@@ -761,7 +760,7 @@ namespace SYMELOR.Desktop
 
         private void tbnOverlay_Click(object sender, EventArgs e)
         {
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             Program.MainForm.galvonexThumbnail.ClosePreview();
             Program.MainForm.galvonexThumbnail.Visible = false;
@@ -781,7 +780,7 @@ namespace SYMELOR.Desktop
                 return;
             Program.MainForm.LegendForm.DisAppear();
             DataSheetView.ForceClose();
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
             {
                 this.tglTwinView.Checked = !this.tglTwinView.Checked;
                 this.tglTwinView_Click(this, null);
@@ -798,7 +797,7 @@ namespace SYMELOR.Desktop
         {
             if (this.bAreaMaking == true)
                 return;
-            if (this.Preview.Visible == true)
+            if (Preview.Visible == true)
                 this.tglTwinView_Click(this, null);
             Program.MainForm.galvonexThumbnail.ClosePreview();
             Program.MainForm.galvonexThumbnail.Visible = false;

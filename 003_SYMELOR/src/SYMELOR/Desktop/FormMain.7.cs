@@ -14,7 +14,6 @@ using GMap.NET.WindowsForms.ToolTips;
 using SYMELOR.Desktop.SlidingMenu;
 using SYMELOR.Desktop.Galvonex;
 using WebBrowserDialog;
-using MapData_Sync;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Aim = ZaldaRo.XarvioSyncMan;

@@ -1,6 +1,6 @@
 using EGIS.ShapeFileLib;
 using ExcelDataReader;
-using FileIO;
+using static SYMELOR.Desktop.FileIO;
 using GMap.NET;
 using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;

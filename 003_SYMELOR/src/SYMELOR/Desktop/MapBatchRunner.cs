@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using static SYMELOR.Desktop.Vars;
 using EGIS.ShapeFileLib;
-using SYMELOR.Desktop.XMLMappings.KML;
 using System.Security.Cryptography;
 
 namespace SYMELOR.Desktop

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using SYMELOR.Desktop.Properties;
-using SYMELOR.Desktop.Sekisan;
 
 namespace SYMELOR.Desktop
 {

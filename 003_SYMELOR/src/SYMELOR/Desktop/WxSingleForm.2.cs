@@ -16,10 +16,6 @@ namespace SYMELOR.Desktop
     public partial class WxSingleForm : Form
     {
         #region Fields
-        private int swTempSum;
-        private int swPrecip;
-        private int swFertEE;
-        private int swTemp;
 
         internal bool bFertChartReady = true;
         internal List<double> lstAvrTempFEE = new List<double>();

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using SYMELOR.WEAR;
 using GMap.NET;
 
 namespace SYMELOR.Desktop

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Text;
-using Utility;
 
 namespace SYMELOR.Desktop
 {

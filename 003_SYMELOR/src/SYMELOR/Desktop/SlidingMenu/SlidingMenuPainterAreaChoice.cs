@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using SYMELOR.Desktop.Logic;
-using SYMELOR.Desktop.Model;
 
 namespace SYMELOR.Desktop.SlidingMenu
 {
