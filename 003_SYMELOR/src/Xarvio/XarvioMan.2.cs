@@ -6,6 +6,11 @@ namespace Xarvio
 {
     internal partial class XarvioMan
     {
+        // The per-crop handlers of the three tables the constructor fills.
+        private delegate void SyncXarDT(FieldInfo fi, DataRow dr);
+        private delegate Task GetFieldTask(XarFieldInfo xarfield, XarCropSeason xarCropSeason, int index);
+        private delegate DataTable MakeXLDT(string cropName);
+
         /// <summary>
         /// XLDTオブジェクトの作成（小麦大麦:WheatBarley）
         /// </summary>

@@ -21,6 +21,7 @@ namespace SYMELOR.Desktop {
     /// to its implementation.
     /// </summary>
     static Dictionary<string, CellFuncDelegate> dicCellFunc;
+    delegate FcRange CellFuncDelegate(FcRange args);
     static Dictionary<string, CmpOP> dicOper = new Dictionary<string, CmpOP>() { {"=",CmpOP.EQ },{">",CmpOP.GT },
     {"<", CmpOP.LT },{ "<>", CmpOP.NE }, { ">=", CmpOP.GTE }, { "<=", CmpOP.LTE } };
 

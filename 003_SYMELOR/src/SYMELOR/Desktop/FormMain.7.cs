@@ -354,7 +354,7 @@ namespace SYMELOR.Desktop
 
             #region --- コントロールの配置状態を戻す処理 ---
 
-            if (tglNavi.Status != ToggleTool.Mode.OFF)
+            if (tglNavi.Status != TglToolButton.Mode.OFF)
                 tglNavi_Click(null, null);
 
             // The handler is detached while tabs are removed, so it does not fire for every

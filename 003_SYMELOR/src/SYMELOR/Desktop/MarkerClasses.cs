@@ -167,7 +167,8 @@ namespace SYMELOR.Desktop
         /// <summary>
         /// This value is for hover display only and is not a route role.
         /// </summary>
-        MouseOver // マウスが重なっている時の特殊表示
+        MouseOver, // マウスが重なっている時の特殊表示
+        SubPoint // 補助点
     };
 
 }

@@ -10,6 +10,14 @@ namespace SYMELOR.Desktop
     /// </summary>
     public class TglToolButton : ToolStripButton
     {
+        /// <summary>
+        /// Status values with a meaning of their own: 0, the first image, is off.
+        /// </summary>
+        public static class Mode
+        {
+            public const int OFF = 0;
+        }
+
         List<Bitmap> pribmp;
         int  status;
         public int Status

@@ -54,6 +54,10 @@ namespace SYMELOR.Desktop
         #endregion
         #region Members
         internal List<Chart> lstChart = new List<Chart>();
+        /// <summary>
+        /// Index of each chart in lstChart.
+        /// </summary>
+        internal enum CHARTNAME { 積算気温, 気温の変化, 積算降水量, 施肥名人 }
         internal string fert_params;
         internal List<NumericUpDown> lstNud;
         internal List<ComboBox> lstFertCBX;

@@ -1483,4 +1483,19 @@ namespace SYMELOR.Desktop.Galvonex
         #endregion
 
     }
+
+    /// <summary>
+    /// A value and how many times it occurs.
+    /// </summary>
+    class q<T1, T2>
+    {
+        public T1 Item;
+        public T2 Count;
+
+        public q(T1 item, T2 count)
+        {
+            Item = item;
+            Count = count;
+        }
+    }
 }

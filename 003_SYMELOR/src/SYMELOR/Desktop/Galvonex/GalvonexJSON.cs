@@ -4,6 +4,18 @@ using System.Collections.Generic;
 
 namespace SYMELOR.Desktop.Galvonex
 {
+    /// <summary>
+    /// The status part of every reply; Code 0 means success.
+    /// </summary>
+    public class statusData
+    {
+        [JsonProperty("code")]
+        public int Code { get; set; }
+
+        [JsonProperty("message")]
+        public String Message { get; set; }
+    }
+
     #region AuthN_Response
     class AuthNApi
     {
@@ -12,6 +24,14 @@ namespace SYMELOR.Desktop.Galvonex
 
         [JsonProperty("data")]
         public AuthNApiData Data { get; set; }
+    }
+    class AuthNApiData
+    {
+        [JsonProperty("token")]
+        public string Token { get; set; }
+
+        [JsonProperty("refresh_token")]
+        public string Refresh_Token { get; set; }
     }
     #endregion
     #region AuthN_RefreshResponse
@@ -91,6 +111,26 @@ namespace SYMELOR.Desktop.Galvonex
         [JsonProperty("results")]
         public List<resultsData> Results { get; set; }
     }
+    /// <summary>
+    /// One requested user; Code is "0" when the request went through.
+    /// </summary>
+    class resultsData
+    {
+        [JsonProperty("code")]
+        public String Code { get; set; }
+
+        [JsonProperty("message")]
+        public String Message { get; set; }
+
+        [JsonProperty("mail_address")]
+        public String Mail_address { get; set; }
+
+        [JsonProperty("user_id")]
+        public Int32 User_id { get; set; }
+
+        [JsonProperty("token")]
+        public TokenData Token { get; set; }
+    }
     #endregion
     #region TokenData
     /// <summary>
@@ -136,6 +176,29 @@ namespace SYMELOR.Desktop.Galvonex
 
         [JsonProperty("results")]
         public List<resultsData_ResultsList> Results { get; set; }
+    }
+    class resultsData_ResultsList
+    {
+        [JsonProperty("code")]
+        public String Code { get; set; }
+
+        [JsonProperty("message")]
+        public String Message { get; set; }
+
+        [JsonProperty("mail_address_requested")]
+        public String Mail_address_requested { get; set; }
+
+        [JsonProperty("mail_address_current")]
+        public String Mail_address_current { get; set; }
+
+        [JsonProperty("user_id")]
+        public Int32 User_id { get; set; }
+
+        [JsonProperty("authorized")]
+        public bool Authorized { get; set; }
+
+        [JsonProperty("expired")]
+        public bool Expired { get; set; }
     }
     #endregion
     #region UpdGalvonexToken
@@ -294,6 +357,13 @@ namespace SYMELOR.Desktop.Galvonex
         [JsonProperty("diagnostic_results")]
         public List<diagnostic_results_GetDiagnosisDate> Diagnostic_results { get; set; }
     }
+
+    /// <summary>
+    /// No field of these entries is read.
+    /// </summary>
+    class diagnostic_results_GetDiagnosisDate
+    {
+    }
     #endregion
 
     #region GetGalvonexExcel
@@ -316,6 +386,17 @@ namespace SYMELOR.Desktop.Galvonex
         public String Url { get; set; }
 
         }
+    /// <summary>
+    /// One check of the report; Code 0 means it passed.
+    /// </summary>
+    public class GetGalvonexExcelResults
+    {
+        [JsonProperty("code")]
+        public int Code { get; set; }
+
+        [JsonProperty("message")]
+        public String Message { get; set; }
+    }
     #endregion
 
     #region SetGalvonexAPI
@@ -382,6 +463,12 @@ namespace SYMELOR.Desktop.Galvonex
         [JsonProperty("farms")]
         public List<FarmDate> Farms { get; set; }
 
+    }
+    /// <summary>
+    /// No field of these entries is read.
+    /// </summary>
+    class FarmDate
+    {
     }
     #endregion
 
