@@ -6,7 +6,7 @@ namespace SYMELOR.Desktop
     /// The command line as switches and their values: "-i in.xlsx -o out.xlsx" maps "-i" to
     /// "in.xlsx" and "-o" to "out.xlsx". A switch with no value after it is not kept.
     /// </summary>
-    internal static class ArgumentMap
+    public static class ArgumentMap
     {
         private static Dictionary<string, string> dicOption = new Dictionary<string, string>();
 
