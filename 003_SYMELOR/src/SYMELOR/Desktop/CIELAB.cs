@@ -50,11 +50,12 @@ namespace SYMELOR.Desktop
         /// </summary>
         public static Color ColorFromStr(string s)
         {
-            string[] parts = s.Trim().TrimStart('#').Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            string[] parts = s.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             uint argb;
-            if (parts.Length == 0 || !uint.TryParse(parts[0], NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+            if (parts.Length == 0 || !parts[0].StartsWith("#")
+                || !uint.TryParse(parts[0].Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
                 return Color.Transparent;
-            if (parts[0].Length <= 6)
+            if (parts[0].Length <= 7)
                 argb |= 0xFF000000;
             return Color.FromArgb((int)argb);
         }
