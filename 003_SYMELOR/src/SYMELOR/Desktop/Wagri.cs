@@ -58,8 +58,8 @@ namespace SYMELOR.Desktop
         static Dictionary<int, List<DataTable>> lDataTable = new Dictionary<int, List<DataTable>>();
 
         // Wagriアクセス情報
-        private static string accessToken;
-        private static string authenticationKey;
+        internal static string accessToken;
+        internal static string authenticationKey;
         public static bool stopPast = false;
         public static bool stopPastAvr = false;
 

@@ -792,7 +792,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -801,7 +801,7 @@ namespace SYMELOR.Desktop
             // chart untouched.
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd))
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd))
                     return false;
             }
             else
@@ -861,7 +861,7 @@ namespace SYMELOR.Desktop
                         // Column 5 holds the running total and column 2 the daily mean. The end
                         // total minus the start total leaves out the start day itself, so the
                         // start day's value is added back. For example, 400 − 100 + 12 = 312.
-                        hitokoop = (float)(float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                        hitokoop = (float)(float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                     }
                     else
                     {
@@ -886,10 +886,10 @@ namespace SYMELOR.Desktop
                 if (Options.WHFlg)
                 {
                     //調査終了日 - 7月1日 + 7月1日平均気温
-                    hitokoop2 = (float)(float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop2 = (float)(float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                     // The five-year average table is indexed the same way, so the same
                     // difference-plus-start-day rule applies.
-                    hitokoop3 = (float)(float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop3 = (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                 }
                 else
                 {
@@ -917,13 +917,13 @@ namespace SYMELOR.Desktop
                 if (Options.WHFlg)
                 {
                     //WHALEX
-                    hitokoop = (float)(float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
+                    hitokoop = (float)(float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
                     // The old-year part runs from the start day to index 364 using last year's
                     // table. It is added to this year's part from 1 January.
-                    hitokoop += (float)(float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop += (float)(float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
 
-                    hitokoop3 = (float)(float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
-                    hitokoop3 += (float)(float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop3 = (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
+                    hitokoop3 += (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
 
                 }
                 else
@@ -1108,8 +1108,8 @@ namespace SYMELOR.Desktop
             // missing data returns an empty string.
             if (Options.WHFlg)
             {
-                HalexDreamer.InitSingle2(currentMesh3rd);
-                if (!HalexDreamer.dicMetData2.ContainsKey(currentMesh3rd)) return "";
+                Wagri.InitSingle2(currentMesh3rd, 0);
+                if (!Wagri.dicMetData2.ContainsKey(currentMesh3rd)) return "";
             }
             else
             {
@@ -1149,11 +1149,11 @@ namespace SYMELOR.Desktop
                     //今年
                     if (startyear == DateTime.Today.Year)
                     {
-                        hitokoop = (float)(float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                        hitokoop = (float)(float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                     }
                     else
                     {
-                        hitokoop = (float)(float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                        hitokoop = (float)(float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                     }
                 }
                 else
@@ -1193,10 +1193,10 @@ namespace SYMELOR.Desktop
                 if (Options.WHFlg)
                 {
                     //WHALEX
-                    hitokoop = (float)(float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
+                    hitokoop = (float)(float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
                     // Halex across New Year: the old-year tail is added to this year's part, using
                     // the same start-day add-back rule.
-                    hitokoop += (float)(float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop += (float)(float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                 }
                 else
                 {
@@ -1248,8 +1248,8 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                HalexDreamer.InitSingle2(currentMesh3rd);
-                if (!HalexDreamer.dicMetData2.ContainsKey(currentMesh3rd)) return "";
+                Wagri.InitSingle2(currentMesh3rd, 1);
+                if (!Wagri.dicMetData2.ContainsKey(currentMesh3rd)) return "";
             }
             else
             {
@@ -1284,9 +1284,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData2[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY2[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR2[currentMesh3rd];
+                dtL1 = Wagri.dicMetData2[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY2[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR2[currentMesh3rd];
             }
             else
             {
@@ -1533,14 +1533,14 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
             }
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -1580,9 +1580,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR[currentMesh3rd];
             }
             else
             {
@@ -1789,14 +1789,14 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
             }
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -1846,9 +1846,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR[currentMesh3rd];
             }
             else
             {
@@ -2229,7 +2229,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -2237,7 +2237,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -2272,9 +2272,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR[currentMesh3rd];
             }
             else
             {
@@ -2468,7 +2468,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -2476,7 +2476,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -2510,8 +2510,8 @@ namespace SYMELOR.Desktop
             DataTable dtL2;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
             }
             else
             {
@@ -2707,7 +2707,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -2715,7 +2715,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -2751,9 +2751,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR[currentMesh3rd];
             }
             else
             {
@@ -2942,7 +2942,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -2950,7 +2950,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -3022,9 +3022,9 @@ namespace SYMELOR.Desktop
                         int dayOfYear = t.DayOfYear;
                         if (Options.WHFlg)
                         {
-                            sum_v += float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                            sum_v2 += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                            sum_v3 += float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v += float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v2 += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v3 += float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
                         }
                         else
                         {
@@ -3077,8 +3077,8 @@ namespace SYMELOR.Desktop
                         int dayOfYear = t.DayOfYear;
                         if (Options.WHFlg)
                         {
-                            sum_v += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                            sum_v3 += float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v3 += float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
                         }
                         else
                         {
@@ -3132,9 +3132,9 @@ namespace SYMELOR.Desktop
                     int dayOfYear = t.DayOfYear;
                     if (Options.WHFlg)
                     {
-                        sum_v += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                        sum_v2 += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                        sum_v3 += float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v2 += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v3 += float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
                     }
                     else
                     {
@@ -3183,9 +3183,9 @@ namespace SYMELOR.Desktop
                     int dayOfYear = t.DayOfYear;
                     if (Options.WHFlg)
                     {
-                        sum_v += float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                        sum_v2 += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                        sum_v3 += float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v += float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v2 += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v3 += float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
                     }
                     else
                     {
@@ -3303,14 +3303,14 @@ namespace SYMELOR.Desktop
             if (Options.xWxMode == WxLogic.WXMODE.ONLINE)
             {
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
             }
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
                 // Halex needs a separate forecast request. Wagri's weekly table comes from its
                 // initial load.
                 HalexDreamer.GetWxForcast(currentMesh3rd);
@@ -3461,7 +3461,7 @@ namespace SYMELOR.Desktop
             if (Options.xWxMode == WxLogic.WXMODE.ONLINE)
             {
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
             }
@@ -3469,8 +3469,8 @@ namespace SYMELOR.Desktop
             {
                 // A null dictionary means nothing has loaded yet. Returning early keeps
                 // ContainsKey from being called on null.
-                if (HalexDreamer.dicMetData == null) return false;
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (Wagri.dicMetData == null) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
                 HalexDreamer.GetWxForcast(currentMesh3rd);
             }
             else
@@ -3630,7 +3630,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -3638,7 +3638,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -3773,7 +3773,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -3781,7 +3781,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {

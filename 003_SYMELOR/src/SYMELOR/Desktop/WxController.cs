@@ -152,7 +152,7 @@ namespace SYMELOR.Desktop
                 {
                     if (Options.WHFlg)
                     {
-                        HalexDreamer.DeleteAllWxDB();
+                        Wagri.DeleteAllWxDB();
                     }
                     else
                     {
@@ -329,7 +329,7 @@ namespace SYMELOR.Desktop
                 wxSingleForm = new WxSingleForm();
                 if (Options.WHFlg)
                 {
-                    HalexDreamer.latestPastDataMesh = 0;
+                    Wagri.latestPastDataMesh = 0;
                 }
                 else
                 {
@@ -497,7 +497,7 @@ namespace SYMELOR.Desktop
                             // 612.
                             if (Options.WxSumEndA.Year == Options.WxSumStartA.Year)
                             {
-                                var dt = Options.WHFlg ? HalexDreamer.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[2].ToString();
@@ -505,12 +505,12 @@ namespace SYMELOR.Desktop
                             }
                             else
                             {
-                                var dt = Options.WHFlg ? HalexDreamer.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a2 = dt.Rows[0].ItemArray[5].ToString();
                                 string a3 = dt.Rows[0].ItemArray[2].ToString();
                                 float fThisYear = float.Parse(a1) - float.Parse(a2) + float.Parse(a3);
-                                dt = Options.WHFlg ? HalexDreamer.dicMetDataLY[mesh3rd] : Wagri.dicMetDataLY[mesh3rd];
+                                dt = Options.WHFlg ? Wagri.dicMetDataLY[mesh3rd] : Wagri.dicMetDataLY[mesh3rd];
                                 string b1 = dt.Rows[364].ItemArray[5].ToString();
                                 string b2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[5].ToString();
                                 string b3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[2].ToString();
@@ -532,7 +532,7 @@ namespace SYMELOR.Desktop
                             int idx = lstMesh3rd.IndexOf(mesh3rd);
                             if (Options.WxSumEndA.Year == Options.WxSumStartA.Year)
                             {
-                                var dt = Options.WHFlg ? HalexDreamer.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[2].ToString();
@@ -543,12 +543,12 @@ namespace SYMELOR.Desktop
                             }
                             else
                             {
-                                var dt = Options.WHFlg ? HalexDreamer.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a2 = dt.Rows[0].ItemArray[5].ToString();
                                 string a3 = dt.Rows[0].ItemArray[2].ToString();
                                 float fThisYear = float.Parse(a1) - float.Parse(a2) + float.Parse(a3);
-                                dt = Options.WHFlg ? HalexDreamer.dicMetDataLY[mesh3rd] : Wagri.dicMetDataLY[mesh3rd];
+                                dt = Options.WHFlg ? Wagri.dicMetDataLY[mesh3rd] : Wagri.dicMetDataLY[mesh3rd];
                                 string b1 = dt.Rows[364].ItemArray[5].ToString();
                                 string b2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[5].ToString();
                                 string b3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[2].ToString();
@@ -601,7 +601,7 @@ namespace SYMELOR.Desktop
                             float f = 0;
                             if (Options.WxSumEndA.Year == Options.WxSumStartA.Year)
                             {
-                                var dt = Options.WHFlg ? HalexDreamer.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[1].ToString();
@@ -609,12 +609,12 @@ namespace SYMELOR.Desktop
                             }
                             else
                             {
-                                var dt = Options.WHFlg ? HalexDreamer.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a2 = dt.Rows[0].ItemArray[6].ToString();
                                 string a3 = dt.Rows[0].ItemArray[1].ToString();
                                 float fThisYear = float.Parse(a1) - float.Parse(a2) + float.Parse(a3);
-                                dt = Options.WHFlg ? HalexDreamer.dicMetDataLY[mesh3rd] : Wagri.dicMetDataLY[mesh3rd];
+                                dt = Options.WHFlg ? Wagri.dicMetDataLY[mesh3rd] : Wagri.dicMetDataLY[mesh3rd];
                                 string b1 = dt.Rows[364].ItemArray[6].ToString();
                                 string b2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[6].ToString();
                                 string b3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[1].ToString();
@@ -632,7 +632,7 @@ namespace SYMELOR.Desktop
                             int idx = lstMesh3rd.IndexOf(mesh3rd);
                             if (Options.WxSumEndA.Year == Options.WxSumStartA.Year)
                             {
-                                var dt = Options.WHFlg ? HalexDreamer.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[1].ToString();
@@ -641,12 +641,12 @@ namespace SYMELOR.Desktop
                             }
                             else
                             {
-                                var dt = Options.WHFlg ? HalexDreamer.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a2 = dt.Rows[0].ItemArray[6].ToString();
                                 string a3 = dt.Rows[0].ItemArray[1].ToString();
                                 float fThisYear = float.Parse(a1) - float.Parse(a2) + float.Parse(a3);
-                                dt = Options.WHFlg ? HalexDreamer.dicMetDataLY[mesh3rd] : Wagri.dicMetDataLY[mesh3rd];
+                                dt = Options.WHFlg ? Wagri.dicMetDataLY[mesh3rd] : Wagri.dicMetDataLY[mesh3rd];
                                 string b1 = dt.Rows[364].ItemArray[6].ToString();
                                 string b2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[6].ToString();
                                 string b3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[1].ToString();

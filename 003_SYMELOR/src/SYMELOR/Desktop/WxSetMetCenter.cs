@@ -89,7 +89,7 @@ namespace SYMELOR.Desktop
 			Program.MainForm.ShowStatusMsgQue("気象データの初度読み込みを開始します", 4);
 			// WHFlg selects which weather store is emptied; only one of them is deleted.
 			if( Options.WHFlg ){
-				HalexDreamer.DeleteAllWxDB();
+				Wagri.DeleteAllWxDB();
 			}else{
 				// 気象データベース破棄
 				Wagri.DeleteAllWxDB();

@@ -75,7 +75,7 @@ namespace SYMELOR.Desktop
             // Only the success flag of the service in use is cleared before new data is requested.
             if ( Options.WHFlg )
             {
-                HalexDreamer.bSuccess = false;
+                Wagri.bSuccess = false;
             }
             else
             {

@@ -264,7 +264,7 @@ namespace SYMELOR.Desktop
 
                     object[] vA;
                     if (Options.WHFlg)
-                        vA = HalexDreamer.dicMetDataLY[Mesh3rd].Rows[doy].ItemArray;
+                        vA = Wagri.dicMetDataLY[Mesh3rd].Rows[doy].ItemArray;
                     else
                         vA = Wagri.dicMetDataLY[Mesh3rd].Rows[doy].ItemArray;
 
@@ -275,7 +275,7 @@ namespace SYMELOR.Desktop
 
                     object[] v;
                     if (Options.WHFlg)
-                        v = HalexDreamer.dicMetDataAVR[Mesh3rd].Rows[doy].ItemArray;
+                        v = Wagri.dicMetDataAVR[Mesh3rd].Rows[doy].ItemArray;
                     else
                         v = Wagri.dicMetDataAVR[Mesh3rd].Rows[doy].ItemArray;
 
@@ -303,7 +303,7 @@ namespace SYMELOR.Desktop
                 if (sYear != eYear || eYear == ThisYear)
                 {
                     if (Options.WHFlg)
-                        vB = HalexDreamer.dicMetData[Mesh3rd].Rows[doy].ItemArray;
+                        vB = Wagri.dicMetData[Mesh3rd].Rows[doy].ItemArray;
                     else
                         vB = Wagri.dicMetData[Mesh3rd].Rows[doy].ItemArray;
 
@@ -315,7 +315,7 @@ namespace SYMELOR.Desktop
 
                 object[] vC;
                 if (Options.WHFlg)
-                    vC = HalexDreamer.dicMetDataLY[Mesh3rd].Rows[doy].ItemArray;
+                    vC = Wagri.dicMetDataLY[Mesh3rd].Rows[doy].ItemArray;
                 else
                     vC = Wagri.dicMetDataLY[Mesh3rd].Rows[doy].ItemArray;
 
@@ -326,7 +326,7 @@ namespace SYMELOR.Desktop
 
                 object[] v;
                 if (Options.WHFlg)
-                    v = HalexDreamer.dicMetDataAVR[Mesh3rd].Rows[doy].ItemArray;
+                    v = Wagri.dicMetDataAVR[Mesh3rd].Rows[doy].ItemArray;
                 else
                     v = Wagri.dicMetDataAVR[Mesh3rd].Rows[doy].ItemArray;
 
@@ -505,7 +505,7 @@ namespace SYMELOR.Desktop
                     {
                         object[] dicM;
                         if (Options.WHFlg)
-                            dicM = HalexDreamer.dicMetData[mesh3].Rows[i].ItemArray;
+                            dicM = Wagri.dicMetData[mesh3].Rows[i].ItemArray;
                         else
                             dicM = Wagri.dicMetData[mesh3].Rows[i].ItemArray;
 
@@ -540,7 +540,7 @@ namespace SYMELOR.Desktop
                     {
                         object[] dicL;
                         if (Options.WHFlg)
-                            dicL = HalexDreamer.dicMetDataLY[Mesh3rd].Rows[i].ItemArray;
+                            dicL = Wagri.dicMetDataLY[Mesh3rd].Rows[i].ItemArray;
                         else
                             dicL = Wagri.dicMetDataLY[Mesh3rd].Rows[i].ItemArray;
 
@@ -551,7 +551,7 @@ namespace SYMELOR.Desktop
 
                         object[] dicL2;
                         if (Options.WHFlg)
-                            dicL2 = HalexDreamer.dicMetDataAVR[Mesh3rd].Rows[i].ItemArray;
+                            dicL2 = Wagri.dicMetDataAVR[Mesh3rd].Rows[i].ItemArray;
                         else
                             dicL2 = Wagri.dicMetDataAVR[Mesh3rd].Rows[i].ItemArray;
 
@@ -806,7 +806,7 @@ namespace SYMELOR.Desktop
             if (Options.xWxMode == 1)
             {
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
             }
@@ -823,7 +823,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                dt = HalexDreamer.dicMetData[Mesh3rd];
+                dt = Wagri.dicMetData[Mesh3rd];
                 dtF = HalexDreamer.dtWeeklyWx;
             }
             else

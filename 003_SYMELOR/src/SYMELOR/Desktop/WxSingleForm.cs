@@ -318,9 +318,9 @@ namespace SYMELOR.Desktop
             // WAGRIかHALEX-Dreamerかで使用DBが変わる。
             if (Options.WHFlg)
             {
-                tbl1 = HalexDreamer.dicMetDataAVR[Mesh3rd];  // 時系列（L4）で取得した平年値
-                tbl2 = HalexDreamer.dicMetDataLY [Mesh3rd];  // 時系列（L4）で取得した昨年値
-                tbl3 = HalexDreamer.dicMetData[Mesh3rd];  // 本年値
+                tbl1 = Wagri.dicMetDataAVR[Mesh3rd];  // 時系列（L4）で取得した平年値
+                tbl2 = Wagri.dicMetDataLY [Mesh3rd];  // 時系列（L4）で取得した昨年値
+                tbl3 = Wagri.dicMetData[Mesh3rd];  // 本年値
             }
             else
             {

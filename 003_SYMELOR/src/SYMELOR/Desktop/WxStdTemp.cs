@@ -56,8 +56,8 @@ public partial class WxStdTemp : Form
 			// Halexの場合
 			if(Options.WHFlg) {
 				// ハレックス作業予測
-				HalexDreamer.CalcSum2();
-				HalexDreamer.CalcSum();
+				Wagri.CalcSum2();
+				Wagri.CalcSum();
 			}
 			// Wagriの場合
 			else {
