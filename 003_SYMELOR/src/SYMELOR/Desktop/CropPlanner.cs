@@ -16,6 +16,7 @@ namespace SYMELOR.Desktop
         {
             FileIO.ReadFileX();
             bUpdated = false;
+            detachMainHandlers();
         }
 
         // ドロップされたファイルを読む
@@ -23,7 +24,19 @@ namespace SYMELOR.Desktop
         {
             FileIO.ReadDataBaseX(fname);
             bUpdated = false;
+            detachMainHandlers();
             if (FileIO.ShpData != null) { CropPlannerForm.thisForm.reInitAfterRead(); }
+        }
+
+        // 読み込みで付け直された本体の地図ハンドラを外し、OnShow の後と同じ状態に戻す
+        static void detachMainHandlers()
+        {
+            FormMain f = Program.MainForm;
+            f.gmap.MouseDown -= f.gmap_MouseDown;
+            f.gmap.MouseDown -= f.gmap_MouseDown_Marker;
+            f.gmap.MouseMove -= f.gmap_MouseMove;
+            f.gmap.MouseMove -= f.gmap_MouseMove_Marker;
+            f.gmap.MouseUp -= f.gmap_MouseUp_Marker;
         }
 
         /// <summary>
