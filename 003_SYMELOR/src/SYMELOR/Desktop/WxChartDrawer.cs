@@ -791,7 +791,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -800,7 +800,7 @@ namespace SYMELOR.Desktop
             // chart untouched.
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd))
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd))
                     return false;
             }
             else
@@ -860,7 +860,7 @@ namespace SYMELOR.Desktop
                         // Column 5 holds the running total and column 2 the daily mean. The end
                         // total minus the start total leaves out the start day itself, so the
                         // start day's value is added back. For example, 400 − 100 + 12 = 312.
-                        hitokoop = (float)(float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                        hitokoop = (float)(float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                     }
                     else
                     {
@@ -885,10 +885,10 @@ namespace SYMELOR.Desktop
                 if (Options.WHFlg)
                 {
                     //調査終了日 - 7月1日 + 7月1日平均気温
-                    hitokoop2 = (float)(float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop2 = (float)(float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                     // The five-year average table is indexed the same way, so the same
                     // difference-plus-start-day rule applies.
-                    hitokoop3 = (float)(float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop3 = (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                 }
                 else
                 {
@@ -916,13 +916,13 @@ namespace SYMELOR.Desktop
                 if (Options.WHFlg)
                 {
                     //WHALEX
-                    hitokoop = (float)(float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
+                    hitokoop = (float)(float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
                     // The old-year part runs from the start day to index 364 using last year's
                     // table. It is added to this year's part from 1 January.
-                    hitokoop += (float)(float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop += (float)(float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
 
-                    hitokoop3 = (float)(float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
-                    hitokoop3 += (float)(float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop3 = (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
+                    hitokoop3 += (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
 
                 }
                 else
@@ -1107,8 +1107,8 @@ namespace SYMELOR.Desktop
             // missing data returns an empty string.
             if (Options.WHFlg)
             {
-                HalexDreamer.InitSingle2(currentMesh3rd);
-                if (!HalexDreamer.dicMetData2.ContainsKey(currentMesh3rd)) return "";
+                Wagri.InitSingle2(currentMesh3rd, 0);
+                if (!Wagri.dicMetData2.ContainsKey(currentMesh3rd)) return "";
             }
             else
             {
@@ -1148,11 +1148,11 @@ namespace SYMELOR.Desktop
                     //今年
                     if (startyear == DateTime.Today.Year)
                     {
-                        hitokoop = (float)(float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                        hitokoop = (float)(float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                     }
                     else
                     {
-                        hitokoop = (float)(float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                        hitokoop = (float)(float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                     }
                 }
                 else
@@ -1192,10 +1192,10 @@ namespace SYMELOR.Desktop
                 if (Options.WHFlg)
                 {
                     //WHALEX
-                    hitokoop = (float)(float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetData2[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
+                    hitokoop = (float)(float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[0].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[0].ItemArray[2].ToString()));
                     // Halex across New Year: the old-year tail is added to this year's part, using
                     // the same start-day add-back rule.
-                    hitokoop += (float)(float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(HalexDreamer.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
+                    hitokoop += (float)(float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()));
                 }
                 else
                 {
@@ -1247,8 +1247,8 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                HalexDreamer.InitSingle2(currentMesh3rd);
-                if (!HalexDreamer.dicMetData2.ContainsKey(currentMesh3rd)) return "";
+                Wagri.InitSingle2(currentMesh3rd, 1);
+                if (!Wagri.dicMetData2.ContainsKey(currentMesh3rd)) return "";
             }
             else
             {
@@ -1283,9 +1283,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData2[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY2[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR2[currentMesh3rd];
+                dtL1 = Wagri.dicMetData2[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY2[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR2[currentMesh3rd];
             }
             else
             {
@@ -1532,14 +1532,14 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
             }
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -1579,9 +1579,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR[currentMesh3rd];
             }
             else
             {
@@ -1788,14 +1788,14 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
             }
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -1845,9 +1845,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR[currentMesh3rd];
             }
             else
             {
@@ -2228,7 +2228,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -2236,7 +2236,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -2271,9 +2271,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR[currentMesh3rd];
             }
             else
             {
@@ -2467,7 +2467,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -2475,7 +2475,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -2509,8 +2509,8 @@ namespace SYMELOR.Desktop
             DataTable dtL2;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
             }
             else
             {
@@ -2706,7 +2706,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -2714,7 +2714,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -2750,9 +2750,9 @@ namespace SYMELOR.Desktop
             DataTable dtL3;
             if (Options.WHFlg)
             {
-                dtL1 = HalexDreamer.dicMetData[currentMesh3rd];
-                dtL2 = HalexDreamer.dicMetDataLY[currentMesh3rd];
-                dtL3 = HalexDreamer.dicMetDataAVR[currentMesh3rd];
+                dtL1 = Wagri.dicMetData[currentMesh3rd];
+                dtL2 = Wagri.dicMetDataLY[currentMesh3rd];
+                dtL3 = Wagri.dicMetDataAVR[currentMesh3rd];
             }
             else
             {
@@ -2941,7 +2941,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -2949,7 +2949,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -3021,9 +3021,9 @@ namespace SYMELOR.Desktop
                         int dayOfYear = t.DayOfYear;
                         if (Options.WHFlg)
                         {
-                            sum_v += float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                            sum_v2 += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                            sum_v3 += float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v += float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v2 += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v3 += float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
                         }
                         else
                         {
@@ -3076,8 +3076,8 @@ namespace SYMELOR.Desktop
                         int dayOfYear = t.DayOfYear;
                         if (Options.WHFlg)
                         {
-                            sum_v += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                            sum_v3 += float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                            sum_v3 += float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
                         }
                         else
                         {
@@ -3131,9 +3131,9 @@ namespace SYMELOR.Desktop
                     int dayOfYear = t.DayOfYear;
                     if (Options.WHFlg)
                     {
-                        sum_v += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                        sum_v2 += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                        sum_v3 += float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v2 += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v3 += float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
                     }
                     else
                     {
@@ -3182,9 +3182,9 @@ namespace SYMELOR.Desktop
                     int dayOfYear = t.DayOfYear;
                     if (Options.WHFlg)
                     {
-                        sum_v += float.Parse(HalexDreamer.dicMetData[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                        sum_v2 += float.Parse(HalexDreamer.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
-                        sum_v3 += float.Parse(HalexDreamer.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v += float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v2 += float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
+                        sum_v3 += float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[dayOfYear - 1].ItemArray[1].ToString());
                     }
                     else
                     {
@@ -3302,14 +3302,14 @@ namespace SYMELOR.Desktop
             if (Options.xWxMode == WxLogic.WXMODE.ONLINE)
             {
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
             }
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
                 // Halex needs a separate forecast request. Wagri's weekly table comes from its
                 // initial load.
                 HalexDreamer.GetWxForcast(currentMesh3rd);
@@ -3460,7 +3460,7 @@ namespace SYMELOR.Desktop
             if (Options.xWxMode == WxLogic.WXMODE.ONLINE)
             {
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
             }
@@ -3468,8 +3468,8 @@ namespace SYMELOR.Desktop
             {
                 // A null dictionary means nothing has loaded yet. Returning early keeps
                 // ContainsKey from being called on null.
-                if (HalexDreamer.dicMetData == null) return false;
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (Wagri.dicMetData == null) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
                 HalexDreamer.GetWxForcast(currentMesh3rd);
             }
             else
@@ -3629,7 +3629,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -3637,7 +3637,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
@@ -3772,7 +3772,7 @@ namespace SYMELOR.Desktop
             {
                 wxSingleForm.HideContents();
                 if (Options.WHFlg)
-                    HalexDreamer.InitSingle();
+                    Wagri.InitSingle();
                 else
                     Wagri.InitSingle();
                 wxSingleForm.ShowContents();
@@ -3780,7 +3780,7 @@ namespace SYMELOR.Desktop
 
             if (Options.WHFlg)
             {
-                if (!HalexDreamer.dicMetData.ContainsKey(currentMesh3rd)) return false;
+                if (!Wagri.dicMetData.ContainsKey(currentMesh3rd)) return false;
             }
             else
             {
