@@ -1,0 +1,78 @@
+#!/usr/bin/env bash
+# Stand-in for the SYMELOR server on this machine: Debian's apache2 on 443 for cloud.example and
+# dev-server.example (certificate from certs.sh) serving a WebDAV tree with Basic auth, and
+# proxying /@api/ to api-server.py. Writes its own config and enables the modules (idempotent).
+#   symelor-server.sh start | stop | adduser NAME PASSWORD
+# The data folder (DAV tree, user list, API state) is $SYMELOR_DATA, by default /tmp/symelor-dav.
+set -euo pipefail
+HERE=$(cd "$(dirname "$0")" && pwd)
+DATA=${SYMELOR_DATA:-/tmp/symelor-dav}
+API_PORT=${SYMELOR_API_PORT:-8301}
+CERTS=${CERT_DIR:-/tmp/symelor-certs}
+CONF=/etc/apache2/sites-available/symelor.conf
+
+adduser() {  # a user folder with its trash, and the user in the Basic auth list
+  mkdir -p "$DATA/dav/$1/._trash_"
+  htpasswd -b -B $([ -f "$DATA/htpasswd" ] || echo -c) "$DATA/htpasswd" "$1" "$2" 2>/dev/null
+  chown -R www-data:www-data "$DATA/dav/$1"
+}
+
+start() {
+  bash "$HERE/certs.sh" >/dev/null
+  mkdir -p "$DATA/dav/@link" "$DATA/dav/@@worksheet" "$DATA/api" \
+    "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business"
+  for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
+    touch "$DATA/dav/@@ZMan/$f"
+  done
+  [ -f "$DATA/htpasswd" ] && grep -q '^common:' "$DATA/htpasswd" || adduser common '<COMMON_PASSWORD>'  # the code's common account
+  chown -R www-data:www-data "$DATA/dav" "$DATA/api"
+  cat > "$CONF" <<EOF
+<VirtualHost *:443>
+  ServerName cloud.example
+  ServerAlias dev-server.example
+  SSLEngine on
+  SSLCertificateFile $CERTS/server.crt
+  SSLCertificateKeyFile $CERTS/server.key
+  DocumentRoot $DATA/dav
+  ProxyPass /@api/ http://127.0.0.1:$API_PORT/@api/
+  <Directory $DATA/dav>
+    Dav On
+    Options None
+    DirectorySlash Off
+    AllowOverride None
+    AuthType Basic
+    AuthName "SYMELOR"
+    AuthUserFile $DATA/htpasswd
+    Require valid-user
+  </Directory>
+  # A user's folder is his alone; folders starting with @ are shared.
+  <LocationMatch "^/(?!@)(?<owner>[^/]+)">
+    Require expr "%{REMOTE_USER} == %{env:MATCH_OWNER}"
+  </LocationMatch>
+</VirtualHost>
+EOF
+  a2enmod -q ssl dav dav_fs proxy proxy_http headers auth_basic authn_file authz_user >/dev/null
+  a2ensite -q symelor >/dev/null
+  if ! curl -s -o /dev/null "http://127.0.0.1:$API_PORT/"; then
+    setsid runuser -u www-data -- sh -c 'echo $$ > "$1/api/pid"; exec python3 "$2/api-server.py" "$1" "$3"' sh "$DATA" "$HERE" "$API_PORT" \
+      </dev/null >/dev/null 2>&1 &
+  fi
+  if pgrep -x apache2 >/dev/null; then apache2ctl graceful; else apache2ctl start; fi
+  for i in $(seq 50); do
+    curl -s -o /dev/null --cacert "$CERTS/ca.crt" https://cloud.example/ && curl -s -o /dev/null "http://127.0.0.1:$API_PORT/" && return 0
+    sleep 0.2
+  done
+  echo "symelor-server: not answering" >&2; return 1
+}
+
+stop() {
+  apache2ctl stop 2>/dev/null || true
+  [ -f "$DATA/api/pid" ] && kill "$(cat "$DATA/api/pid")" 2>/dev/null; rm -f "$DATA/api/pid"
+}
+
+case "${1:-}" in
+  start) start ;;
+  stop) stop ;;
+  adduser) adduser "$2" "$3" ;;
+  *) echo "usage: $0 start|stop|adduser NAME PASSWORD" >&2; exit 2 ;;
+esac
