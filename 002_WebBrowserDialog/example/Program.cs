@@ -6,7 +6,8 @@ namespace WebBrowserDialogExample
     /// <summary>
     /// Opens the WebDAV file dialog on a server as SYMELOR's FileIO does and prints what the user chose:
     ///   WebBrowserDialogExample.exe BASEURI USER PASSWORD [read|write|worksheet] [LOCALFILE]
-    /// In write mode a LOCALFILE is then uploaded to the chosen path (Put2) and to the backup folder.
+    /// With a LOCALFILE, read mode then downloads the chosen file to it (Download), and write mode
+    /// uploads it to the chosen path (Put2) and to the backup folder (PutBackup).
     /// </summary>
     static class Program
     {
@@ -30,6 +31,8 @@ namespace WebBrowserDialogExample
             Console.WriteLine("remote: " + dlg.RemoteFullPathSelected);
             if (mode != "write") Console.WriteLine("local: " + dlg.LocalFullPathRead);
             Console.WriteLine("locking: " + dlg.LockingPath);
+            if (mode != "write" && ret == DialogResult.OK && args.Length > 4)
+                Console.WriteLine("Download: " + dlg.Download(dlg.RemoteFullPathSelected, args[4]));
             if (mode == "write" && ret == DialogResult.OK && args.Length > 4)
             {
                 Console.WriteLine("Put2: " + dlg.Put2(dlg.RemoteFullPathSelected, args[4]));
