@@ -19,7 +19,7 @@ adduser() {  # a user folder with its trash, and the user in the Basic auth list
 
 start() {
   bash "$HERE/certs.sh" >/dev/null
-  mkdir -p "$DATA/dav/@link" "$DATA/dav/@@worksheet" "$DATA/api" \
+  mkdir -p "$DATA/dav/@link" "$DATA/dav/@@worksheet/★ワークシート例" "$DATA/api" \
     "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business"
   for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
     touch "$DATA/dav/@@ZMan/$f"
