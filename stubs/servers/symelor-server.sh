@@ -11,6 +11,8 @@ API_PORT=${SYMELOR_API_PORT:-8301}
 CERTS=${CERT_DIR:-/tmp/symelor-certs}
 CONF=/etc/apache2/sites-available/symelor.conf
 
+listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
 adduser() {  # a user folder with its trash, and the user in the Basic auth list
   mkdir -p "$DATA/dav/$1/._trash_"
   htpasswd -b -B $([ -f "$DATA/htpasswd" ] || echo -c) "$DATA/htpasswd" "$1" "$2" 2>/dev/null
@@ -53,13 +55,17 @@ start() {
 EOF
   a2enmod -q ssl dav dav_fs proxy proxy_http headers auth_basic authn_file authz_user >/dev/null
   a2ensite -q symelor >/dev/null
-  if ! curl -s -o /dev/null "http://127.0.0.1:$API_PORT/"; then
+  if ! listening "$API_PORT"; then
     setsid runuser -u www-data -- sh -c 'echo $$ > "$1/api/pid"; exec python3 "$2/api-server.py" "$1" "$3"' sh "$DATA" "$HERE" "$API_PORT" \
       </dev/null >/dev/null 2>&1 &
   fi
-  if pgrep -x apache2 >/dev/null; then apache2ctl graceful; else apache2ctl start; fi
+  if [ -f /var/run/apache2/apache2.pid ] && kill -0 "$(cat /var/run/apache2/apache2.pid)" 2>/dev/null; then
+    apache2ctl graceful 2>&1 | grep -v AH00558 || true
+  else
+    apache2ctl start 2>&1 | grep -v AH00558 || true
+  fi
   for i in $(seq 50); do
-    curl -s -o /dev/null --cacert "$CERTS/ca.crt" https://cloud.example/ && curl -s -o /dev/null "http://127.0.0.1:$API_PORT/" && return 0
+    listening 443 && listening "$API_PORT" && return 0
     sleep 0.2
   done
   echo "symelor-server: not answering" >&2; return 1
