@@ -21,12 +21,6 @@ namespace User
         internal static async Task Create(string serverPath, string content)
         {
             FILE_API.Post(baseApiURI + "/create", new { path = serverPath, content = content });
-            bApiRes = FILE_API.bApiRes;
         }
-
-        //==============================================
-        //	receiver
-        //==============================================
-        internal static bool bApiRes = false;
     }
 }

@@ -62,7 +62,7 @@ namespace User
             Post(baseApiURI + "/setX", new { path = path, x = x });
         }
 
-        //* JSONを送り、{"result":"OK",...} を受け取る（bApiRes, StatusCode, Msg に結果）
+        //* JSONを送り、{"result":"OK",...} を受け取る（成否は bApiRes）
         internal static JObject Post(string uri, object body)
         {
             bApiRes = false;
@@ -76,8 +76,6 @@ namespace User
                     string realUrl = uri + "?dsi=" + makeDsi();
                     var response = client.PostAsync(realUrl, sc).Result;
                     string result = response.Content.ReadAsStringAsync().Result;
-                    StatusCode = response.StatusCode;
-                    Msg = result;
                     if (response.StatusCode != HttpStatusCode.OK) return null;
 
                     var jarr = JObject.Parse(result);
@@ -85,14 +83,13 @@ namespace User
                     return jarr;
                 }
             }
-            catch (Exception e)
+            catch
             {
-                Msg = e.Message;
                 return null;
             }
         }
 
-        internal static string makeDsi()
+        private static string makeDsi()
         {
             var guid = Guid.NewGuid();
             string tempguid = guid.ToString("N").Substring(0, 8);
@@ -112,8 +109,6 @@ namespace User
         //	receiver
         //==============================================
         internal static bool bApiRes = false;
-        internal static System.Net.HttpStatusCode StatusCode = 0;
-        internal static string Msg = "";
         public static string OwnerID = string.Empty;
     }
 }
