@@ -233,7 +233,7 @@ namespace SYMELOR.Desktop
                 this.ShowSelectedMarker();
                 //Zoom更新
                 this.tslZoom.Text = this.gmap.Zoom.ToString();
-                this.MapScale.Update(true);     //20180619
+                MapScale.Update(true);     //20180619
                 return;
             }
             else if (e.X > (this.gmap.Width - 25) && e.Y > (this.gmap.Height - 25))
@@ -242,7 +242,7 @@ namespace SYMELOR.Desktop
                 this.ShowSelectedMarker();
                 //Zoom更新
                 this.tslZoom.Text = this.gmap.Zoom.ToString();
-                this.MapScale.Update(true);     //20180619
+                MapScale.Update(true);     //20180619
                 return;
             }
             //カート・ボタン判定

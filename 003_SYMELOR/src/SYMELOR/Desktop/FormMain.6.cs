@@ -157,15 +157,15 @@ namespace SYMELOR.Desktop
             Program.MainForm.LegendForm.DisAppear();
             List<LegendItem> _oldLegends = new List<LegendItem>(this.Legends);
             this.Legends = new List<LegendItem>();
-            if (this.smc == null)
+            if (smc == null)
             {
-                this.smc = new SlidingMenuPainter(Program.MainForm.splitContainerL.Panel1, Program.MainForm, true);
+                smc = new SlidingMenuPainter(Program.MainForm.splitContainerL.Panel1, Program.MainForm, true);
             }
             if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt || bALTButtonPressed == true)
             {
                 SetWaitingCursor();
-                this.smc.btnRelease_Click(null, null);
-                this.smc.DoRelease();
+                smc.btnRelease_Click(null, null);
+                smc.DoRelease();
                 Program.MainForm.LegendForm.DisAppear();
                 ResumeCursor();
                 this.gmap.Refresh();
@@ -173,7 +173,7 @@ namespace SYMELOR.Desktop
             }
             else
             {
-                DialogResult _res = this.smc.ShowDialog();
+                DialogResult _res = smc.ShowDialog();
                 if (_res == DialogResult.OK
                     && FileIO.ShpData != null
                     && FileIO.ShpData.Count > 0)
@@ -184,7 +184,7 @@ namespace SYMELOR.Desktop
                     && FileIO.ShpData != null
                     && FileIO.ShpData.Count > 0)
                 {
-                    this.smc.DoRelease();
+                    smc.DoRelease();
                     Program.MainForm.LegendForm.DisAppear();
                 }
                 else

@@ -1049,6 +1049,7 @@ namespace SYMELOR.Desktop
             // 
             this.tslVersion.Name = "tslVersion";
             this.tslVersion.Text = "SYMELOR";
+            this.tslVersion.Click += new System.EventHandler(this.tslVersion_Click);
             // 
             // tsSwitch
             // 
@@ -1161,7 +1162,6 @@ namespace SYMELOR.Desktop
             this.gmap.ContextMenuStrip = this.cmsGmap;
             this.gmap.CanDragMap = true;
             this.gmap.MaxZoom = 20;
-            this.gmap.MinZoom = 2;
             this.gmap.Zoom = 15D;
             this.gmap.TabIndex = 0;
             this.gmap.MouseWheelZoomType = GMap.NET.MouseWheelZoomType.MousePositionWithoutCenter;
@@ -1175,6 +1175,9 @@ namespace SYMELOR.Desktop
             this.gmap.DragEnter += new System.Windows.Forms.DragEventHandler(this.gmap_DragEnter);
             this.gmap.DragDrop += new System.Windows.Forms.DragEventHandler(this.gmap_DragDrop);
             this.gmap.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.gmap_PreviewKeyDown);
+            this.gmap.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gmap_KeyDown);
+            this.gmap.KeyUp += new System.Windows.Forms.KeyEventHandler(this.gmap_KeyUp);
+            this.gmap.MouseEnter += new System.EventHandler(this.gmap_MouseEnter);
             // 
             // lblLatLng
             // 
@@ -1290,6 +1293,7 @@ namespace SYMELOR.Desktop
             this.DGV.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGV_CellEnter);
             this.DGV.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGV_CellDoubleClick);
             this.DGV.KeyDown += new System.Windows.Forms.KeyEventHandler(this.DGV_KeyDown);
+            this.DGV.MouseUp += new System.Windows.Forms.MouseEventHandler(this.DGV_MouseUp);
             // 
             // tabPage0
             // 

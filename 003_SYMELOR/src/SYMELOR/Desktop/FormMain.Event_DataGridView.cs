@@ -216,8 +216,8 @@ namespace SYMELOR.Desktop
                         bSelectionChangedCalled = false;
                     }
 
-                    foreach (GMapPolygon2 gPoly in lstClickedPoly)
-                        gPoly.FillRevert();
+                    foreach (GMapPolygon2 gPoly0 in lstClickedPoly)
+                        gPoly0.FillRevert();
 
                     lstClickedPoly.Clear();
 

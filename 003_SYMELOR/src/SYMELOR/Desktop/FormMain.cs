@@ -580,7 +580,7 @@ namespace SYMELOR.Desktop
           cells.Add(cell);
         EditHistory.Push(cells);
 
-        object value = parseString(lines[0]);
+        object value = DataSheetView.parseString(lines[0]);
         foreach (DataGridViewCell cell in DGV.SelectedCells)
         {
           cell.Value = value;
@@ -629,7 +629,7 @@ namespace SYMELOR.Desktop
           string[] items = line.Split('\t');
           for (int c = 0; c < items.Length; c++)
           {
-            object value = parseString(items[c]);
+            object value = DataSheetView.parseString(items[c]);
             DataGridViewCell cell = DGV.Rows[rowIndex].Cells[columnIndex + c];
             cell.Value = value;
             cell.ValueType = value.GetType();

@@ -163,7 +163,6 @@ namespace SYMELOR.Desktop
         WayPoint, // 途中経過
         StartPoint, // 走行軌跡の始点
         EndPoint, // 走行軌跡の終点
-        SubPoint, // 経路の補助点
 
         /// <summary>
         /// This value is for hover display only and is not a route role.

@@ -107,7 +107,7 @@ namespace SYMELOR.Desktop
         }
 
         public void InitDGV(
-            DataTable _dt
+            DataTable _dt = null
             )
         {
             Program.MainForm.dgvcc = null;
@@ -190,7 +190,7 @@ namespace SYMELOR.Desktop
 
         }
 
-        public void ScrollDGV(int index, bool bSelectNew)
+        public void ScrollDGV(int index, bool bSelectNew = true)
         {
             // If the grid panel is shorter than three header heights, the splitter moves up one
             // header height so the selected row can show.
