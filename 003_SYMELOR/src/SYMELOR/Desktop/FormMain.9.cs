@@ -217,7 +217,7 @@ namespace SYMELOR.Desktop
                 {
                     foreach (ToolStripItem item in ts.Items)
                     {
-                        if (item.Enabled && item != tslVersion)
+                        if (item.Enabled)
                         {
                             lstDisabledItems.Add(item);
                             item.Enabled = false;
