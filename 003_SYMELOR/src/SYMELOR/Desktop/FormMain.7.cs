@@ -14,7 +14,6 @@ using GMap.NET.WindowsForms.ToolTips;
 using SYMELOR.Desktop.SlidingMenu;
 using SYMELOR.Desktop.Galvonex;
 using WebBrowserDialog;
-using MapData_Sync;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Aim = ZaldaRo.XarvioSyncMan;
@@ -354,7 +353,7 @@ namespace SYMELOR.Desktop
 
             #region --- コントロールの配置状態を戻す処理 ---
 
-            if (tglNavi.Status != ToggleTool.Mode.OFF)
+            if (tglNavi.Status != TglToolButton.Mode.OFF)
                 tglNavi_Click(null, null);
 
             // The handler is detached while tabs are removed, so it does not fire for every

@@ -16,10 +16,6 @@ namespace SYMELOR.Desktop
     public partial class WxSingleForm : Form
     {
         #region Fields
-        private int swTempSum;
-        private int swPrecip;
-        private int swFertEE;
-        private int swTemp;
 
         internal bool bFertChartReady = true;
         internal List<double> lstAvrTempFEE = new List<double>();
@@ -75,7 +71,7 @@ namespace SYMELOR.Desktop
             // Only the success flag of the service in use is cleared before new data is requested.
             if ( Options.WHFlg )
             {
-                HalexDreamer.bSuccess = false;
+                Wagri.bSuccess = false;
             }
             else
             {

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using SYMELOR.WEAR;
 using GMap.NET;
 
 namespace SYMELOR.Desktop
@@ -54,6 +53,10 @@ namespace SYMELOR.Desktop
         #endregion
         #region Members
         internal List<Chart> lstChart = new List<Chart>();
+        /// <summary>
+        /// Index of each chart in lstChart.
+        /// </summary>
+        internal enum CHARTNAME { 積算気温, 気温の変化, 積算降水量, 施肥名人 }
         internal string fert_params;
         internal List<NumericUpDown> lstNud;
         internal List<ComboBox> lstFertCBX;
@@ -318,9 +321,9 @@ namespace SYMELOR.Desktop
             // WAGRIかHALEX-Dreamerかで使用DBが変わる。
             if (Options.WHFlg)
             {
-                tbl1 = HalexDreamer.dicMetDataAVR[Mesh3rd];  // 時系列（L4）で取得した平年値
-                tbl2 = HalexDreamer.dicMetDataLY [Mesh3rd];  // 時系列（L4）で取得した昨年値
-                tbl3 = HalexDreamer.dicMetData[Mesh3rd];  // 本年値
+                tbl1 = Wagri.dicMetDataAVR[Mesh3rd];  // 時系列（L4）で取得した平年値
+                tbl2 = Wagri.dicMetDataLY [Mesh3rd];  // 時系列（L4）で取得した昨年値
+                tbl3 = Wagri.dicMetData[Mesh3rd];  // 本年値
             }
             else
             {
