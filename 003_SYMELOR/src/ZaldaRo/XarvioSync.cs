@@ -322,13 +322,13 @@ namespace ZaldaRo
                 // registered; removals touch only lstIDPW, not lstIDPW2.
                 if (XarOptions.lstIDPW != null)
                 {
-                    foreach (var idpw in lstJuser2Del)
+                    foreach (IDPW idpw in lstJuser2Del)
                     {
                         XarOptions.lstIDPW.Remove(idpw);
                         deleteOfflineDB(idpw.ID);
                         Logger.AddLog(@"　ユーザー登録解除：" + idpw.ID);
                     }
-                    foreach (var idpw in lstJuser2Add)
+                    foreach (IDPW idpw in lstJuser2Add)
                     {
                         XarOptions.lstIDPW.Add(idpw);
                         Logger.AddLog(@"　ユーザー追加登録：" + idpw.ID);
