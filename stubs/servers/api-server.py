@@ -3,12 +3,14 @@
 # (symelor-server.sh). One handler per API name in API; each takes the call name, the JSON body
 # and the query and returns a dict sent back as JSON ({"result": "OK"|"NG", ...}).
 # Usage: api-server.py <data folder> <port>   (the DAV tree is <data folder>/dav)
-import json, os, sys, threading, urllib.parse
+#        api-server.py <data folder> adduser NAME PASSWORD   (the user in the sign-in list)
+import base64, hashlib, json, os, sys, threading, urllib.parse
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 DATA = os.path.abspath(sys.argv[1])
 DAV = os.path.join(DATA, "dav")
 OWNERS = os.path.join(DATA, "api", "owners.json")
+IDPW = os.path.join(DATA, "api", "idpw.json")
 store_lock = threading.Lock()
 
 
@@ -33,18 +35,18 @@ def ng(msg):
     return {"result": "NG", "message": {"error": msg}}
 
 
-def owners(change=None):
-    """Reads the owner table (tree path -> owner ID) and, with change, updates and saves it."""
+def owners(change=None, path=OWNERS):
+    """Reads the owner table (tree path -> owner ID) or another table at path and, with change, updates and saves it."""
     with store_lock:
         try:
-            with open(OWNERS, encoding="utf-8") as f:
+            with open(path, encoding="utf-8") as f:
                 table = json.load(f)
         except FileNotFoundError:
             table = {}
         if change:
             change(table)
-            os.makedirs(os.path.dirname(OWNERS), exist_ok=True)
-            with open(OWNERS, "w", encoding="utf-8") as f:
+            os.makedirs(os.path.dirname(path), exist_ok=True)
+            with open(path, "w", encoding="utf-8") as f:
                 json.dump(table, f, ensure_ascii=False)
         return table
 
@@ -109,7 +111,38 @@ def link_api(call, body, query):
     return None
 
 
-API = {"file": file_api, "fileman": fileman_api, "link": link_api}
+def easy_encrypt(s):
+    """How the client sends an ID or password: the KeyProviderDLL stand-in's easyEncrypt (stubs/KeyProviderDLL)."""
+    return base64.b64encode(bytes(c ^ ((0x5C + 37 * i) & 0xFF) for i, c in enumerate(s.encode("utf-8")))).decode()
+
+
+def stretched(pw, user):
+    """What the client sends for an ID and password: SafePassword.GetStretchedPassword (003)."""
+    salt, h = hashlib.sha256(user.encode("utf-8")).hexdigest(), ""
+    for _ in range(1000):
+        h = hashlib.sha256((h + salt + pw).encode("utf-8")).hexdigest()
+    return h
+
+
+def idpw_api(call, body, query):
+    """Sign-in list (user -> pwItem-shaped record of ID, password and their hash, as the client sends them)."""
+    users = owners(path=IDPW)
+    if call == "idpw":
+        return ok(message={"done": "idpw"}) if any(u["idpw"] == body["idpw"] for u in users.values()) else ng("ID/PW mismatch")
+    name = next((n for n, u in users.items() if u["id"] == body["idx"]), None)
+    if call == "id":
+        return ok(message={"done": "id"}) if name else ng("no such ID")
+    if call == "pw":
+        return ng("no admin password")  # the stand-in has none, so admin mode can't be reached
+    if call == "update":
+        if not name:
+            return ng("no such ID")
+        owners(lambda t: t.__setitem__(name, {"id": body["idx"], "pw": body["pwx"], "idpw": body["hashx"]}), IDPW)
+        return ok(message={"done": "update"})
+    return None
+
+
+API = {"file": file_api, "fileman": fileman_api, "link": link_api, "idpw": idpw_api}
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -140,5 +173,8 @@ class Handler(BaseHTTPRequestHandler):
         pass
 
 
-if __name__ == "__main__":
+if __name__ == "__main__" and sys.argv[2] == "adduser":
+    name, pw = sys.argv[3], sys.argv[4]
+    owners(lambda t: t.__setitem__(name, {"id": easy_encrypt(name), "pw": easy_encrypt(pw), "idpw": stretched(pw, name)}), IDPW)
+elif __name__ == "__main__":
     ThreadingHTTPServer(("127.0.0.1", int(sys.argv[2])), Handler).serve_forever()

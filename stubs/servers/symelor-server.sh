@@ -11,10 +11,11 @@ API_PORT=${SYMELOR_API_PORT:-8301}
 CERTS=${CERT_DIR:-/tmp/symelor-certs}
 CONF=/etc/apache2/sites-available/symelor.conf
 
-adduser() {  # a user folder with its trash, and the user in the Basic auth list
-  mkdir -p "$DATA/dav/$1/._trash_"
+adduser() {  # a user folder with its trash, and the user in the Basic auth list and the sign-in list
+  mkdir -p "$DATA/dav/$1/._trash_" "$DATA/api"
   htpasswd -b -B $([ -f "$DATA/htpasswd" ] || echo -c) "$DATA/htpasswd" "$1" "$2" 2>/dev/null
-  chown -R www-data:www-data "$DATA/dav/$1"
+  python3 "$HERE/api-server.py" "$DATA" adduser "$1" "$2"
+  chown -R www-data:www-data "$DATA/dav/$1" "$DATA/api"
 }
 
 start() {
