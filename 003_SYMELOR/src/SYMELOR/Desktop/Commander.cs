@@ -177,7 +177,7 @@ namespace SYMELOR.Desktop
                         {
                             // The provider is swapped only while the map is visible; the index is
                             // stored either way.
-                            Program.MainForm.gmap.MapProvider = Options.MapPair[Options.SelectedWebMapIndex].Provider;
+                            Program.MainForm.gmap.MapProvider = (GMap.NET.MapProviders.GMapProvider)Options.MapPair[Options.SelectedWebMapIndex].Provider;
                             Program.MainForm.gmap.Refresh();
                         }
                      }));

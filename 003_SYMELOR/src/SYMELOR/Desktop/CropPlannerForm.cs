@@ -388,7 +388,7 @@ namespace SYMELOR.Desktop
             {
                 for (int i = 0; i < FileIO.ShpData.DtSelected.Rows.Count; i++)
                 {
-                    GMap.NET.WindowsForms.GMapPolygon ptmp = (GMap.NET.WindowsForms.GMapPolygon)FileIO.ShpData.DtSelected.Rows[i].ItemArray[0];
+                    GMapPolygon2 ptmp = (GMapPolygon2)FileIO.ShpData.DtSelected.Rows[i].ItemArray[0];
                     GMap.NET.PointLatLng ptStart = ptmp.Position;
                     // Fields whose Position lies outside the current view are skipped before the
                     // hit tests.

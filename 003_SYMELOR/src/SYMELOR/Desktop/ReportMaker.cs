@@ -247,7 +247,7 @@ namespace SYMELOR.Desktop
                     {
                         // Chart series ranges are retargeted with the same rules as the formulas,
                         // so each chart reads its own row.
-                        foreach (var series in wsgChart.Series)
+                        foreach (ExcelChartSerie series in wsgChart.Series)
                         {
                             var rngStr = series.Series.ToLower();
                             series.Series = rngStr.Replace(@"$3", "$" + i.ToString());

@@ -701,8 +701,8 @@ namespace SYMELOR.Desktop
         {
             if (Options.xWxMode == 1)
             {
-                this.sumStartDate = Options.WxSumStartS;
-                this.sumEndDate = Options.WxSumEndS;
+                sumStartDate = Options.WxSumStartS;
+                sumEndDate = Options.WxSumEndS;
             }
             else
             {
@@ -767,8 +767,8 @@ namespace SYMELOR.Desktop
                     v[2] = "true";
                 }
 
-                this.sumStartDate = s;
-                this.sumEndDate = e;
+                sumStartDate = s;
+                sumEndDate = e;
                 lblSumPeriod.Text = sumStartDate.ToString("yyyy年M月d日") + "～" + sumEndDate.ToString("yyyy年M月d日");
                 // The adjusted values are written back, so the next SetSumPeriod reads the changed
                 // strings.
