@@ -27,8 +27,6 @@ namespace SYMELOR.Desktop
             this.lblMap = new System.Windows.Forms.Label();
             this.cbxMap = new System.Windows.Forms.ComboBox();
             this.chkUseWMS = new System.Windows.Forms.CheckBox();
-            this.lblTimeout = new System.Windows.Forms.Label();
-            this.nudTimeout = new System.Windows.Forms.NumericUpDown();
             this.chkZoomButton = new System.Windows.Forms.CheckBox();
             this.chkCenterZoom = new System.Windows.Forms.CheckBox();
             this.lblPointSize = new System.Windows.Forms.Label();
@@ -52,7 +50,6 @@ namespace SYMELOR.Desktop
             this.nudXarBatch = new System.Windows.Forms.NumericUpDown();
             this.lblXarWait = new System.Windows.Forms.Label();
             this.nudXarWait = new System.Windows.Forms.NumericUpDown();
-            ((System.ComponentModel.ISupportInitialize)(this.nudTimeout)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudPointSize)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudNdviCC)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudXarBatch)).BeginInit();
@@ -116,8 +113,6 @@ namespace SYMELOR.Desktop
             this.tpMap.Controls.Add(this.lblMap);
             this.tpMap.Controls.Add(this.cbxMap);
             this.tpMap.Controls.Add(this.chkUseWMS);
-            this.tpMap.Controls.Add(this.lblTimeout);
-            this.tpMap.Controls.Add(this.nudTimeout);
             this.tpMap.Controls.Add(this.chkZoomButton);
             this.tpMap.Controls.Add(this.chkCenterZoom);
             this.tpMap.Controls.Add(this.lblPointSize);
@@ -189,33 +184,20 @@ namespace SYMELOR.Desktop
             this.chkUseWMS.Text = "地図をサーバーから読み込む";
             this.chkUseWMS.Name = "chkUseWMS";
             // 
-            // lblTimeout
             // 
-            this.lblTimeout.AutoSize = true;
-            this.lblTimeout.Location = new System.Drawing.Point(10, 85);
-            this.lblTimeout.Text = "読込待ち(ms)";
-            this.lblTimeout.Name = "lblTimeout";
             // 
-            // nudTimeout
             // 
-            this.nudTimeout.Location = new System.Drawing.Point(110, 82);
-            this.nudTimeout.Size = new System.Drawing.Size(80, 24);
-            this.nudTimeout.Increment = new decimal(new int[] { 500, 0, 0, 0 });
-            this.nudTimeout.Minimum = new decimal(new int[] { 500, 0, 0, 0 });
-            this.nudTimeout.Maximum = new decimal(new int[] { 60000, 0, 0, 0 });
-            this.nudTimeout.Value = new decimal(new int[] { 5000, 0, 0, 0 });
-            this.nudTimeout.Name = "nudTimeout";
             // 
             // chkZoomButton
             // 
-            this.chkZoomButton.Location = new System.Drawing.Point(10, 116);
+            this.chkZoomButton.Location = new System.Drawing.Point(10, 82);
             this.chkZoomButton.Size = new System.Drawing.Size(260, 24);
             this.chkZoomButton.Text = "拡大・縮小ボタンを表示";
             this.chkZoomButton.Name = "chkZoomButton";
             // 
             // chkCenterZoom
             // 
-            this.chkCenterZoom.Location = new System.Drawing.Point(10, 150);
+            this.chkCenterZoom.Location = new System.Drawing.Point(10, 116);
             this.chkCenterZoom.Size = new System.Drawing.Size(260, 24);
             this.chkCenterZoom.Text = "画面の中心で拡大・縮小";
             this.chkCenterZoom.Name = "chkCenterZoom";
@@ -223,13 +205,13 @@ namespace SYMELOR.Desktop
             // lblPointSize
             // 
             this.lblPointSize.AutoSize = true;
-            this.lblPointSize.Location = new System.Drawing.Point(10, 187);
+            this.lblPointSize.Location = new System.Drawing.Point(10, 153);
             this.lblPointSize.Text = "ポイントの大きさ";
             this.lblPointSize.Name = "lblPointSize";
             // 
             // nudPointSize
             // 
-            this.nudPointSize.Location = new System.Drawing.Point(130, 184);
+            this.nudPointSize.Location = new System.Drawing.Point(130, 150);
             this.nudPointSize.Size = new System.Drawing.Size(60, 24);
             this.nudPointSize.Minimum = new decimal(new int[] { 2, 0, 0, 0 });
             this.nudPointSize.Maximum = new decimal(new int[] { 64, 0, 0, 0 });
@@ -391,7 +373,6 @@ namespace SYMELOR.Desktop
             this.ShowInTaskbar = false;
             this.Text = " SYMELOR";
             this.VisibleChanged += new System.EventHandler(this.SlidingMenuOption_VisibleChanged);
-            ((System.ComponentModel.ISupportInitialize)(this.nudTimeout)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudPointSize)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudNdviCC)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudXarBatch)).EndInit();
@@ -423,8 +404,6 @@ namespace SYMELOR.Desktop
         private System.Windows.Forms.Label lblMap;
         private System.Windows.Forms.ComboBox cbxMap;
         private System.Windows.Forms.CheckBox chkUseWMS;
-        private System.Windows.Forms.Label lblTimeout;
-        private System.Windows.Forms.NumericUpDown nudTimeout;
         private System.Windows.Forms.CheckBox chkZoomButton;
         private System.Windows.Forms.CheckBox chkCenterZoom;
         private System.Windows.Forms.Label lblPointSize;

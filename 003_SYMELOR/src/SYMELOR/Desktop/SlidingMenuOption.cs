@@ -58,7 +58,6 @@ namespace SYMELOR.Desktop
             }
             cbxMap.SelectedIndex = Math.Min(Options.SelectedWebMapIndex, cbxMap.Items.Count - 1);
             chkUseWMS.Checked = Options.bUseWMS;
-            nudTimeout.Value = Math.Max(nudTimeout.Minimum, Math.Min(nudTimeout.Maximum, Options.MAPTILE_TIMEOUT));
             chkZoomButton.Checked = Options.bShowZoomButton;
             chkCenterZoom.Checked = Options.bCenterZoom;
             nudPointSize.Value = Math.Max(nudPointSize.Minimum, Math.Min(nudPointSize.Maximum, Options.PointSize));
@@ -112,7 +111,6 @@ namespace SYMELOR.Desktop
 
             Options.SelectedWebMapIndex = cbxMap.SelectedIndex;
             Options.bUseWMS = chkUseWMS.Checked;
-            Options.MAPTILE_TIMEOUT = (int)nudTimeout.Value;
             Options.bShowZoomButton = chkZoomButton.Checked;
             Options.bCenterZoom = chkCenterZoom.Checked;
             Options.PointSize = (int)nudPointSize.Value;
