@@ -161,9 +161,27 @@ namespace SYMELOR.Desktop
                     GMaps.Instance.Mode = AccessMode.CacheOnly;
                 }
                 Program.MainForm.SetOverlay();
+                ShowMapMarks();
             }
             this.DialogResult = DialogResult.OK;
             this.Hide();
+        }
+
+        /// <summary>
+        /// 起動時と同じく、Google の地図ではロゴと著作権表示を、NDVI では凡例と期間を示す。
+        /// </summary>
+        private void ShowMapMarks()
+        {
+            FormMain fm = Program.MainForm;
+            string name = Options.MapPair[Options.SelectedWebMapIndex].ProviderName;
+            fm.pxGoogleLogo.Visible = name == "Google衛星図";
+            fm.pxGoogleRainbowLogo.Visible = name == "Googleロードマップ";
+            fm.attributionInfo.Visible = fm.pxGoogleLogo.Visible || fm.pxGoogleRainbowLogo.Visible;
+            fm.attributionInfo.ForeColor = fm.pxGoogleLogo.Visible ? System.Drawing.Color.White : System.Drawing.Color.Black;
+            fm.ndviPeriodInfo.Text = (Options.ndviPeriodStart == "" && Options.ndviPeriodEnd == "") ? "最新" : Options.ndviPeriodStart + "～" + Options.ndviPeriodEnd;
+            fm.ndviPeriodInfo.Location = new System.Drawing.Point(fm.gmap.ClientSize.Width - fm.ndviPeriodInfo.Width - 5, 5);
+            fm.ndviLegend.Location = new System.Drawing.Point(fm.ClientSize.Width - fm.ndviLegend.Width, fm.ClientSize.Height - fm.ndviLegend.Height);
+            fm.ndviPeriodInfo.Visible = fm.ndviLegend.Visible = name == "NDVI";
         }
 
         private string NdviStart()
