@@ -20,7 +20,7 @@ namespace SYMELOR.Desktop
 		public static string OptionFile = "Options.json";
 
 		public const string APPNAME = "SYMELOR";
-		public static int MAPTILE_TIMEOUT = 5000;
+		public const int MAPTILE_TIMEOUT = 5000;
 		public static string TimeOutPath = "TIMEOUT";
 
 		#region 起動・ログイン
