@@ -13,10 +13,11 @@ CONF=/etc/apache2/sites-available/symelor.conf
 
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 
-adduser() {  # a user folder with its trash, and the user in the Basic auth list
-  mkdir -p "$DATA/dav/$1/._trash_"
+adduser() {  # a user folder with its trash, and the user in the Basic auth list and the sign-in list
+  mkdir -p "$DATA/dav/$1/._trash_" "$DATA/api"
   htpasswd -b -B $([ -f "$DATA/htpasswd" ] || echo -c) "$DATA/htpasswd" "$1" "$2" 2>/dev/null
-  chown -R www-data:www-data "$DATA/dav/$1"
+  python3 "$HERE/api-server.py" "$DATA" adduser "$1" "$2"
+  chown -R www-data:www-data "$DATA/dav/$1" "$DATA/api"
 }
 
 start() {
