@@ -57,6 +57,7 @@ EOF
     setsid runuser -u www-data -- sh -c 'echo $$ > "$1/api/pid"; exec python3 "$2/api-server.py" "$1" "$3"' sh "$DATA" "$HERE" "$API_PORT" \
       </dev/null >/dev/null 2>&1 &
   fi
+  bash "$HERE/webapi-server.sh" setup  # the outside web APIs' stand-ins, on the same Apache
   if pgrep -x apache2 >/dev/null; then apache2ctl graceful; else apache2ctl start; fi
   for i in $(seq 50); do
     curl -s -o /dev/null --cacert "$CERTS/ca.crt" https://cloud.example/ && curl -s -o /dev/null "http://127.0.0.1:$API_PORT/" && return 0
@@ -67,6 +68,7 @@ EOF
 
 stop() {
   apache2ctl stop 2>/dev/null || true
+  bash "$HERE/webapi-server.sh" stop
   [ -f "$DATA/api/pid" ] && kill "$(cat "$DATA/api/pid")" 2>/dev/null; rm -f "$DATA/api/pid"
 }
 

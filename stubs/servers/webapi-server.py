@@ -3,24 +3,18 @@
 # host names to (webapi-server.sh); it picks the service by the Host header. Every answer is computed
 # from the request: map tiles showing their z/x/y, WAGRI weather series and forecast, GSI address
 # search, Galvonex (approvals, tokens, history workbooks, images), Copernicus/Sentinel Hub NDVI.
-# Usage: webapi-server.py <state folder> <port>
+# Usage: webapi-server.py <state folder> <port>   (--hosts: the host names it answers)
 import hashlib, io, json, math, os, re, secrets, struct, sys, threading, time, urllib.parse, zipfile, zlib
 from datetime import date, datetime, timedelta
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
-DATA, PORT = sys.argv[1], int(sys.argv[2])
-STATE_FILE = os.path.join(DATA, "state.json")
 LIFE = {k: int(os.environ.get(k, v)) for k, v in dict(  # token lifetimes in seconds
     WAGRI_TOKEN_SECONDS=3600, NDVI_TOKEN_SECONDS=600, GOOGLE_SESSION_SECONDS=86400,
     GALVONEX_TOKEN_SECONDS=3600, GALVONEX_REFRESH_SECONDS=86400,
     GALVONEX_USER_TOKEN_SECONDS=3600, GALVONEX_USER_REFRESH_SECONDS=180 * 86400,
     GALVONEX_APPROVAL_SECONDS=3 * 86400).items()}
 lock = threading.RLock()
-try:
-    with open(STATE_FILE, encoding="utf-8") as f:
-        STATE = json.load(f)
-except OSError:
-    STATE = {"tokens": {}, "links": [], "next_request": 1001, "calls": {}}
+STATE = {"tokens": {}, "links": [], "next_request": 1001, "calls": {}}  # kept in <state folder>/state.json
 DOWNLOADS = {}
 
 
@@ -634,6 +628,13 @@ class Handler(BaseHTTPRequestHandler):
 
 
 if __name__ == "__main__":
+    if sys.argv[1:] == ["--hosts"]:
+        sys.exit(print(" ".join(HOSTS)))
+    DATA, PORT = sys.argv[1], int(sys.argv[2])
+    STATE_FILE = os.path.join(DATA, "state.json")
     os.makedirs(DATA, exist_ok=True)
+    if os.path.exists(STATE_FILE):
+        with open(STATE_FILE, encoding="utf-8") as f:
+            STATE.update(json.load(f))
     print("web API stand-ins for", " ".join(HOSTS), "on 127.0.0.1:%d" % PORT, flush=True)
     ThreadingHTTPServer(("127.0.0.1", PORT), Handler).serve_forever()
