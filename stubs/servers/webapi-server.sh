@@ -10,6 +10,8 @@ PORT=${WEBAPI_PORT:-8302}
 CERTS=${CERT_DIR:-/tmp/symelor-certs}
 CONF=/etc/apache2/sites-available/symelor-webapi.conf
 
+listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
 setup() {
   bash "$HERE/certs.sh" >/dev/null
   mkdir -p "$DATA"
@@ -30,21 +32,22 @@ EOF
   done > "$CONF"
   a2enmod -q ssl proxy proxy_http >/dev/null
   a2ensite -q symelor-webapi >/dev/null
-  if ! curl -s -o /dev/null "http://127.0.0.1:$PORT/"; then
+  if ! listening "$PORT"; then
     setsid python3 "$HERE/webapi-server.py" "$DATA" "$PORT" </dev/null >"$DATA/log" 2>&1 &
     echo $! > "$DATA/pid"
   fi
-  for i in $(seq 50); do curl -s -o /dev/null "http://127.0.0.1:$PORT/" && return 0; sleep 0.2; done
+  for i in $(seq 50); do listening "$PORT" && return 0; sleep 0.2; done
   echo "webapi-server: not answering" >&2; return 1
 }
 
 start() {
   setup
-  if pgrep -x apache2 >/dev/null; then apache2ctl graceful; else apache2ctl start; fi
-  for i in $(seq 50); do
-    curl -s -o /dev/null --cacert "$CERTS/ca.crt" "https://msearch.gsi.go.jp/address-search/AddressSearch?q=" && return 0
-    sleep 0.2
-  done
+  if [ -f /var/run/apache2/apache2.pid ] && kill -0 "$(cat /var/run/apache2/apache2.pid)" 2>/dev/null; then
+    apache2ctl graceful 2>&1 | grep -v AH00558 || true
+  else
+    apache2ctl start 2>&1 | grep -v AH00558 || true
+  fi
+  for i in $(seq 50); do listening 443 && listening 80 && return 0; sleep 0.2; done
   echo "webapi-server: apache not answering" >&2; return 1
 }
 
