@@ -15,7 +15,7 @@ LIFE = {k: int(os.environ.get(k, v)) for k, v in dict(  # token lifetimes in sec
     GALVONEX_APPROVAL_SECONDS=3 * 86400).items()}
 lock = threading.RLock()
 STATE = {"tokens": {}, "links": [], "next_request": 1001, "calls": {}}  # kept in <state folder>/state.json
-DOWNLOADS = {}
+DOWNLOADS, SESSIONS = {}, {}
 
 
 def save():
@@ -28,16 +28,19 @@ def h(*a):  # a deterministic 32-bit hash of the arguments
     return int.from_bytes(hashlib.md5(":".join(map(str, a)).encode()).digest()[:4], "big")
 
 
-def issue(kind, life, **kw):
-    tok = secrets.token_urlsafe(24)
+def issue(kind, life, **kw):  # a token kept until it expires (Google's per-tile sessions only in memory)
+    tok, now = secrets.token_urlsafe(24), time.time()
     with lock:
-        STATE["tokens"][tok] = dict(kind=kind, exp=time.time() + life, **kw)
-        save()
+        store = SESSIONS if kind == "google" else STATE["tokens"]
+        for old in [k for k, v in store.items() if v["exp"] < now]:
+            del store[old]
+        store[tok] = dict(kind=kind, exp=now + life, **kw)
+        store is SESSIONS or save()
     return tok
 
 
 def valid(tok, kind):
-    t = STATE["tokens"].get(tok or "")
+    t = (SESSIONS if kind == "google" else STATE["tokens"]).get(tok or "")
     return t if t and t["kind"] == kind and t["exp"] > time.time() else None
 
 
