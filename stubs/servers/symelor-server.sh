@@ -60,6 +60,7 @@ EOF
     setsid runuser -u www-data -- sh -c 'echo $$ > "$1/api/pid"; exec python3 "$2/api-server.py" "$1" "$3"' sh "$DATA" "$HERE" "$API_PORT" \
       </dev/null >/dev/null 2>&1 &
   fi
+  bash "$HERE/webapi-server.sh" setup  # the outside web APIs' stand-ins, on the same Apache
   if [ -f /var/run/apache2/apache2.pid ] && kill -0 "$(cat /var/run/apache2/apache2.pid)" 2>/dev/null; then
     apache2ctl graceful 2>&1 | grep -v AH00558 || true
   else
@@ -74,6 +75,7 @@ EOF
 
 stop() {
   apache2ctl stop 2>/dev/null || true
+  bash "$HERE/webapi-server.sh" stop
   [ -f "$DATA/api/pid" ] && kill "$(cat "$DATA/api/pid")" 2>/dev/null; rm -f "$DATA/api/pid"
 }
 
