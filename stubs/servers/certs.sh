@@ -6,7 +6,7 @@ DIR=${CERT_DIR:-/tmp/symelor-certs}
 NAMES="localhost cloud.example dev-server.example update-server.example
   api.nacfield.com api.wagri2.net catalogue.dataspace.copernicus.eu cds.geospace.jp cyberjapandata.gsi.go.jp
   identity.dataspace.copernicus.eu maps.gsi.go.jp msearch.gsi.go.jp mt1.google.com services.sentinel-hub.com
-  sh.dataspace.copernicus.eu tile.googleapis.com tile.openstreetmap.jp www.finds.jp"  # the last 14: webapi-server.py --hosts
+  sh.dataspace.copernicus.eu tile.googleapis.com tile.openstreetmap.jp www.finds.jp api.xarvio.example"  # the last 15: webapi-server.py --hosts
 mkdir -p "$DIR"; cd "$DIR"
 if [ ! -f ca.crt ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=SYMELOR local test CA" \

@@ -2,7 +2,7 @@
 # Plain stand-ins for the outside web APIs SYMELOR calls, in one HTTP server that Apache proxies the
 # host names to (webapi-server.sh); it picks the service by the Host header. Every answer is computed
 # from the request: map tiles showing their z/x/y, WAGRI weather series and forecast, GSI address
-# search, Galvonex (approvals, tokens, history workbooks, images), Copernicus/Sentinel Hub NDVI.
+# search, Galvonex (approvals, tokens, history workbooks, images), Copernicus/Sentinel Hub NDVI, Xarvio (xarvio_api.py).
 # Usage: webapi-server.py <state folder> <port>   (--hosts: the host names it answers)
 import hashlib, io, json, math, os, re, secrets, struct, sys, threading, time, urllib.parse, zipfile, zlib
 from datetime import date, datetime, timedelta
@@ -608,6 +608,7 @@ SERVICES = {"api.wagri2.net": Wagri(), "msearch.gsi.go.jp": Geocode(), "api.nacf
 SERVICES.update({n: Ndvi() for n in Ndvi.REALM})
 SERVICES.update({n: Tiles() for n in ("cyberjapandata.gsi.go.jp", "maps.gsi.go.jp", "tile.googleapis.com", "mt1.google.com",
                                       "tile.openstreetmap.jp", "cds.geospace.jp", "www.finds.jp")})
+SERVICES["api.xarvio.example"] = __import__("xarvio_api").Xarvio()  # stubs/servers/xarvio_api.py
 HOSTS = sorted(SERVICES)
 
 
@@ -627,7 +628,7 @@ class Handler(BaseHTTPRequestHandler):
         self.end_headers()
         self.wfile.write(data)
 
-    do_GET = do_POST = run
+    do_GET = do_POST = do_PATCH = do_DELETE = run
 
 
 if __name__ == "__main__":
