@@ -23,7 +23,7 @@ adduser() {  # a user folder with its trash, and the user in the Basic auth list
 start() {
   bash "$HERE/certs.sh" >/dev/null
   mkdir -p "$DATA/dav/@link" "$DATA/dav/@@worksheet/★ワークシート例" "$DATA/api" \
-    "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business"
+    "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business" "$DATA/dav/@@xarvio/users2/access_record"
   for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
     touch "$DATA/dav/@@ZMan/$f"
   done

@@ -53,7 +53,7 @@ namespace Xarvio
         #endregion
         #endregion
         #region everywhere
-        public static string FARMNAME;
+        public static string FARMNAME = "";
 
         internal const string STR_NA = "n/a";
 
