@@ -23,7 +23,7 @@ namespace ZaldaRo
             // Relative to the process working directory, so logs land wherever the app is started
             // from.
             LogDir = "@Log";
-            BupDir = LogDir + @"\@@Bup";
+            BupDir = LogDir + "/@@Bup";
             // The backup folder is created only together with the log folder; if @Log exists
             // without @@Bup, the first MoveTo in backupOldLog will throw.
             if (!Directory.Exists(LogDir))
@@ -40,7 +40,7 @@ namespace ZaldaRo
         internal static void AddLog(string s0)
         {
             string today = DateTime.Now.ToString("yyMMdd");
-            string path = LogDir + @"\" + today + "log.txt";
+            string path = LogDir + "/" + today + "log.txt";
             // The first write of a new day moves every existing day file into the backup folder
             // before creating today's, so the log folder holds at most one day's file.
             if (!File.Exists(path))
@@ -56,7 +56,7 @@ namespace ZaldaRo
         internal static void AddLog(string s0, string s1)
         {
             string today = DateTime.Now.ToString("yyMMdd");
-            string path = LogDir + @"\" + today + "log.txt";
+            string path = LogDir + "/" + today + "log.txt";
             if (!File.Exists(path))
             {
                 backupOldLog();
@@ -70,7 +70,7 @@ namespace ZaldaRo
         internal static void AddLog(string s0, string s1, string s2)
         {
             string today = DateTime.Now.ToString("yyMMdd");
-            string path = LogDir + @"\" + today + "log.txt";
+            string path = LogDir + "/" + today + "log.txt";
             if (!File.Exists(path))
             {
                 backupOldLog();
@@ -84,7 +84,7 @@ namespace ZaldaRo
         internal static void AddLog(string s0, string s1, string s2, string s3)
         {
             string today = DateTime.Now.ToString("yyMMdd");
-            string path = LogDir + @"\" + today + "log.txt";
+            string path = LogDir + "/" + today + "log.txt";
             if (!File.Exists(path))
             {
                 backupOldLog();
@@ -98,7 +98,7 @@ namespace ZaldaRo
         internal static void AddLog(string s0, string s1, string s2, string s3, string s4)
         {
             string today = DateTime.Now.ToString("yyMMdd");
-            string path = LogDir + @"\" + today + "log.txt";
+            string path = LogDir + "/" + today + "log.txt";
             if (!File.Exists(path))
             {
                 backupOldLog();
@@ -118,7 +118,7 @@ namespace ZaldaRo
             foreach (string file in Directory.GetFiles(LogDir, "*log.txt"))
             {
                 var move = new FileInfo(file);
-                move.MoveTo(BupDir + @"\" + Path.GetFileName(file));
+                move.MoveTo(BupDir + "/" + Path.GetFileName(file));
             }
         }
 
@@ -130,7 +130,7 @@ namespace ZaldaRo
         {
             var lstLog = new List<List<string>>();
             var today = DateTime.Now.ToString("yyMMdd");
-            var path = LogDir + @"\" + today + "log.txt";
+            var path = LogDir + "/" + today + "log.txt";
             if (File.Exists(path))
             {
                 foreach (string msg in File.ReadAllLines(path))
@@ -255,7 +255,7 @@ namespace ZaldaRo
             Logger.AddLog("ZaldaRo起動");
 
             var user = @"common";
-            var pass = @"YOUR_WEBDAV_PASSWORD";
+            var pass = @"<COMMON_PASSWORD>";
             var symelorServer = FormMain.SymelorServer;
             var domain = symelorServer + "/@@xarvio";
             var credential = new NetworkCredential(user, pass);
