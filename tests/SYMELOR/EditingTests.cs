@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClipperLib;
+using GMap.NET;
+using SYMELOR.Desktop;
+using Xunit;
+
+namespace SYMELOR.Tests.SYMELOR
+{
+    /// <summary>Map editing jobs through FormMain's own handlers and PolyEditor, on fields the tests draw.</summary>
+    [Collection("FormMain")]
+    public class EditingTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static FormMain Main(bool polygonMode) {
+            var f = new FormMain();
+            typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm").SetValue(null, f);
+            // Without the sign-in and start-up of formMain_Load (its dialogs would block the test).
+            f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, "formMain_Load");
+            f.LegendForm = new LegendForm { TopLevel = false };  // as formMain_Load makes it
+            // the map covers the editors draw on, as formMain_Load makes them
+            f.pxMapCover = new PictureBox { Visible = false };
+            f.pxMapCover.Controls.Add(f.pxPolyEdit = new PictureBox());
+            f.pxOverlayCover = new PictureBox { Visible = false };
+            f.pxOverlayCover.Controls.Add(f.pxOverlayEdit = new PictureBox());
+            f.splitContainerL.Panel1.Controls.Add(f.pxMapCover);
+            f.splitContainerL.Panel1.Controls.Add(f.pxOverlayCover);
+            f.Show();
+            f.gmap.Position = new PointLatLng(43.0, 141.0);
+            f.gmap.Zoom = 17;
+            FileIO.ShpData = null;
+            Options.bPolygonDisplayMode = polygonMode;   // a read workbook leaves polygon mode set
+            Application.DoEvents();
+            return f;
+        }
+
+        static void Call(object o, string handler, object e = null) =>
+            o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, e ?? EventArgs.Empty });
+
+        static void Raise(Control c, string on, EventArgs e) => typeof(Control).GetMethod(on, Any).Invoke(c, new object[] { e });
+
+        // ポリゴンの新規作成（矩形）at a point of the map
+        static GMapPolygon2 NewRect(FormMain f, int x, int y) {
+            FormMain.mousePos = new Point(x, y);
+            Call(f, "ポリゴンの新規作成ToolStripMenuItem_Click");
+            return (GMapPolygon2)FileIO.ShpData.DT.Rows[FileIO.ShpData.DT.Rows.Count - 1][0];
+        }
+
+        static double Area(IList<PointLatLng> p) {
+            double a = 0;
+            for (int i = 0; i < p.Count; i++) {
+                var q = p[(i + 1) % p.Count];
+                a += p[i].Lng * q.Lat - q.Lng * p[i].Lat;
+            }
+            return Math.Abs(a / 2);
+        }
+
+        [Fact]
+        public void NewRectangleWithNoFileStartsTheNewWorkbook() {
+            var f = Main(false);
+            var at = f.gmap.FromLocalToLatLng(400, 300);
+            var p = NewRect(f, 400, 300);
+            Assert.EndsWith("新規作成.xlsx", FileIO.FilenameGIS);
+            Assert.Equal(new[] { "polygon", "属性値", "地番（推定）" }, FileIO.ShpData.DT.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(at.Lat, p.Position.Lat, 9);
+            Assert.Equal(at.Lng, p.Position.Lng, 9);
+
+            NewRect(f, 600, 300);   // the next one joins the open sheet
+            Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
+        }
+
+        [Fact]
+        public void MergedFieldsKeepTheSumOfTheirAreas() {
+            var f = Main(true);
+            var a = NewRect(f, 400, 300);   // the first one centres the map on itself
+            var c = f.gmap.FromLatLngToLocal(a.Position);
+            var b = NewRect(f, (int)c.X + 60, (int)c.Y);   // shares a's east edge
+            double sum = Area(a.Points) + Area(b.Points);
+            f.lstClickedPoly.Clear();
+            f.lstClickedPoly.AddRange(new[] { a, b });
+            Call(f, "ポリゴンの結合ToolStripMenuItem_Click");
+
+            Assert.Equal(1, FileIO.ShpData.DT.Rows.Count);
+            var m = (GMapPolygon2)FileIO.ShpData.DT.Rows[0][0];
+            Assert.Equal(sum, Area(m.Points), 9);
+            Assert.Same(m, f.PolyOverlay.Polygons.Single());
+        }
+
+        [Fact]
+        public void SplitPiecesAddUpToTheField() {
+            var f = Main(true);
+            NewRect(f, 200, 300);
+            var p = NewRect(f, 400, 300);   // the one made last is the one pressed
+            Call(f, "ポリゴンの分割ToolStripMenuItem_Click");
+            long whole = PolyEditor.polyArea(PolyEditor.subjects[0]);
+            var c = f.gmap.FromLatLngToLocal(p.Position);
+            int x = (int)c.X, y = (int)c.Y;
+            // A cut around the west third of the field, closed by a right-click on its first mark.
+            foreach (var pt in new[] { new Point(x - 50, y - 40), new Point(x - 10, y - 40), new Point(x - 10, y + 40), new Point(x - 50, y + 40) })
+                Raise(f.pxPolyEdit, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, pt.X, pt.Y, 0));
+            Raise(f.pxPolyEdit, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, x - 50, y - 40, 0));
+            var divide = f.pxPolyEdit.Controls.OfType<Button>().Single(b => b.Text == "分　割");
+            Raise(divide, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+
+            Assert.Equal(2, PolyEditor.solution.Count);
+            long[] parts = PolyEditor.solution.Select(PolyEditor.polyArea).OrderBy(v => v).ToArray();
+            Assert.InRange(Math.Abs(parts.Sum() - whole), 0, whole / 100000);
+            Assert.InRange(parts[0] * 3.0 / whole, 0.9, 1.1);   // 20 of 60 px
+        }
+
+        [Fact]
+        public void VertexDrawingIsRefusedBelowTheOverlayZoom() {
+            var f = Main(true);
+            f.gmap.Zoom = Options.zoomDrawOverlay - 1;
+            Call(f, "ポリゴンの新規作成2ToolStripMenuItem_Click");
+            Assert.False(f.pxOverlayCover.Visible);
+            Assert.Contains("ズーム率を " + Options.zoomDrawOverlay + " 以上", ((ToolStripStatusLabel)typeof(FormMain).GetField("statusLabel", Any).GetValue(f)).Text);
+
+            f.gmap.Zoom = Options.zoomDrawOverlay;
+            Call(f, "ポリゴンの新規作成2ToolStripMenuItem_Click");
+            Assert.True(f.pxOverlayCover.Visible);
+        }
+
+        [Fact]
+        public void UndoStepsBackAndANewEditDropsTheRedo() {
+            var t = typeof(PolyEditor).GetNestedType("RectHistory", Any);
+            object h = Activator.CreateInstance(t, true);
+            Func<string, object[], object> call = (m, a) => t.GetMethod(m, Any, null, a.Select(o => o.GetType()).ToArray(), null).Invoke(h, a);
+            Func<int, List<Rectangle>> marks = n => Enumerable.Range(0, n).Select(i => new Rectangle(i, i, 1, 1)).ToList();
+            call("Init", new object[] { marks(1) });
+            call("Push", new object[] { marks(2), 1 });
+            call("Push", new object[] { marks(3), 2 });
+            Assert.Equal(2, ((List<Rectangle>)call("BackWard", new object[0])).Count);
+            Assert.Equal(1, ((List<Rectangle>)call("BackWard", new object[0])).Count);
+            Assert.Null(call("BackWard", new object[0]));          // the first state stays
+            Assert.Equal(2, ((List<Rectangle>)call("Forward", new object[0])).Count);
+            call("Push", new object[] { marks(5), 4 });             // an edit after undo
+            Assert.Null(call("Forward", new object[0]));
+            Assert.Equal(2, ((List<Rectangle>)call("BackWard", new object[0])).Count);
+        }
+    }
+}
