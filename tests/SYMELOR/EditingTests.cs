@@ -35,6 +35,7 @@ namespace SYMELOR.Tests.SYMELOR
             f.gmap.Zoom = 17;
             FileIO.ShpData = null;
             Options.bPolygonDisplayMode = polygonMode;   // a read workbook leaves polygon mode set
+            Options.bShowNDVIPopup = false;              // as formMain_Load sets it with no NDVI file
             Application.DoEvents();
             return f;
         }
