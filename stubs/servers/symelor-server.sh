@@ -52,6 +52,10 @@ start() {
   <LocationMatch "^/(?!@)(?<owner>[^/]+)">
     Require expr "%{REMOTE_USER} == %{env:MATCH_OWNER}"
   </LocationMatch>
+  # The fertiliser table, which the program reads without signing in.
+  <Location /fertDB.enc>
+    Require all granted
+  </Location>
 </VirtualHost>
 EOF
   a2enmod -q ssl dav dav_fs proxy proxy_http headers auth_basic authn_file authz_user >/dev/null

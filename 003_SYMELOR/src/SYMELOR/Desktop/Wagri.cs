@@ -1564,9 +1564,8 @@ namespace SYMELOR.Desktop
         }
 
         /// <summary>
-        /// Both dates are moved to the first day of their month, but only the start date is used.
-        /// EndDate is the last day of the start month, taken from the table below. For example, a
-        /// start of 2023-03-15 gives the range 03-01 to 03-31, whatever end date is passed.
+        /// The range runs from the first day of the start month to the last day of the end month,
+        /// taken from the table below. For example, 2023-03-15 and 2023-05-02 give 03-01 to 05-31.
         /// </summary>
         public wDatePair(DateTime startDate, DateTime endDate)
         {
@@ -1580,7 +1579,7 @@ namespace SYMELOR.Desktop
             this.StartDate = startDate;
             // The date is built as "yyyy/M/d" text and read with DateTime.Parse, so it depends on
             // the current culture accepting that order.
-            this.EndDate = DateTime.Parse(startDate.Year + "/" + startDate.Month + "/" + daysInMonth[startDate.Month]); //初日から月末までの期間
+            this.EndDate = DateTime.Parse(endYear + "/" + endMon + "/" + daysInMonth[endMon]); //初日から月末までの期間
         }
     }
 

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using SYMELOR.Desktop;
+using WebBrowserDialog;
+using Xunit;
+
+namespace SYMELOR.Tests
+{
+    /// <summary>
+    /// The weather jobs: Wagri's series from the WAGRI stand-in (webapi-server.py behind the local SYMELOR server, whose
+    /// @@WX key stubs/servers/wx-files.sh writes), then the rules they rest on: the temperature sum over the base
+    /// temperature, the arrival date of a target sum, and the nitrogen elution of a fertiliser.
+    /// </summary>
+    public class WeatherTests
+    {
+        const int Mesh = 53394611;
+        static readonly Lazy<string> server = new Lazy<string>(() => {
+            string dir = Path.Combine(TestEnv.Root, "stubs", "servers");
+            TestEnv.Run("bash", Path.Combine(dir, "symelor-server.sh") + " start");
+            TestEnv.Run("bash", Path.Combine(dir, "symelor-server.sh") + " adduser wxtest wxpass123");
+            return TestEnv.Run("bash", Path.Combine(dir, "wx-files.sh"));
+        });
+
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        static void Field(object o, string name, object value) => o.GetType().GetField(name, Any).SetValue(o, value);
+        static object Nitro(WxSingleForm form, List<List<string>> db) =>
+            Activator.CreateInstance(typeof(WxSingleForm).Assembly.GetType("SYMELOR.Desktop.NitroElutionAlgorism"), Any, null, new object[] { form, 1, db }, null);
+        static List<double> Calc(object n, params object[] lists) => (List<double>)n.GetType().GetMethod("Calc", Any).Invoke(n, lists);
+
+        static void Set(string name, object value) =>
+            typeof(Wagri).GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
+
+        /// <summary>A year's table as Wagri keeps it, one mean temperature a day (yyyyMMdd dates; MMdd for the average).</summary>
+        static DataTable Year(int year, Func<int, double> mean, bool average = false)
+        {
+            var dt = new DataTable(Mesh.ToString());
+            foreach (var c in new[] { "date", "precip", "tempAve", "tempMax", "tempMin", "sumAveTemp", "sumPrecip" }) dt.Columns.Add(c, typeof(string));
+            var d = new DateTime(year, 1, 1);
+            for (int i = 0; i < 365; i++, d = d.AddDays(1)) {
+                if (d.Month == 2 && d.Day == 29) d = d.AddDays(1);
+                dt.Rows.Add(d.ToString(average ? "MMdd" : "yyyyMMdd"), "1", mean(i).ToString(), (mean(i) + 5).ToString(), (mean(i) - 5).ToString());
+            }
+            return dt;
+        }
+
+        [Fact]
+        public void PointWeatherComesFromWagri()
+        {
+            _ = server.Value;
+            WebDav.Setup(FormMain.SymelorServer, new NetworkCredential("wxtest", "wxpass123"));
+            Options.WagriAccessTime = "";
+            Options.WxStdTemp = 10;
+            Wagri.latestPastDataMesh = 0;
+            WxSingleForm.Mesh3rd = Mesh;
+
+            Wagri.InitSingle();
+
+            Assert.False(Wagri.stopPast || Wagri.stopPastAvr);
+            Assert.True(Wagri.Check());
+            DataTable now = Wagri.dicMetData[Mesh], last = Wagri.dicMetDataLY[Mesh], avr = Wagri.dicMetDataAVR[Mesh];
+            Assert.Equal(new DateTime(WxSingleForm.ThisYear, 1, 1).ToString("yyyyMMdd"), now.Rows[0][0]);
+            Assert.Equal(365, last.Rows.Count);
+            Assert.Equal(365, avr.Rows.Count);
+            Assert.Equal("1231", avr.Rows[364][0].ToString());
+            // the sums run over the days as the stand-in gave them
+            float sum = 0;
+            for (int i = 0; i <= 364; i++) sum += Math.Max(0, float.Parse((string)last.Rows[i][2]) - 10);
+            Assert.Equal(sum, float.Parse((string)last.Rows[364][5]), 1);
+            Assert.NotEqual(0f, float.Parse((string)last.Rows[364][6]));
+        }
+
+        [Fact]
+        public void TemperatureSumCountsOnlyTheDegreesOverTheBase()
+        {
+            Options.WxStdTemp = 10;
+            Set("lstMesh3rd", new List<int> { Mesh });
+            Set("today", new DateTime(2026, 1, 6));
+            Wagri.dicMetData = new Dictionary<int, DataTable> { { Mesh, Year(2026, i => new[] { 12, 8, 15, 10, 9.5 }[i % 5]) } };
+
+            Wagri.CalcSum();
+
+            var sums = Wagri.dicMetData[Mesh].Rows.Cast<DataRow>().Take(5).Select(r => float.Parse((string)r[5])).ToArray();
+            Assert.Equal(new float[] { 2, 2, 7, 7, 7 }, sums);
+            Assert.Equal(DBNull.Value, Wagri.dicMetData[Mesh].Rows[5][5]);
+        }
+
+        [Fact]
+        public void ArrivalDateIsFoundInThisYearOrProjectedByTheAverage()
+        {
+            int y = WxSingleForm.ThisYear;
+            var form = (WxSingleForm)FormatterServices.GetUninitializedObject(typeof(WxSingleForm));
+            var target = new NumericUpDown { Maximum = 5000, Value = 100 };
+            Field(form, "nudSumTarget", target);
+            WxChartDrawer.wxSingleForm = form;
+            Options.WxStdTemp = 10;
+            WxSingleForm.sumStartDate = new DateTime(y, 1, 1);
+            WxSingleForm.sumEndDate = new DateTime(y, 1, 20);
+            var cache = (Dictionary<int, List<DataTable>>)typeof(Wagri).GetField("lDataTable", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            cache[Mesh] = new List<DataTable> { Year(y, i => 20), Year(y - 1, i => 0), Year(y, i => 15, true), Year(y - 2, i => 0) };
+            var drawer = new WxChartDrawer();
+
+            // 10 a day over the base: past 100 on the 11th day (the code names the day before)
+            Assert.Equal(new DateTime(y, 1, 10).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
+            // 20 days of this year give 200; the average's 5 a day runs on from 21 January and reaches 250 on 30 January
+            target.Value = 250;
+            Assert.Equal(new DateTime(y, 1, 29).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
+        }
+
+        [Fact]
+        public void NitrogenElutionFollowsTheFertiliserTable()
+        {
+            var form = (WxSingleForm)FormatterServices.GetUninitializedObject(typeof(WxSingleForm));
+            var fert = new ComboBox();
+            fert.Items.AddRange(new object[] { "N/A", "速効性", "被覆" });
+            fert.SelectedIndex = 1;
+            Field(form, "lstNud", new List<NumericUpDown> { new NumericUpDown { Value = 40 } });
+            Field(form, "lstFertCBX", new List<ComboBox> { fert });
+            Field(form, "nudNitroAmount", new NumericUpDown { Value = 8 });
+            Field(form, "dtpStartFEE", new DateTimePicker { Value = new DateTime(2026, 5, 1) });
+            Field(form, "dtpYoungEar", new DateTimePicker { Value = new DateTime(2026, 5, 20) });
+            Field(form, "dtpEndFEE", new DateTimePicker { Value = new DateTime(2026, 6, 9) });
+            // fast part: 100 % at k = 0.1 a day at 25 °C, B = 70000
+            var db = new List<List<string>> {
+                "水田,化成,速効性,0,0,0,0,0,0,1,100,0.1,70000,0,0,0,0,0,0,0,0".Split(',').ToList(),
+                "水田,被覆,被覆,0,100,0.05,30,70000,70000,8,0,0,0,0,0,0,0,0,0,0,0".Split(',').ToList() };
+            var dates = Enumerable.Range(0, 60).Select(i => new DateTime(2026, 4, 25).AddDays(i)).ToList();
+            var avr = dates.Select(d => 25.0).ToList();
+            var max = dates.Select(d => d < new DateTime(2026, 5, 20) ? 25.0 : 40.0).ToList();
+
+            object n = Nitro(form, db);
+            var mix = Calc(n, dates, avr, max);
+
+            // one value a day from the start to the end date, 0 on the start; at 25 °C the factor is 1: 100 (1 - e^(-0.1 d))
+            Assert.Equal(40, mix.Count);
+            Assert.Equal(0, mix[0]);
+            Assert.Equal(100 * (1 - Math.Exp(-0.1)), mix[1], 6);
+            Assert.Equal(100 * (1 - Math.Exp(-1.0)), mix[10], 6);
+            Assert.Equal(mix[10] * 0.4, ((List<double>)n.GetType().GetField("lstPartialMixN", Any).GetValue(n))[10], 9);
+            // from the young-ear date the day's mean alone counts, so the 40 °C maxima change nothing
+            Assert.Equal(100 * (1 - Math.Exp(-3.9)), mix[39], 6);
+
+            fert.SelectedIndex = 0;
+            Assert.All(Calc(Nitro(form, db), dates, avr, max), v => Assert.Equal(0, v));
+        }
+    }
+}
