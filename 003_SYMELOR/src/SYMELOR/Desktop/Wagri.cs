@@ -569,7 +569,7 @@ namespace SYMELOR.Desktop
                                     // The sheet is replaced with the extended table, because
                                     // adding a sheet with the same name would clash.
                                     book.Worksheet(mesh.ToString()).Delete();
-                                    book.Worksheets.Add(dt);
+                                    book.Worksheets.Add(dt.TableName).FirstCell().InsertTable(dt, "M" + dt.TableName); //表名は英字で始める
                                     dicMetData.Add(mesh, dt);
                                     dt.Dispose();
                                 }
@@ -598,7 +598,7 @@ namespace SYMELOR.Desktop
                                     dt.Columns.Add("sumAveTemp", typeof(string));
                                     dt.Columns.Add("sumPrecip", typeof(string));
                                     GetPastData(dt, new DateTime(thisYear, 1, 1), new DateTime(thisYear, yesterday.Month, yesterday.Day));
-                                    myWorkbook.Worksheets.Add(dt);
+                                    myWorkbook.Worksheets.Add(dt.TableName).FirstCell().InsertTable(dt, "M" + dt.TableName); //表名は英字で始める
                                     dicMetData.Add(mesh, dt);
                                     dt.Dispose();
                                 }
@@ -656,7 +656,7 @@ namespace SYMELOR.Desktop
                                 dt.Columns.Add("sumPrecip", typeof(string));
                                 GetPastData(dt, new DateTime(lastYear, 1, 1), new DateTime(lastYear, 12, 31));
 
-                                myWorkbook.Worksheets.Add(dt);
+                                myWorkbook.Worksheets.Add(dt.TableName).FirstCell().InsertTable(dt, "M" + dt.TableName); //表名は英字で始める
                                 dicMetDataLY.Add(mesh, dt);
                                 dt.Dispose();
                             }
@@ -743,7 +743,7 @@ namespace SYMELOR.Desktop
                                 dt.Columns.Add("sumPrecip", typeof(string));
                                 GetPastAver(dt, new DateTime(thisYear, 1, 1), new DateTime(thisYear, 12, 31));
 
-                                myWorkbook.Worksheets.Add(dt);
+                                myWorkbook.Worksheets.Add(dt.TableName).FirstCell().InsertTable(dt, "M" + dt.TableName); //表名は英字で始める
                                 dicMetDataAVR.Add(mesh, dt);
                                 dt.Dispose();
                             }
