@@ -229,7 +229,7 @@ namespace SYMELOR.Desktop
                     return;
                 }
                 WxSetMetCenter frm2 = new WxSetMetCenter();
-                Program.MainForm.AddOwnedForm(wxSingleForm);
+                if (wxSingleForm != null) Program.MainForm.AddOwnedForm(wxSingleForm); // Mono's AddOwnedForm does not take null as .NET's does
                 frm2.Show();
                 return;
             }
@@ -311,7 +311,7 @@ namespace SYMELOR.Desktop
             else
             {
                 WxSetMetCenter frm2 = new WxSetMetCenter();
-                Program.MainForm.AddOwnedForm(wxSingleForm);
+                if (wxSingleForm != null) Program.MainForm.AddOwnedForm(wxSingleForm); // Mono's AddOwnedForm does not take null as .NET's does
                 frm2.Show();
             }
         }
