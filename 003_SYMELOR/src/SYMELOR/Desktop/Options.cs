@@ -224,7 +224,7 @@ namespace SYMELOR.Desktop
 		public static DateTime WxLatestAreaUpdate = new DateTime(2001, 1, 1);
 		public static string WagriAccessTime = "";
 		public static string WagriAuthTime = "";
-		public static decimal fert_nitro = 0;
+		public static decimal fert_nitro = 5;
 		public static string fert_param = "0,0$0,0$0,0$0,0$0,0";
 		public static string fertMaster = "";
 		public static DateTime fert_StartDate, fert_YoungEar, fert_EndDate;
