@@ -946,6 +946,7 @@ namespace SYMELOR.Desktop
             this.tsMainMenu.Dock = System.Windows.Forms.DockStyle.None;
             this.tsMainMenu.ImageScalingSize = new System.Drawing.Size(32, 32);
             this.tsMainMenu.Location = new System.Drawing.Point(3, 0);
+            this.tsMainMenu.Size = new System.Drawing.Size(700, 69);
             this.tsMainMenu.TabIndex = 0;
             this.tsMainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tbnFileOpen,
@@ -1057,7 +1058,8 @@ namespace SYMELOR.Desktop
             this.tsSwitch.Dock = System.Windows.Forms.DockStyle.None;
             this.tsSwitch.ContextMenuStrip = this.cmsXPW;
             this.tsSwitch.ImageScalingSize = new System.Drawing.Size(32, 32);
-            this.tsSwitch.Location = new System.Drawing.Point(700, 0);
+            this.tsSwitch.Location = new System.Drawing.Point(620, 0);
+            this.tsSwitch.Size = new System.Drawing.Size(640, 69);
             this.tsSwitch.TabIndex = 1;
             this.tsSwitch.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tglFileMode,
@@ -1327,10 +1329,10 @@ namespace SYMELOR.Desktop
             this.tscMainContainer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tscMainContainer.ContentPanel.Controls.Add(this.splitContainerL);
             this.tscMainContainer.ContentPanel.Size = new System.Drawing.Size(1264, 700);
-            this.tscMainContainer.TopToolStripPanel.Controls.Add(this.menuStrip);
             this.tscMainContainer.TopToolStripPanel.Controls.Add(this.tsMainMenu);
             this.tscMainContainer.TopToolStripPanel.Controls.Add(this.tsSwitch);
             this.tscMainContainer.BottomToolStripPanel.Controls.Add(this.statusStrip);
+            this.tscMainContainer.Size = new System.Drawing.Size(1264, 861);
             this.tscMainContainer.TabIndex = 0;
             // 
             // FormMain
@@ -1339,6 +1341,8 @@ namespace SYMELOR.Desktop
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(1264, 861);
             this.Controls.Add(this.tscMainContainer);
+            this.Controls.Add(this.menuStrip);
+            this.MainMenuStrip = this.menuStrip;
             this.KeyPreview = true;
             this.Name = "FormMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
