@@ -147,8 +147,9 @@ namespace SYMELOR.Desktop
             for (int i = 1; i < DtSelected.Columns.Count; i++)
             {
                 string header = DtSelected.Columns[i].ColumnName;
-                dgvx.Columns.Add(header, header);
-                dgvx.Columns[i - 1].DataPropertyName = header;
+                // The bound name is given before the column joins the grid: Mono binds a column's
+                // cells only when it is added.
+                dgvx.Columns.Add(new DataGridViewTextBoxColumn { Name = header, HeaderText = header, DataPropertyName = header });
             }
             foreach (DataGridViewColumn column in Program.MainForm.DGV.Columns)
                 column.SortMode = DataGridViewColumnSortMode.NotSortable;
