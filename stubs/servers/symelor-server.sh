@@ -22,7 +22,7 @@ adduser() {  # a user folder with its trash, and the user in the Basic auth list
 
 start() {
   bash "$HERE/certs.sh" >/dev/null
-  mkdir -p "$DATA/dav/@link" "$DATA/dav/@@worksheet/★ワークシート例" "$DATA/api" \
+  mkdir -p "$DATA/dav/99" "$DATA/dav/@link" "$DATA/dav/@@worksheet/★ワークシート例" "$DATA/api" \
     "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business"
   for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
     touch "$DATA/dav/@@ZMan/$f"
@@ -48,8 +48,8 @@ start() {
     AuthUserFile $DATA/htpasswd
     Require valid-user
   </Directory>
-  # A user's folder is his alone; folders starting with @ are shared.
-  <LocationMatch "^/(?!@)(?<owner>[^/]+)">
+  # A user's folder is his alone; folders starting with @ are shared, and /99/ (the latest version) is read by all.
+  <LocationMatch "^/(?!@|99/)(?<owner>[^/]+)">
     Require expr "%{REMOTE_USER} == %{env:MATCH_OWNER}"
   </LocationMatch>
 </VirtualHost>
