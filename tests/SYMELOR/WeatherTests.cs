@@ -54,6 +54,7 @@ namespace SYMELOR.Tests
         public void PointWeatherComesFromWagri()
         {
             _ = server.Value;
+            FormMain.SymelorServer = "https://cloud.example";
             WebDav.Setup(FormMain.SymelorServer, new NetworkCredential("wxtest", "wxpass123"));
             Options.WagriAccessTime = "";
             Options.WxStdTemp = 10;
