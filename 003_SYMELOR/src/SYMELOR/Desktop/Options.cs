@@ -200,7 +200,7 @@ namespace SYMELOR.Desktop
 		#endregion
 
 		#region 気象
-		public static int xWxMode = 0;
+		public static int xWxMode = 1;		// 1: 地点（サーモ）モード。0 は気象ボタンを隠し、0 から戻す操作は無い
 		public static int xWxSelectedTab = 0;
 		public static int WxSwTempSum = 0;
 		public static int WxSwTemp = 0;
