@@ -22,7 +22,7 @@ adduser() {  # a user folder with its trash, and the user in the Basic auth list
 
 start() {
   bash "$HERE/certs.sh" >/dev/null
-  mkdir -p "$DATA/dav/@link" "$DATA/dav/@@worksheet/★ワークシート例" "$DATA/api" \
+  mkdir -p "$DATA/dav/99" "$DATA/dav/@link" "$DATA/dav/@@worksheet/★ワークシート例" "$DATA/api" \
     "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business"
   for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
     touch "$DATA/dav/@@ZMan/$f"
@@ -48,10 +48,14 @@ start() {
     AuthUserFile $DATA/htpasswd
     Require valid-user
   </Directory>
-  # A user's folder is his alone; folders starting with @ are shared.
-  <LocationMatch "^/(?!@)(?<owner>[^/]+)">
+  # A user's folder is his alone; folders starting with @ are shared, and /99/ (the latest version) is read by all.
+  <LocationMatch "^/(?!@|99/)(?<owner>[^/]+)">
     Require expr "%{REMOTE_USER} == %{env:MATCH_OWNER}"
   </LocationMatch>
+  # The fertiliser table, which the program reads without signing in.
+  <Location /fertDB.enc>
+    Require all granted
+  </Location>
 </VirtualHost>
 EOF
   a2enmod -q ssl dav dav_fs proxy proxy_http headers auth_basic authn_file authz_user >/dev/null
@@ -60,6 +64,7 @@ EOF
     setsid runuser -u www-data -- sh -c 'echo $$ > "$1/api/pid"; exec python3 "$2/api-server.py" "$1" "$3"' sh "$DATA" "$HERE" "$API_PORT" \
       </dev/null >/dev/null 2>&1 &
   fi
+  bash "$HERE/webapi-server.sh" setup  # the outside web APIs' stand-ins, on the same Apache
   if [ -f /var/run/apache2/apache2.pid ] && kill -0 "$(cat /var/run/apache2/apache2.pid)" 2>/dev/null; then
     apache2ctl graceful 2>&1 | grep -v AH00558 || true
   else
@@ -74,6 +79,7 @@ EOF
 
 stop() {
   apache2ctl stop 2>/dev/null || true
+  bash "$HERE/webapi-server.sh" stop
   [ -f "$DATA/api/pid" ] && kill "$(cat "$DATA/api/pid")" 2>/dev/null; rm -f "$DATA/api/pid"
 }
 

@@ -569,7 +569,7 @@ namespace SYMELOR.Desktop
                                     // The sheet is replaced with the extended table, because
                                     // adding a sheet with the same name would clash.
                                     book.Worksheet(mesh.ToString()).Delete();
-                                    book.Worksheets.Add(dt);
+                                    book.Worksheets.Add(dt.TableName).FirstCell().InsertTable(dt, "M" + dt.TableName); //表名は英字で始める
                                     dicMetData.Add(mesh, dt);
                                     dt.Dispose();
                                 }
@@ -598,7 +598,7 @@ namespace SYMELOR.Desktop
                                     dt.Columns.Add("sumAveTemp", typeof(string));
                                     dt.Columns.Add("sumPrecip", typeof(string));
                                     GetPastData(dt, new DateTime(thisYear, 1, 1), new DateTime(thisYear, yesterday.Month, yesterday.Day));
-                                    myWorkbook.Worksheets.Add(dt);
+                                    myWorkbook.Worksheets.Add(dt.TableName).FirstCell().InsertTable(dt, "M" + dt.TableName); //表名は英字で始める
                                     dicMetData.Add(mesh, dt);
                                     dt.Dispose();
                                 }
@@ -656,7 +656,7 @@ namespace SYMELOR.Desktop
                                 dt.Columns.Add("sumPrecip", typeof(string));
                                 GetPastData(dt, new DateTime(lastYear, 1, 1), new DateTime(lastYear, 12, 31));
 
-                                myWorkbook.Worksheets.Add(dt);
+                                myWorkbook.Worksheets.Add(dt.TableName).FirstCell().InsertTable(dt, "M" + dt.TableName); //表名は英字で始める
                                 dicMetDataLY.Add(mesh, dt);
                                 dt.Dispose();
                             }
@@ -743,7 +743,7 @@ namespace SYMELOR.Desktop
                                 dt.Columns.Add("sumPrecip", typeof(string));
                                 GetPastAver(dt, new DateTime(thisYear, 1, 1), new DateTime(thisYear, 12, 31));
 
-                                myWorkbook.Worksheets.Add(dt);
+                                myWorkbook.Worksheets.Add(dt.TableName).FirstCell().InsertTable(dt, "M" + dt.TableName); //表名は英字で始める
                                 dicMetDataAVR.Add(mesh, dt);
                                 dt.Dispose();
                             }
@@ -1564,9 +1564,8 @@ namespace SYMELOR.Desktop
         }
 
         /// <summary>
-        /// Both dates are moved to the first day of their month, but only the start date is used.
-        /// EndDate is the last day of the start month, taken from the table below. For example, a
-        /// start of 2023-03-15 gives the range 03-01 to 03-31, whatever end date is passed.
+        /// The range runs from the first day of the start month to the last day of the end month,
+        /// taken from the table below. For example, 2023-03-15 and 2023-05-02 give 03-01 to 05-31.
         /// </summary>
         public wDatePair(DateTime startDate, DateTime endDate)
         {
@@ -1580,7 +1579,7 @@ namespace SYMELOR.Desktop
             this.StartDate = startDate;
             // The date is built as "yyyy/M/d" text and read with DateTime.Parse, so it depends on
             // the current culture accepting that order.
-            this.EndDate = DateTime.Parse(startDate.Year + "/" + startDate.Month + "/" + daysInMonth[startDate.Month]); //初日から月末までの期間
+            this.EndDate = DateTime.Parse(endYear + "/" + endMon + "/" + daysInMonth[endMon]); //初日から月末までの期間
         }
     }
 
