@@ -17,7 +17,7 @@ namespace SYMELOR.Tests.SYMELOR
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static FormMain Main(bool polygonMode) {
+        static FormMain Main() {
             var f = new FormMain();
             typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm").SetValue(null, f);
             // Without the sign-in and start-up of formMain_Load (its dialogs would block the test).
@@ -34,7 +34,7 @@ namespace SYMELOR.Tests.SYMELOR
             f.gmap.Position = new PointLatLng(43.0, 141.0);
             f.gmap.Zoom = 17;
             FileIO.ShpData = null;
-            Options.bPolygonDisplayMode = polygonMode;   // a read workbook leaves polygon mode set
+            Options.bPolygonDisplayMode = true;          // the start-up mode, as a read workbook leaves it
             Options.bShowNDVIPopup = false;              // as formMain_Load sets it with no NDVI file
             Application.DoEvents();
             return f;
@@ -63,11 +63,12 @@ namespace SYMELOR.Tests.SYMELOR
 
         [Fact]
         public void NewRectangleWithNoFileStartsTheNewWorkbook() {
-            var f = Main(false);
+            var f = Main();
             var at = f.gmap.FromLocalToLatLng(400, 300);
             var p = NewRect(f, 400, 300);
             Assert.EndsWith("新規作成.xlsx", FileIO.FilenameGIS);
             Assert.Equal(new[] { "polygon", "属性値", "地番（推定）" }, FileIO.ShpData.DT.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+            Assert.Contains(p, f.PolyOverlay.Polygons);
             Assert.Equal(at.Lat, p.Position.Lat, 9);
             Assert.Equal(at.Lng, p.Position.Lng, 9);
 
@@ -77,7 +78,7 @@ namespace SYMELOR.Tests.SYMELOR
 
         [Fact]
         public void MergedFieldsKeepTheSumOfTheirAreas() {
-            var f = Main(true);
+            var f = Main();
             var a = NewRect(f, 400, 300);   // the first one centres the map on itself
             var c = f.gmap.FromLatLngToLocal(a.Position);
             var b = NewRect(f, (int)c.X + 60, (int)c.Y);   // shares a's east edge
@@ -94,7 +95,7 @@ namespace SYMELOR.Tests.SYMELOR
 
         [Fact]
         public void SplitPiecesAddUpToTheField() {
-            var f = Main(true);
+            var f = Main();
             NewRect(f, 200, 300);
             var p = NewRect(f, 400, 300);   // the one made last is the one pressed
             Call(f, "ポリゴンの分割ToolStripMenuItem_Click");
@@ -116,7 +117,7 @@ namespace SYMELOR.Tests.SYMELOR
 
         [Fact]
         public void VertexDrawingIsRefusedBelowTheOverlayZoom() {
-            var f = Main(true);
+            var f = Main();
             f.gmap.Zoom = Options.zoomDrawOverlay - 1;
             Call(f, "ポリゴンの新規作成2ToolStripMenuItem_Click");
             Assert.False(f.pxOverlayCover.Visible);

@@ -146,7 +146,7 @@ namespace SYMELOR.Desktop
 		#endregion
 
 		#region ポリゴン・ラベル・チャート
-		public static bool bPolygonDisplayMode = false;
+		public static bool bPolygonDisplayMode = true;		// 起動時はポリゴン表示（InitDisplayMode が地図のハンドラを選ぶ）
 		public static bool bPointDisplayMode = false;
 		public static int PointSize = 10;
 		public static bool bDisplayPolyComment = true;
