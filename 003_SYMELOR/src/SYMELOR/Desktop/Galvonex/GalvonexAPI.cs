@@ -196,7 +196,7 @@ namespace SYMELOR.Desktop.Galvonex
             var _tokenDate = DateTime.Now;
             if (AuthNApi.Status.Code != 0) { return; }
 
-            using (var streamWriter = new StreamWriter(TokenPath, false))
+            using (var streamWriter = new StreamWriter(TokenPath, false) { NewLine = "\r\n" })
             {
                 // The format is fixed so DateTime.Parse can read the value back in ReadTextToken.
                 streamWriter.WriteLine(_tokenDate.ToString("yyyy/MM/dd HH:mm:ss"));
@@ -219,7 +219,7 @@ namespace SYMELOR.Desktop.Galvonex
             }
             else
             {
-                using (var streamWriter = new StreamWriter(TokenPath, false))
+                using (var streamWriter = new StreamWriter(TokenPath, false) { NewLine = "\r\n" })
                 {
                     streamWriter.WriteLine(_tokenDate.ToString("yyyy/MM/dd HH:mm:ss"));
                     streamWriter.WriteLine(AuthNRefreshAPI.Data.Token);
@@ -416,7 +416,7 @@ namespace SYMELOR.Desktop.Galvonex
             }
 
             //現場Zgisユーザマスタパス
-            using (var streamWriter = new StreamWriter(GalvonexTokenPath, false))
+            using (var streamWriter = new StreamWriter(GalvonexTokenPath, false) { NewLine = "\r\n" })
             {
                 for (int i = 0; i < UserTokenList.Length; i++)
                 {
@@ -656,7 +656,7 @@ namespace SYMELOR.Desktop.Galvonex
             //結果ファイル更新
             if (UpdGalvonexToken.Length >= 1)
             {
-                using (var streamWriter = new StreamWriter(GalvonexTokenPath, false))
+                using (var streamWriter = new StreamWriter(GalvonexTokenPath, false) { NewLine = "\r\n" })
                 {
                     for (int i = 0; i < TokenWrite.Length; i++)
                     {

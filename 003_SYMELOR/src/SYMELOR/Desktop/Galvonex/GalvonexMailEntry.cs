@@ -347,7 +347,7 @@ namespace SYMELOR.Desktop.Galvonex
                     // jumps to 100.
                     StatusValue = 80 / Roop;
                 }
-                using (StreamWriter sw = new StreamWriter(MailListPath, true))
+                using (StreamWriter sw = new StreamWriter(MailListPath, true) { NewLine = "\r\n" })
                 {
                     for (int roopCnt = 0; roopCnt < Roop; roopCnt++)
                     {
