@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading.Tasks;
+using ClosedXML.Excel;
+using SYMELOR.Desktop;
+using SYMELOR.Desktop.SlidingMenu;
+using Xunit;
+
+namespace SYMELOR.Tests
+{
+    /// <summary>Galvonex (レイミー) through GalvonexAPI and the menu's own methods, against the stand-in
+    /// (stubs/servers/webapi-server.py behind Apache as api.nacfield.com), in a fresh working folder.</summary>
+    public class GalvonexTests : IDisposable
+    {
+        static readonly Type ApiType = typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Galvonex.GalvonexAPI");
+        readonly string cwd = Environment.CurrentDirectory;
+        readonly object api = Activator.CreateInstance(ApiType);
+
+        public GalvonexTests()
+        {
+            TestEnv.Run("bash", Path.Combine(TestEnv.Root, "stubs", "servers", "webapi-server.sh") + " start");
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;  // the menu's form would post awaits to this blocked thread
+            Environment.CurrentDirectory = TestEnv.NewTempDir();
+            Directory.CreateDirectory("API");
+            Options.GalvonexMailAdd = Options.GalvonexSendMailAdd = Options.GalvonexErrMailAdd = "";
+            Call("OpenGalvonex");
+        }
+
+        public void Dispose() => Environment.CurrentDirectory = cwd;
+
+        object Call(string name, params object[] args)
+        {
+            object r = ApiType.GetMethod(name).Invoke(api, args);
+            if (r is Task t) {
+                t.GetAwaiter().GetResult();
+                r = t.GetType().GetProperty("Result")?.GetValue(t);
+            }
+            return r;
+        }
+
+        T Get<T>(string field) => (T)ApiType.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(api);
+
+        static string Encrypt(string s)
+        {
+            var aes = typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.AES");
+            return (string)aes.GetMethod("Encrypt").Invoke(Activator.CreateInstance(aes), new object[] { s });
+        }
+
+        static object Prop(object o, string name) => o.GetType().GetProperty(name).GetValue(o);
+
+        /// <summary>Asks a farmer's approval and writes the mail list line as the mail form does; the
+        /// farmer then answers the mailed URL. Returns the request id.</summary>
+        int Request(string mail, bool approve)
+        {
+            object r = Call("AddUserMail", new[] { mail }, "SYMELOR", "");
+            int rid = (int)Prop(r, "Auth_request_id");
+            object res = ((System.Collections.IList)Prop(r, "Results"))[0], tok = Prop(res, "Token");
+            File.AppendAllText(@"API/GalvonexMailList.txt", string.Join(",", Encrypt(mail), Prop(tok, "Access_token"),
+                Prop(tok, "Access_token_expires_in"), Prop(tok, "Access_token_expires_on"), Prop(tok, "Refresh_token"),
+                Prop(tok, "Refresh_token_expires_in"), Prop(tok, "Refresh_token_expires_on"), rid, "0", DateTime.Now, Prop(res, "User_id")) + "\r\n");
+            new WebClient().DownloadString($"https://api.nacfield.com/api/aiapp-link/auth/answer?auth_request_id={rid}&mail_address={mail}&approve={(approve ? "true" : "false")}");
+            return rid;
+        }
+
+        /// <summary>From the approval check to the user tokens: mode 0 as the menu's tabGalvonexExl_Click runs
+        /// it, mode 1 as the mail form's btnUpdScreen_Click.</summary>
+        string[] CheckAndRefresh(int mode)
+        {
+            Call("GetGalvonexUserApprovalstatus", mode);
+            bool sent = Get<string[]>("MailYukoList").Any(m => m != null);
+            if (sent) {
+                object chk = Call("ChkUser", Get<string[]>("MailYukoList"), Get<string[]>("RequestYukoId"));
+                Call("UpdLocalToken", chk);
+                if (mode == 0) Call("UpdateGalvonexToken", chk);
+            }
+            if (mode == 1 || !sent) Call("setYukoulist");
+            Call("UpdateGalvonexToken_Write", Call("UpdToken", (object)Get<string[]>("Yukoulist")), true);
+            return Get<string[]>("GalvonexToken");
+        }
+
+        static string[] States() => File.ReadAllText(@"API/GalvonexMailList.txt").Trim().Split(new[] { "\r\n" }, StringSplitOptions.None)
+            .Select(l => l.Split(',')[8]).ToArray();
+
+        [Fact]
+        public void ApprovedFarmersWorkbooksAreMergedIntoOneFile()
+        {
+            Request("hanako" + Guid.NewGuid().ToString("N").Substring(0, 6) + "@farm.example", true);
+            string[] tokens = CheckAndRefresh(0);
+            Assert.Equal(new[] { "1" }, States());
+            Assert.Single(tokens);
+
+            var menu = new SlidingMenuGalvonex();
+            var cond = (string[])typeof(SlidingMenuGalvonex).GetMethod("ConditionData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, null);
+            cond[3] = DateTime.Today.AddDays(-120).ToString("yyyy-MM-dd'T'HH:mm:sszzz");
+            Call("ScreenSave", new object[] { cond });
+            object exl = Call("GetGalvonexExl", cond, tokens);
+            Assert.Equal(0, (int)Prop(Prop(exl, "Status"), "Code"));
+            for (int i = 0; i < 2; i++)
+                new WebClient().DownloadFile((string)Prop(exl, "Url"), "マージ前_レイミー連携_" + i + ".xlsx");
+            int rows = new XLWorkbook("マージ前_レイミー連携_0.xlsx").Worksheet(1).LastRowUsed().RowNumber();
+            Assert.True(rows > 2);
+
+            menu.GalvonexExcelMerge(2, "merged.xlsx");
+            menu.DelRemainingFile();
+            var ws = new XLWorkbook("merged.xlsx").Worksheet(1);
+            Assert.Equal("レイミー診断", ws.Name);
+            Assert.Equal(2 * rows - 2, ws.LastRowUsed().RowNumber());
+            Assert.False(File.Exists("マージ前_レイミー連携_0.xlsx"));
+        }
+
+        /// <summary>An expired service token (45 minutes for num 0) is refreshed through /refresh and written back.</summary>
+        [Fact]
+        public void ExpiredServiceTokenIsRefreshed()
+        {
+            string[] file = File.ReadAllText(@"API/GalvonexApiToken.txt").Split(new[] { "\r\n" }, StringSplitOptions.None);
+            file[0] = DateTime.Now.AddMinutes(-50).ToString("yyyy/MM/dd HH:mm:ss");
+            File.WriteAllText(@"API/GalvonexApiToken.txt", string.Join("\r\n", file));
+            Call("GetApiToken", 0);
+            string[] now = File.ReadAllText(@"API/GalvonexApiToken.txt").Split(new[] { "\r\n" }, StringSplitOptions.None);
+            Assert.NotEqual(file[1], now[1]);
+            Assert.True(DateTime.Now - DateTime.Parse(now[0]) < TimeSpan.FromMinutes(5));
+        }
+
+        /// <summary>A refused approval ends in state 9 at the check; an approved one that is then
+        /// disconnected ends in state 9 at its next token refresh, and its mail is not kept for sending.</summary>
+        [Fact]
+        public void RefusedOrDisconnectedFarmersLeaveTheLink()
+        {
+            string refused = "jiro" + Guid.NewGuid().ToString("N").Substring(0, 6) + "@farm.example";
+            string gone = "saburo" + Guid.NewGuid().ToString("N").Substring(0, 6) + "@farm.example";
+            Request(refused, false);
+            int rid = Request(gone, true);
+            CheckAndRefresh(1);
+            Assert.Equal(new[] { "9", "1" }, States());
+
+            string[] errs = (string[])Call("DelToken", new[] { rid }, new[] { gone });
+            Assert.All(errs, e => Assert.Null(e));
+            Assert.Equal(new[] { "" }, CheckAndRefresh(1));
+            Assert.Equal(new[] { "9", "9" }, States());
+            Assert.Equal("", Options.GalvonexSendMailAdd);
+        }
+    }
+}
