@@ -88,8 +88,8 @@ namespace SYMELOR.Desktop.Galvonex
         /// </summary>
         public void setTokenPath()
         {
-            TokenPath = "API\\GalvonexApiToken.txt"; //API情報ファイルパス
-            GalvonexTokenPath = "API\\GalvonexMailList.txt"; //ZgisユーザマスタパGIス
+            TokenPath = Path.Combine("API", "GalvonexApiToken.txt"); //API情報ファイルパス
+            GalvonexTokenPath = Path.Combine("API", "GalvonexMailList.txt"); //ZgisユーザマスタパGIス
         }
 
         //Galvonex Api起動処理(void)
@@ -1095,7 +1095,7 @@ namespace SYMELOR.Desktop.Galvonex
             try
             {
                 // Reloads the service token from the file, because this may run without OpenGalvonex.
-                TokenPath = "API\\GalvonexApiToken.txt";
+                TokenPath = Path.Combine("API", "GalvonexApiToken.txt");
                 ReadTextToken();
 
                 for (int i = 0; i < requestId.Length; i++)

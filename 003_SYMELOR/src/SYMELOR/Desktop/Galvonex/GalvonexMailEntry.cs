@@ -244,7 +244,7 @@ namespace SYMELOR.Desktop.Galvonex
             string[] WaitMailList_Send = Options.GalvonexWaitMailAdd.Split(',');
 
             //メールアドレスリスト保存フォルダ指定
-            string MailListPath = @"API\GalvonexMailList.txt";
+            string MailListPath = Path.Combine("API", "GalvonexMailList.txt");
 
             // The organization name is stored as typed, even when blank. The fallback below is
             // used only for this request.
@@ -987,7 +987,7 @@ namespace SYMELOR.Desktop.Galvonex
 
             //メールアドレスリストが空欄時及びファイルが存在している時
             //GalvonexMailListから作成
-            string MailListPath = @"API\GalvonexMailList.txt";
+            string MailListPath = Path.Combine("API", "GalvonexMailList.txt");
             // When both the sent and the authenticated lists are empty, the authenticated list is
             // rebuilt from the status "1" lines of API\GalvonexMailList.txt, a path relative to the
             // working directory. This is what keeps linked addresses visible after the lists are
