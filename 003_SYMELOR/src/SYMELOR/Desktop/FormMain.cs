@@ -508,7 +508,7 @@ namespace SYMELOR.Desktop
       if (sb.Length > 0)
         System.Windows.Forms.Clipboard.SetText(sb.ToString());
       else
-        System.Windows.Clipboard.SetText("");
+        System.Windows.Forms.Clipboard.Clear();   // WPF の Clipboard は Mono に無い（空文字は SetText 不可）
 
       bLastCut = false;
     }
@@ -544,7 +544,7 @@ namespace SYMELOR.Desktop
         bLastCut = true;
         return;
       }
-      System.Windows.Clipboard.SetText("");
+      System.Windows.Forms.Clipboard.Clear();   // WPF の Clipboard は Mono に無い（空文字は SetText 不可）
     }
 
     private void undoDGV()
