@@ -116,6 +116,27 @@ namespace SYMELOR.Tests.SYMELOR
         }
 
         [Fact]
+        public void TableCutIsUndoneAndPastedBack() {
+            var f = Main();
+            NewRect(f, 400, 300);
+            NewRect(f, 500, 300);
+            f.DGV.Rows[0].Cells[1].Value = "wheat";
+            f.DGV.CurrentCell = f.DGV.Rows[0].Cells[1];
+            f.DGV.ClearSelection();
+            f.DGV.Rows[0].Cells[1].Selected = true;
+            Call(f, "DGV_KeyDown", new KeyEventArgs(Keys.Control | Keys.X));
+            Assert.Equal("", f.DGV.Rows[0].Cells[1].Value);
+            Call(f, "DGV_KeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
+            Assert.Equal("wheat", f.DGV.Rows[0].Cells[1].Value);
+
+            f.DGV.ClearSelection();
+            f.DGV.CurrentCell = f.DGV.Rows[1].Cells[1];
+            f.DGV.Rows[1].Cells[1].Selected = true;
+            Call(f, "DGV_KeyDown", new KeyEventArgs(Keys.Control | Keys.V));
+            Assert.Equal("wheat", f.DGV.Rows[1].Cells[1].Value?.ToString().Trim());
+        }
+
+        [Fact]
         public void VertexDrawingIsRefusedBelowTheOverlayZoom() {
             var f = Main();
             f.gmap.Zoom = Options.zoomDrawOverlay - 1;
