@@ -1927,10 +1927,10 @@ namespace SYMELOR.Desktop
 			foreach(DbfFieldDesc fd in ShpData.lstDesc)
 			{
 				string str = fd.FieldName; 
-				byte[] sjis = Encoding.UTF8.GetBytes(str);
+				byte[] sjis = Encoding.GetEncoding("Shift_JIS").GetBytes(str);
 				int i = 0;
-				// Names are copied as UTF-8 and cut at 10 bytes, which can split a multi-byte
-				// character.
+				// Names are copied as Shift_JIS, as the reader takes them, and cut at 10 bytes,
+				// which can split a multi-byte character.
 				while(i < 10)
 				{
 					bin[offset+i] = sjis[i];

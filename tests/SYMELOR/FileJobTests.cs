@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EGIS.ShapeFileLib;
+using SYMELOR.Desktop;
+using Xunit;
+
+namespace SYMELOR.Tests.SYMELOR
+{
+    /// <summary>
+    /// The file jobs through FileIO and FormMain's own handlers, on files written here, in one
+    /// FormMain made as program.cs makes it (not shown, so no sign-in).
+    /// </summary>
+    public class FileJobTests
+    {
+        static readonly Lazy<FormMain> main = new Lazy<FormMain>(() => {
+            string user = "fj" + Guid.NewGuid().ToString("N").Substring(0, 8), script = Path.Combine(TestEnv.Root, "stubs", "servers", "symelor-server.sh");
+            TestEnv.Run("bash", script + " start");
+            TestEnv.Run("bash", script + " adduser " + user + " pw123456");
+            var f = new FormMain();
+            typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm").SetValue(null, f);
+            Options.userID = user;
+            Options.userPW = "pw123456";
+            f.Show();
+            Application.DoEvents();
+            return f;
+        });
+        readonly string dir = TestEnv.NewTempDir();
+        FormMain Main => main.Value;
+
+        string Shapefile(string name) {
+            var descs = new[] { Field("圃場名", DbfFieldType.Character, 20, 0), Field("面積", DbfFieldType.Number, 10, 1) };
+            using (var w = ShapeFileWriter.CreateWriter(dir, name, ShapeType.Polygon, descs)) {
+                w.AddRecord(Square(140.10, 36.10), 5, new[] { "北の田", "12.5" });
+                w.AddRecord(Square(140.11, 36.10), 5, new[] { "南の畑", "8.0" });
+            }
+            return Path.Combine(dir, name + ".shp");
+        }
+        static DbfFieldDesc Field(string n, DbfFieldType t, int len, int dec) => new DbfFieldDesc { FieldName = n, FieldType = t, FieldLength = len, DecimalCount = dec };
+        static PointD[] Square(double x, double y) => new[] { new PointD(x, y), new PointD(x, y + .001), new PointD(x + .001, y + .001), new PointD(x + .001, y), new PointD(x, y) };
+
+        [Fact]
+        public void Shapefile_OpensSavesAndOpensAgain() {
+            _ = Main;
+            FileIO.ReadDataBase(Shapefile("fields"));
+            Assert.Equal(2, Main.PolyOverlay.Polygons.Count);
+            Assert.Equal("南の畑", FileIO.ShpData.DT.Rows[1][1]);
+            string saved = Path.Combine(dir, "saved.shp");
+            FileIO.Save(saved);
+            FileIO.ReadDataBase(saved);
+            Assert.Equal(new[] { "圃場名", "面積" }, FileIO.ShpData.DT.Columns.Cast<System.Data.DataColumn>().Skip(1).Select(c => c.ColumnName));
+            Assert.Equal("12.5", FileIO.ShpData.DT.Rows[0][2]);
+        }
+    }
+}
