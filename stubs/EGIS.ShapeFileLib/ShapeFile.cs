@@ -26,6 +26,8 @@ namespace EGIS.ShapeFileLib
 
         public ShapeFile(string path)
         {
+            if (!File.Exists(Path.ChangeExtension(path, ".dbf")))
+                throw new FileNotFoundException("a shapefile needs its .dbf", Path.ChangeExtension(path, ".dbf"));
             using (Stream s = File.OpenRead(Path.ChangeExtension(path, ".shp")))
             using (var reader = Shp.OpenRead(s, new ShapefileReaderOptions()))
             {

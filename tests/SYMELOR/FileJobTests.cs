@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -29,6 +30,21 @@ namespace SYMELOR.Tests.SYMELOR
         });
         readonly string dir = TestEnv.NewTempDir();
         FormMain Main => main.Value;
+        readonly List<string> messages = new List<string>();
+        static Timer answering;
+
+        /// <summary>Closes the message boxes that come up (they run a modal loop on this thread) and keeps their texts.</summary>
+        void AnswerMessageBoxes() {
+            answering?.Dispose();
+            var t = answering = new Timer { Interval = 300 };
+            t.Tick += (s, e) => {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
+                    messages.Add(f.Text + ":" + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f));
+                    f.Close();
+                }
+            };
+            t.Start();
+        }
 
         string Shapefile(string name) {
             var descs = new[] { Field("圃場名", DbfFieldType.Character, 20, 0), Field("面積", DbfFieldType.Number, 10, 1) };
@@ -52,6 +68,59 @@ namespace SYMELOR.Tests.SYMELOR
             FileIO.ReadDataBase(saved);
             Assert.Equal(new[] { "圃場名", "面積" }, FileIO.ShpData.DT.Columns.Cast<System.Data.DataColumn>().Skip(1).Select(c => c.ColumnName));
             Assert.Equal("12.5", FileIO.ShpData.DT.Rows[0][2]);
+        }
+
+        [Fact]
+        public void ExcelWorkbook_SavesAndOpensAgain() {
+            _ = Main;
+            FileIO.ReadDataBase(Shapefile("fields"));
+            string book = Path.Combine(dir, "fields.xlsx");
+            FileIO.SaveX(book, true);
+            FileIO.ReadDataBaseX(book);
+            Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
+            Assert.Equal("南の畑", FileIO.ShpData.DT.Rows[1][1]);
+            Assert.Equal(140.11, ((GMapPolygon2)FileIO.ShpData.DT.Rows[1][0]).Points.Min(p => p.Lng), 6);
+        }
+    
+        [Fact]
+        public void BookWithoutTheMarker_IsRefused() {
+            _ = Main;
+            string book = Path.Combine(dir, "plain.xlsx");
+            using (var wb = new ClosedXML.Excel.XLWorkbook()) {
+                var ws = wb.AddWorksheet("sheet1");
+                ws.Cell("A1").Value = "圃場名";
+                ws.Cell("B1").Value = "面積";
+                ws.Cell("A2").Value = "北の田";
+                wb.SaveAs(book);
+            }
+            AnswerMessageBoxes();
+            FileIO.ReadDataBaseX(book);
+            Assert.Null(FileIO.ShpData);
+            Assert.Contains(messages, m => m.Contains("GISデータシートが見つかりません"));
+        }
+
+        [Fact]
+        public void KmzDrop_IsRefused() {
+            _ = Main;
+            FileIO.ReadDataBase(Shapefile("fields"));
+            string kmz = Path.Combine(dir, "fields.kmz");
+            File.WriteAllText(kmz, "PK");
+            AnswerMessageBoxes();
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { kmz }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+            typeof(FormMain).GetMethod("gmap_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { Main.gmap, drop });
+            Assert.Contains(messages, m => m.StartsWith("警告：KMZ読み込み"));
+            Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
+        }
+
+        [Fact]
+        public void ShapefileWithoutItsDbf_IsRefused() {
+            _ = Main;
+            string shp = Shapefile("nodbf");
+            File.Delete(Path.ChangeExtension(shp, ".dbf"));
+            AnswerMessageBoxes();
+            FileIO.ReadDataBase(shp);
+            Assert.Contains(messages, m => m.Contains("Shapefileを開けません"));
+            Assert.Empty(Main.PolyOverlay.Polygons);
         }
     }
 }
