@@ -68,6 +68,9 @@ namespace SYMELOR.Tests.SYMELOR
             FileIO.ReadDataBase(saved);
             Assert.Equal(new[] { "圃場名", "面積" }, FileIO.ShpData.DT.Columns.Cast<System.Data.DataColumn>().Skip(1).Select(c => c.ColumnName));
             Assert.Equal("12.5", FileIO.ShpData.DT.Rows[0][2]);
+            string kml = Path.Combine(dir, "saved.kml");
+            FileIO.SaveKMZ(kml);
+            Assert.Equal(2, System.Xml.Linq.XDocument.Load(kml).Descendants("{http://www.opengis.net/kml/2.2}Placemark").Count());
         }
 
         [Fact]
@@ -121,6 +124,51 @@ namespace SYMELOR.Tests.SYMELOR
             FileIO.ReadDataBase(shp);
             Assert.Contains(messages, m => m.Contains("Shapefileを開けません"));
             Assert.Empty(Main.PolyOverlay.Polygons);
+        }
+    
+        static string Square(double x, double y, int _) => $"[[{x},{y}],[{x},{y + .001}],[{x + .001},{y + .001}],[{x + .001},{y}],[{x},{y}]]";
+
+        [Fact]
+        public void EmaffDrop_AddsTheFieldsWithTheirPinAddresses() {
+            _ = Main;
+            FileIO.ShpData = null;
+            string poly = Path.Combine(dir, "筆ポリゴン.geojson"), pin = Path.Combine(dir, "農地ピン.json");
+            File.WriteAllText(poly, "{\"features\":[{\"geometry\":{\"coordinates\":[" + Square(140.1, 36.1, 0) + "]}},{\"geometry\":{\"coordinates\":[" + Square(140.11, 36.1, 0) + "]}}]}");
+            File.WriteAllText(pin, "{\"features\":[{\"geometry\":{\"coordinates\":[140.1005,36.1005]},\"properties\":{\"Address\":\"大字北1-2\",\"AreaOnRegistry\":\"1200.5\"}}]}");
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { poly, pin }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+            typeof(FormMain).GetMethod("gmap_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { Main.gmap, drop });
+            Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
+            Assert.Equal(new object[] { "大字北1-2", "1200" }, FileIO.ShpData.DT.Rows.Cast<System.Data.DataRow>().Select(r => r.ItemArray.Skip(1).Take(2).ToArray()).First(a => a[0].ToString() != "").Select(v => (object)v.ToString()));
+        }
+
+        [Fact]
+        public void SheetMerge_ReplacesTheTargetsSheetsWithTheSources() {
+            string target = Book("target.xlsx", ("圃場", "旧"), ("集計", "旧")), a = Book("a.xlsx", ("圃場", "新A")), b = Book("b.xlsx", ("集計", "新B"));
+            string saved = Options.strMergeOpt;
+            Options.strMergeOpt = string.Join("||", new[] { "False", target, "", a, "", "圃場", b, "", "集計" }.Concat(Enumerable.Repeat("", 9)).Concat(new[] { "False" }));
+            var form = new MergeToolForm();
+            AnswerMessageBoxes();
+            form.Show();
+            Application.DoEvents();
+            Options.strMergeOpt = saved;
+            typeof(MergeToolForm).GetMethod("btnStartMerge_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+            Assert.Contains(messages, m => m.Contains("併合作業完了: 2"));
+            using (var wb = new ClosedXML.Excel.XLWorkbook(target))
+                Assert.Equal(new[] { "圃場:新A", "集計:新B" }, wb.Worksheets.Select(w => w.Name + ":" + w.Cell("A2").GetString()));
+        }
+
+        string Book(string name, params (string sheet, string a2)[] sheets) {
+            string path = Path.Combine(dir, name);
+            using (var wb = new ClosedXML.Excel.XLWorkbook()) {
+                foreach (var (sheet, a2) in sheets) {
+                    var ws = wb.AddWorksheet(sheet);
+                    ws.Cell("A1").Value = FileIO.strXLSignature;
+                    ws.Cell("A2").Value = a2;
+                }
+                wb.SaveAs(path);
+            }
+            return path;
         }
     }
 }
