@@ -16,6 +16,11 @@ listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 adduser() {  # a user folder with its trash, and the user in the Basic auth list and the sign-in list
   mkdir -p "$DATA/dav/$1/._trash_" "$DATA/api"
   htpasswd -b -B $([ -f "$DATA/htpasswd" ] || echo -c) "$DATA/htpasswd" "$1" "$2" 2>/dev/null
+  # The cloud file dialog signs in with the name and password FileIO.SetupWebDav derives from the ID
+  # (through the KeyProviderDLL stand-in's calc): those go into a second list.
+  set -- "$1" "$2" $(python3 -c 'import hashlib,sys; u=sys.argv[1].replace("@","").replace(".","")[:20]
+print(u, "pW_" + hashlib.sha256(u.encode()).hexdigest()[:20].replace("^","")[:11])' "$1")
+  htpasswd -b -B $([ -f "$DATA/htpasswd-cloud" ] || echo -c) "$DATA/htpasswd-cloud" "$3" "$4" 2>/dev/null
   python3 "$HERE/api-server.py" "$DATA" adduser "$1" "$2"
   chown -R www-data:www-data "$DATA/dav/$1" "$DATA/api"
 }
@@ -27,12 +32,13 @@ start() {
   for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
     touch "$DATA/dav/@@ZMan/$f"
   done
-  [ -f "$DATA/htpasswd" ] && grep -q '^common:' "$DATA/htpasswd" || adduser common '<COMMON_PASSWORD>'  # the code's common account
+  [ -f "$DATA/htpasswd" ] && grep -q '^common:' "$DATA/htpasswd-cloud" 2>/dev/null || adduser common '<COMMON_PASSWORD>'  # the code's common account
   chown -R www-data:www-data "$DATA/dav" "$DATA/api"
   cat > "$CONF" <<EOF
 <VirtualHost *:443>
   ServerName cloud.example
   ServerAlias dev-server.example
+  DefineExternalAuth symelor pipe "/usr/bin/python3 $HERE/dav-check.py $DATA"
   SSLEngine on
   SSLCertificateFile $CERTS/server.crt
   SSLCertificateKeyFile $CERTS/server.key
@@ -45,7 +51,8 @@ start() {
     AllowOverride None
     AuthType Basic
     AuthName "SYMELOR"
-    AuthUserFile $DATA/htpasswd
+    AuthBasicProvider external
+    AuthExternal symelor
     Require valid-user
   </Directory>
   # A user's folder is his alone; folders starting with @ are shared, and /99/ (the latest version) is read by all.
@@ -58,7 +65,7 @@ start() {
   </Location>
 </VirtualHost>
 EOF
-  a2enmod -q ssl dav dav_fs proxy proxy_http headers auth_basic authn_file authz_user >/dev/null
+  a2enmod -q ssl dav dav_fs proxy proxy_http headers auth_basic authn_file authz_user authnz_external >/dev/null
   a2ensite -q symelor >/dev/null
   if ! listening "$API_PORT"; then
     setsid runuser -u www-data -- sh -c 'echo $$ > "$1/api/pid"; exec python3 "$2/api-server.py" "$1" "$3"' sh "$DATA" "$HERE" "$API_PORT" \
