@@ -61,7 +61,7 @@ namespace SYMELOR.Tests
             BatchOpenTests.MainWindow();
             Options.userID = "bob"; Options.userPW = "Oldpass1234";
             string shown = null;
-            var t = new Timer { Interval = 200 };
+            var t = new Timer { Interval = 50 };   // before another test class's message box closer (300 ms)
             t.Tick += (s, e) => {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) {
                     if (f is PWDialog d) { d.tbxCurrentPW.Text = current; d.tbxNewPW.Text = pwNew; d.AcceptButton.PerformClick(); }
