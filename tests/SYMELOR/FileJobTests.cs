@@ -14,8 +14,10 @@ namespace SYMELOR.Tests.SYMELOR
     /// The file jobs through FileIO and FormMain's own handlers, on files written here, in one
     /// FormMain made as program.cs makes it (not shown, so no sign-in).
     /// </summary>
-    public class FileJobTests
+    public class FileJobTests : IDisposable
     {
+        public void Dispose() => answering?.Dispose();
+
         static readonly Lazy<FormMain> main = new Lazy<FormMain>(() => {
             string user = "fj" + Guid.NewGuid().ToString("N").Substring(0, 8), script = Path.Combine(TestEnv.Root, "stubs", "servers", "symelor-server.sh");
             TestEnv.Run("bash", script + " start");
@@ -29,7 +31,8 @@ namespace SYMELOR.Tests.SYMELOR
             return f;
         });
         readonly string dir = TestEnv.NewTempDir();
-        FormMain Main => main.Value;
+        // Other test classes make their own FormMain: this class's form is the program's main form again.
+        FormMain Main { get { typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm").SetValue(null, main.Value); return main.Value; } }
         readonly List<string> messages = new List<string>();
         static Timer answering;
 

@@ -19,7 +19,16 @@ namespace SYMELOR.Tests
     {
         Process server;
 
-        public void Dispose() { if (server != null) TestEnv.Kill(server); }
+        static readonly FieldInfo apiUri = typeof(AccessController).Assembly.GetType("SYMELOR.Desktop.IDPW_API")
+            .GetField("baseApiURI", BindingFlags.Static | BindingFlags.NonPublic);
+        readonly object savedUri = apiUri.GetValue(null);
+        readonly string savedId = Options.userID, savedPw = Options.userPW;
+
+        public void Dispose() {
+            if (server != null) TestEnv.Kill(server);
+            apiUri.SetValue(null, savedUri);
+            Options.userID = savedId; Options.userPW = savedPw;
+        }
 
         static readonly Type Api = typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.NDVI.NdviAPI");
 
@@ -56,8 +65,7 @@ namespace SYMELOR.Tests
             TestEnv.Run("python3", $"\"{script}\" \"{data}\" adduser bob Oldpass1234");
             server = Process.Start(new ProcessStartInfo("python3", $"\"{script}\" \"{data}\" {port}") { UseShellExecute = false });
             TestEnv.WaitFor(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000);
-            typeof(AccessController).Assembly.GetType("SYMELOR.Desktop.IDPW_API")
-                .GetField("baseApiURI", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, $"http://127.0.0.1:{port}/@api/idpw");
+            apiUri.SetValue(null, $"http://127.0.0.1:{port}/@api/idpw");
             BatchOpenTests.MainWindow();
             Options.userID = "bob"; Options.userPW = "Oldpass1234";
             string shown = null;

@@ -12,6 +12,9 @@ namespace SYMELOR.Tests
     public class SignInTests : IDisposable
     {
         readonly Process server;
+        static readonly FieldInfo apiUri = typeof(AccessController).Assembly.GetType("SYMELOR.Desktop.IDPW_API")
+            .GetField("baseApiURI", BindingFlags.Static | BindingFlags.NonPublic);
+        readonly object savedUri = apiUri.GetValue(null);
 
         public SignInTests()
         {
@@ -20,11 +23,10 @@ namespace SYMELOR.Tests
             TestEnv.Run("python3", $"\"{script}\" \"{data}\" adduser alice Secret12345");
             server = Process.Start(new ProcessStartInfo("python3", $"\"{script}\" \"{data}\" {port}") { UseShellExecute = false });
             TestEnv.WaitFor(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } }, 10000);
-            typeof(AccessController).Assembly.GetType("SYMELOR.Desktop.IDPW_API")
-                .GetField("baseApiURI", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, $"http://127.0.0.1:{port}/@api/idpw");
+            apiUri.SetValue(null, $"http://127.0.0.1:{port}/@api/idpw");
         }
 
-        public void Dispose() => TestEnv.Kill(server);
+        public void Dispose() { TestEnv.Kill(server); apiUri.SetValue(null, savedUri); }
 
         [Fact]
         public void RightPasswordSignsIn()

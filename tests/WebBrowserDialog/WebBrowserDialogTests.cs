@@ -51,8 +51,10 @@ namespace SYMELOR.Tests.WebBrowserDialog
         string Local(string content) { var p = Path.Combine(dir, "up.xlsx"); File.WriteAllText(p, content); return p; }
 
         /// <summary>Answers the next message boxes with their default button (they run a modal loop on this thread).</summary>
+        static Timer answering;
         static void AnswerMessageBoxes() {
-            var t = new Timer { Interval = 300 };
+            answering?.Dispose();
+            var t = answering = new Timer { Interval = 300 };
             t.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.Close(); };
             t.Start();
         }
@@ -188,6 +190,7 @@ namespace SYMELOR.Tests.WebBrowserDialog
         }
 
         public void Dispose() {
+            answering?.Dispose();
             if (dlg != null && !dlg.IsDisposed) dlg.Close();
             try { Directory.Delete(dir, true); } catch { }
         }
