@@ -161,6 +161,7 @@ namespace SYMELOR.Desktop
         {
             GMapOverlay ov = Program.MainForm.WPMarkersOverlay;
             if (!Program.MainForm.gmap.Overlays.Contains(ov)) { Program.MainForm.gmap.Overlays.Add(ov); }
+            ov.IsVisibile = true;   // the overlay is shared with the lat/lng toggle, which may have hidden it
             ov.Markers.Clear();
             foreach (RoutePoint rp in lstWayPoint)
             {

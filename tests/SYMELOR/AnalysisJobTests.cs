@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using GMap.NET;
+using SYMELOR.Desktop;
+using Xunit;
+
+namespace SYMELOR.Tests
+{
+    /// <summary>The analysis jobs (select, paint, sort, chart, route, crop) through the classes FormMain drives,
+    /// on a GIS workbook written here and opened as the batch mode opens it.</summary>
+    public class AnalysisJobTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        static readonly string[] Variety = { "ゆめぴりか", "ななつぼし", "きらら397", "ゆめぴりか", "ななつぼし", "ふっくりんこ", "ゆめぴりか", "きらら397" };
+        static readonly double[] Area = { 12.5, 30.2, 8.1, 22.0, 30.2, 15.7, 40.3, 5.5 };
+        static readonly int[] Yield = { 540, 600, 480, 520, 610, 500, 590, 450 };
+
+        /// <summary>Eight fields 圃場1..8 in two rows of four; columns 名前, 品種, 面積, 収量.</summary>
+        static FormMain Open()
+        {
+            string path = Path.Combine(TestEnv.NewTempDir(), "fields.xlsx");
+            using (var wb = new XLWorkbook()) {
+                var ws = wb.AddWorksheet("圃場");
+                string[] types = { "c", "c", "f", "n" }, titles = { "名前", "品種", "面積", "収量" };
+                ws.Cell(1, 1).Value = "__xl$gis__";
+                ws.Cell(2, 1).Value = ".";
+                for (int c = 0; c < types.Length; c++) { ws.Cell(1, c + 2).Value = types[c]; ws.Cell(2, c + 2).Value = titles[c]; }
+                for (int r = 0; r < 8; r++) {
+                    double x = 141.30 + (r % 4) * 0.004, y = 43.00 + (r / 4) * 0.003;
+                    ws.Cell(r + 3, 1).Value = string.Format(CultureInfo.InvariantCulture,
+                        "POLYGON(({0} {1}, {2} {1}, {2} {3}, {0} {3}, {0} {1}))", x, y, x + 0.003, y + 0.002);
+                    ws.Cell(r + 3, 2).Value = "圃場" + (r + 1);
+                    ws.Cell(r + 3, 3).Value = Variety[r];
+                    ws.Cell(r + 3, 4).Value = Area[r];
+                    ws.Cell(r + 3, 5).Value = Yield[r];
+                }
+                wb.SaveAs(path);
+            }
+            var main = typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm");
+            if (main.GetValue(null) == null) {
+                Environment.CurrentDirectory = TestEnv.NewTempDir();
+                var m = new FormMain();
+                main.SetValue(null, m);
+                m.LegendForm = new LegendForm { TopLevel = false };      // as formMain_Load makes it after sign-in
+                m.Controls.Add(m.LegendForm);
+            }
+            FileIO.ReadDataBaseX(path);
+            Assert.Equal(8, FileIO.ShpData.DtSelected.Rows.Count);
+            return (FormMain)main.GetValue(null);
+        }
+
+        static readonly Type Route = typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.RoutePlanner");
+        static object Field(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
+        static string Names() => string.Join(",", FileIO.ShpData.DtSelected.Rows.Cast<DataRow>().Select(r => r["名前"].ToString().Replace("圃場", "")));
+
+        /// <summary>Runs action and answers the first message box it opens; returns that box's text.</summary>
+        static string UnderMessageBox(Action action)
+        {
+            string text = null;
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) => {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.GetType().Name.Contains("MessageBox")) {
+                        text = string.Join(" ", f.GetType().GetFields(Any).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f)));
+                        f.Close();
+                    }
+            };
+            t.Start();
+            try { action(); } finally { t.Stop(); }
+            return text;
+        }
+
+        static SlidingMenuSelecter Selecter(FormMain m, params (string box, int col, int op, string val)[] conds)
+        {
+            var sms = new SlidingMenuSelecter(m.splitContainerL.Panel1, m, true);
+            foreach (var c in conds) {
+                string row = c.box.Substring(0, 2);           // e.g. "A0": group A, first row
+                typeof(SlidingMenuSelecter).GetField("xCond" + row + "0").SetValue(sms, c.col);
+                typeof(SlidingMenuSelecter).GetField("xCond" + row + "1").SetValue(sms, c.op);
+                ((ComboBox)Field(sms, "cbxCond" + row + "2")).Text = c.val;
+            }
+            return sms;
+        }
+
+        [Fact]
+        public void SelectKeepsTheRowsOfEitherConditionGroup()
+        {
+            var m = Open();
+            // 品種 = ゆめぴりか, or 収量 > 590
+            Selecter(m, ("A0", 2, 1, "ゆめぴりか"), ("B0", 4, 2, "590")).DoFilter();
+            Assert.Equal("1,4,7,2,5", Names());
+            Assert.Same(FileIO.ShpData.DtSelected, m.DGV.DataSource);
+        }
+
+        [Theory]
+        [InlineData(2, 1, "ゆめぴりか", "1,4,7")]        // =
+        [InlineData(2, 4, "ゆめぴりか", "2,3,5,6,8")]    // <>
+        [InlineData(2, 3, "きらら", "3,8")]              // ⊃
+        [InlineData(4, 2, "540", "2,5,7")]              // > numeric
+        [InlineData(3, 0, "15.7", "1,3,8")]             // < numeric
+        public void FilterOperators(int col, int op, string val, string expected)
+        {
+            var m = Open();
+            Selecter(m, ("A0", col, op, val)).DoFilter();
+            Assert.Equal(expected, Names());
+        }
+
+        [Fact]
+        public void PaintInFourRangesGivesOneLegendEntryPerRange()
+        {
+            var m = Open();
+            m.Legends = new List<LegendItem>();
+            var smc = new SlidingMenuPainter(m.splitContainerL.Panel1, m, true) { KeyColumn = 3, DivIndex = 2 };
+            smc.DoPaint(false);
+            Assert.Equal(4, m.Legends.Count);
+            Assert.Contains("610", m.Legends[0].Items);        // the legend lists the highest first
+            Assert.Contains("450", m.Legends[3].Items);
+            Assert.Equal(8, m.Legends.Sum(l => l.Items.Count));
+            var lowest = (GMapPolygon2)FileIO.ShpData.DtSelected.Rows[7][0];   // 450
+            var highest = (GMapPolygon2)FileIO.ShpData.DtSelected.Rows[4][0];  // 610
+            Assert.NotEqual(lowest.FillColor, highest.FillColor);
+        }
+
+        /// <summary>Manual ranges: a value on a shared boundary goes to the first range that holds it, and
+        /// the exclusive-start switch moves it to the next.</summary>
+        [Theory]
+        [InlineData(false, false, new[] { 4, 3, 1 })]     // 450 480 500 520 | 540 590 600 | 610
+        [InlineData(true, false, new[] { 3, 3, 1 })]      // 450 in none
+        public void ManualRangeBoundaries(bool fromExclusive, bool toExclusive, int[] perRange)
+        {
+            var m = Open();
+            m.Legends = new List<LegendItem>();
+            Options.ColorCount = 3;
+            Options.ColorArea1Top = "450"; Options.ColorArea1End = "520";
+            Options.ColorArea2Top = "520"; Options.ColorArea2End = "600";
+            Options.ColorArea3Top = "600"; Options.ColorArea3End = "610";
+            for (int i = 4; i <= 16; i++) {
+                typeof(Options).GetField("ColorArea" + i + "Top").SetValue(null, "");
+                typeof(Options).GetField("ColorArea" + i + "End").SetValue(null, "");
+            }
+            Options.bColorFrom = fromExclusive; Options.bColorTo = toExclusive;
+            var smc = new SlidingMenuPainter(m.splitContainerL.Panel1, m, true) { KeyColumn = 3, DivIndex = 5 };
+            SlidingMenuPainter.PublicKeyColumn = 3;                     // as the range button sets it
+            Assert.Null(UnderMessageBox(() => smc.DoPaint(false)));
+            Assert.Equal(perRange, m.Legends.Select(l => l.Items.Count).ToArray());
+        }
+
+        [Fact]
+        public void SortOnTwoKeysOrdersTiesByTheSecond()
+        {
+            var m = Open();
+            var sorter = new SlidingMenuSorter(m.splitContainerL.Panel1, m, true);
+            sorter.GetType().GetMethod("SlidingMenuSorter_Load", Any).Invoke(sorter, new object[] { null, null });
+            ((ComboBox)Field(sorter, "cbxCond0")).SelectedIndex = 4;   // 面積 ascending
+            ((ComboBox)Field(sorter, "cbxCond1")).SelectedIndex = 5;   // 収量 descending
+            ((CheckBox)Field(sorter, "ckxOrder0")).Checked = true;
+            ((CheckBox)Field(sorter, "ckxOrder1")).Checked = false;
+            sorter.DoSort();
+            Assert.Equal("8,3,1,6,4,5,2,7", Names());                 // 30.2 twice: 610 (5) before 600 (2)
+            Assert.Equal(5, FileIO.ShpData.DtSelected.Columns.Count);  // the computed sort columns are gone
+        }
+
+        [Fact]
+        public void SortByDistanceFromTheMapCentre()
+        {
+            var m = Open();
+            m.gmap.Position = new PointLatLng(43.004, 141.3135);      // at field 8
+            var sorter = new SlidingMenuSorter(m.splitContainerL.Panel1, m, true);
+            sorter.GetType().GetMethod("SlidingMenuSorter_Load", Any).Invoke(sorter, new object[] { null, null });
+            ((ComboBox)Field(sorter, "cbxCond0")).SelectedIndex = 1;   // 【距離】
+            ((CheckBox)Field(sorter, "ckxOrder0")).Checked = true;
+            sorter.DoSort();
+            Assert.StartsWith("8,4,7,3,", Names());                   // squared degrees: 0.003° north before 0.004° west
+        }
+
+        [Fact]
+        public void ChartNeedsTwoSelectedColumns()
+        {
+            var m = Open();
+            m.hsSelectedColumns = new HashSet<int> { 2 };
+            var click = typeof(FormMain).GetMethod("tbnShowChart_Click", Any);
+            string msg = UnderMessageBox(() => click.Invoke(m, new object[] { null, EventArgs.Empty }));
+            Assert.Contains("2個以上", msg);
+            Assert.False(((Form)Field(m, "smChart")).Visible);
+        }
+
+        [Fact]
+        public void RouteVisitsTheNearestPointNext()
+        {
+            var m = Open();
+            if (m.RoutePlanerMenu == null) m.RoutePlanerMenu = new RoutePlannerForm();
+            Route.GetMethod("Init").Invoke(null, null);
+            m.WPMarkersOverlay.IsVisibile = false;                    // as the lat/lng toggle leaves it
+            var points = (List<RoutePoint>)Route.GetField("lstWayPoint").GetValue(null);
+            foreach (var (lat, lng) in new[] { (43.0, 141.30), (43.0, 141.33), (43.0, 141.31), (43.01, 141.30), (43.0, 141.32) })
+                points.Add(new RoutePoint(new PointLatLng(lat, lng), MarkerType.WayPoint));
+            Route.GetMethod("PlanRoute").Invoke(null, null);
+            points = (List<RoutePoint>)Route.GetField("lstWayPoint").GetValue(null);
+            Assert.Equal("141.3,141.31,141.32,141.33,141.3",
+                string.Join(",", points.Select(p => p.PointLL.Lng.ToString(CultureInfo.InvariantCulture))));
+            Assert.Equal(43.01, points[4].PointLL.Lat);
+            Assert.Equal(4, m.WPMarkersOverlay.Routes.Count);
+            Assert.True(m.WPMarkersOverlay.IsVisibile);
+        }
+
+        [Fact]
+        public void PlannersRefuseToSaveWithoutTheAccessBit()
+        {
+            Open();
+            Options.xAccessMode = 0;
+            Route.GetField("bUpdated").SetValue(null, true);
+            var route = new RoutePlannerForm();
+            var crop = new CropPlannerForm();
+            foreach (Form f in new Form[] { route, crop }) {
+                var save = f.GetType().GetMethod("btnSave_Click", Any);
+                Assert.Contains("特権ユーザ", UnderMessageBox(() => save.Invoke(f, new object[] { null, EventArgs.Empty })));
+            }
+            Assert.True((bool)Route.GetField("bUpdated").GetValue(null));
+        }
+    }
+}
