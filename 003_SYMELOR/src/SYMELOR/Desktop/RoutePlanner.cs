@@ -61,6 +61,12 @@ namespace SYMELOR.Desktop
         public static void SaveRoute()
         {
             if (lstWayPoint.Count == 0) { return; }
+            // The quit prompt saves through here too, so the privilege is checked here as well as at the save button.
+            if ((Options.xAccessMode & AccessController.ACM_ROUTEPLANNER) == 0)
+            {
+                MessageBox.Show("この機能は特権ユーザのみが使用可能です。", "機能制限", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.Filter = "Excelファイル|*.xlsx";
             dlg.Title = "経路ファイルの保存";
