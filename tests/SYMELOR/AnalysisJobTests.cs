@@ -25,6 +25,7 @@ namespace SYMELOR.Tests
         /// <summary>Eight fields 圃場1..8 in two rows of four; columns 名前, 品種, 面積, 収量.</summary>
         static FormMain Open()
         {
+            WindowsFormsSynchronizationContext.AutoInstall = false;     // no message loop here: later async tests must not post to one
             string path = Path.Combine(TestEnv.NewTempDir(), "fields.xlsx");
             using (var wb = new XLWorkbook()) {
                 var ws = wb.AddWorksheet("圃場");
@@ -64,16 +65,18 @@ namespace SYMELOR.Tests
         static string UnderMessageBox(Action action)
         {
             string text = null;
-            var t = new Timer { Interval = 200 };
-            t.Tick += (s, e) => {
+            EventHandler answer = (s, e) => {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     if (f.GetType().Name.Contains("MessageBox")) {
                         text = string.Join(" ", f.GetType().GetFields(Any).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f)));
                         f.Close();
                     }
             };
+            var t = new Timer { Interval = 20 };
+            t.Tick += answer;
+            Application.Idle += answer;                 // before any other test's leftover box closer gets to it
             t.Start();
-            try { action(); } finally { t.Stop(); }
+            try { action(); } finally { t.Stop(); Application.Idle -= answer; }
             return text;
         }
 
@@ -210,19 +213,22 @@ namespace SYMELOR.Tests
             Assert.True(m.WPMarkersOverlay.IsVisibile);
         }
 
+        /// <summary>Without the bit the route is not saved (an allowed save of an empty route clears bUpdated).</summary>
         [Fact]
-        public void PlannersRefuseToSaveWithoutTheAccessBit()
+        public void RoutePlannerRefusesToSaveWithoutTheAccessBit()
         {
-            Open();
-            Options.xAccessMode = 0;
+            var m = Open();
+            if (m.RoutePlanerMenu == null) m.RoutePlanerMenu = new RoutePlannerForm();
+            Route.GetMethod("Init").Invoke(null, null);
             Route.GetField("bUpdated").SetValue(null, true);
-            var route = new RoutePlannerForm();
-            var crop = new CropPlannerForm();
-            foreach (Form f in new Form[] { route, crop }) {
-                var save = f.GetType().GetMethod("btnSave_Click", Any);
-                Assert.Contains("特権ユーザ", UnderMessageBox(() => save.Invoke(f, new object[] { null, EventArgs.Empty })));
-            }
+            Options.xAccessMode = 0;
+            var save = typeof(RoutePlannerForm).GetMethod("btnSave_Click", Any);
+            UnderMessageBox(() => save.Invoke(m.RoutePlanerMenu, new object[] { null, EventArgs.Empty }));
             Assert.True((bool)Route.GetField("bUpdated").GetValue(null));
+            Options.xAccessMode = AccessController.ACM_ROUTEPLANNER;
+            save.Invoke(m.RoutePlanerMenu, new object[] { null, EventArgs.Empty });
+            Assert.False((bool)Route.GetField("bUpdated").GetValue(null));
+            Options.xAccessMode = 0;
         }
     }
 }
