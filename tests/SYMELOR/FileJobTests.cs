@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EGIS.ShapeFileLib;
+using SYMELOR.Desktop;
+using Xunit;
+
+namespace SYMELOR.Tests.SYMELOR
+{
+    /// <summary>
+    /// The file jobs through FileIO and FormMain's own handlers, on files written here, in one
+    /// FormMain made as program.cs makes it (not shown, so no sign-in).
+    /// </summary>
+    public class FileJobTests
+    {
+        static readonly Lazy<FormMain> main = new Lazy<FormMain>(() => {
+            string user = "fj" + Guid.NewGuid().ToString("N").Substring(0, 8), script = Path.Combine(TestEnv.Root, "stubs", "servers", "symelor-server.sh");
+            TestEnv.Run("bash", script + " start");
+            TestEnv.Run("bash", script + " adduser " + user + " pw123456");
+            var f = new FormMain();
+            typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm").SetValue(null, f);
+            Options.userID = user;
+            Options.userPW = "pw123456";
+            f.Show();
+            Application.DoEvents();
+            return f;
+        });
+        readonly string dir = TestEnv.NewTempDir();
+        FormMain Main => main.Value;
+        readonly List<string> messages = new List<string>();
+        static Timer answering;
+
+        /// <summary>Closes the message boxes that come up (they run a modal loop on this thread) and keeps their texts.</summary>
+        void AnswerMessageBoxes() {
+            answering?.Dispose();
+            var t = answering = new Timer { Interval = 300 };
+            t.Tick += (s, e) => {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
+                    messages.Add(f.Text + ":" + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f));
+                    f.Close();
+                }
+            };
+            t.Start();
+        }
+
+        string Shapefile(string name) {
+            var descs = new[] { Field("圃場名", DbfFieldType.Character, 20, 0), Field("面積", DbfFieldType.Number, 10, 1) };
+            using (var w = ShapeFileWriter.CreateWriter(dir, name, ShapeType.Polygon, descs)) {
+                w.AddRecord(Square(140.10, 36.10), 5, new[] { "北の田", "12.5" });
+                w.AddRecord(Square(140.11, 36.10), 5, new[] { "南の畑", "8.0" });
+            }
+            return Path.Combine(dir, name + ".shp");
+        }
+        static DbfFieldDesc Field(string n, DbfFieldType t, int len, int dec) => new DbfFieldDesc { FieldName = n, FieldType = t, FieldLength = len, DecimalCount = dec };
+        static PointD[] Square(double x, double y) => new[] { new PointD(x, y), new PointD(x, y + .001), new PointD(x + .001, y + .001), new PointD(x + .001, y), new PointD(x, y) };
+
+        [Fact]
+        public void Shapefile_OpensSavesAndOpensAgain() {
+            _ = Main;
+            FileIO.ReadDataBase(Shapefile("fields"));
+            Assert.Equal(2, Main.PolyOverlay.Polygons.Count);
+            Assert.Equal("南の畑", FileIO.ShpData.DT.Rows[1][1]);
+            string saved = Path.Combine(dir, "saved.shp");
+            FileIO.Save(saved);
+            FileIO.ReadDataBase(saved);
+            Assert.Equal(new[] { "圃場名", "面積" }, FileIO.ShpData.DT.Columns.Cast<System.Data.DataColumn>().Skip(1).Select(c => c.ColumnName));
+            Assert.Equal("12.5", FileIO.ShpData.DT.Rows[0][2]);
+            string kml = Path.Combine(dir, "saved.kml");
+            FileIO.SaveKMZ(kml);
+            Assert.Equal(2, System.Xml.Linq.XDocument.Load(kml).Descendants("{http://www.opengis.net/kml/2.2}Placemark").Count());
+        }
+
+        [Fact]
+        public void ExcelWorkbook_SavesAndOpensAgain() {
+            _ = Main;
+            FileIO.ReadDataBase(Shapefile("fields"));
+            string book = Path.Combine(dir, "fields.xlsx");
+            FileIO.SaveX(book, true);
+            FileIO.ReadDataBaseX(book);
+            Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
+            Assert.Equal("南の畑", FileIO.ShpData.DT.Rows[1][1]);
+            Assert.Equal(140.11, ((GMapPolygon2)FileIO.ShpData.DT.Rows[1][0]).Points.Min(p => p.Lng), 6);
+        }
+    
+        [Fact]
+        public void BookWithoutTheMarker_IsRefused() {
+            _ = Main;
+            string book = Path.Combine(dir, "plain.xlsx");
+            using (var wb = new ClosedXML.Excel.XLWorkbook()) {
+                var ws = wb.AddWorksheet("sheet1");
+                ws.Cell("A1").Value = "圃場名";
+                ws.Cell("B1").Value = "面積";
+                ws.Cell("A2").Value = "北の田";
+                wb.SaveAs(book);
+            }
+            AnswerMessageBoxes();
+            FileIO.ReadDataBaseX(book);
+            Assert.Null(FileIO.ShpData);
+            Assert.Contains(messages, m => m.Contains("GISデータシートが見つかりません"));
+        }
+
+        [Fact]
+        public void KmzDrop_IsRefused() {
+            _ = Main;
+            FileIO.ReadDataBase(Shapefile("fields"));
+            string kmz = Path.Combine(dir, "fields.kmz");
+            File.WriteAllText(kmz, "PK");
+            AnswerMessageBoxes();
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { kmz }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+            typeof(FormMain).GetMethod("gmap_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { Main.gmap, drop });
+            Assert.Contains(messages, m => m.StartsWith("警告：KMZ読み込み"));
+            Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
+        }
+
+        [Fact]
+        public void ShapefileWithoutItsDbf_IsRefused() {
+            _ = Main;
+            string shp = Shapefile("nodbf");
+            File.Delete(Path.ChangeExtension(shp, ".dbf"));
+            AnswerMessageBoxes();
+            FileIO.ReadDataBase(shp);
+            Assert.Contains(messages, m => m.Contains("Shapefileを開けません"));
+            Assert.Empty(Main.PolyOverlay.Polygons);
+        }
+    
+        static string Square(double x, double y, int _) => $"[[{x},{y}],[{x},{y + .001}],[{x + .001},{y + .001}],[{x + .001},{y}],[{x},{y}]]";
+
+        [Fact]
+        public void EmaffDrop_AddsTheFieldsWithTheirPinAddresses() {
+            _ = Main;
+            FileIO.ShpData = null;
+            string poly = Path.Combine(dir, "筆ポリゴン.geojson"), pin = Path.Combine(dir, "農地ピン.json");
+            File.WriteAllText(poly, "{\"features\":[{\"geometry\":{\"coordinates\":[" + Square(140.1, 36.1, 0) + "]}},{\"geometry\":{\"coordinates\":[" + Square(140.11, 36.1, 0) + "]}}]}");
+            File.WriteAllText(pin, "{\"features\":[{\"geometry\":{\"coordinates\":[140.1005,36.1005]},\"properties\":{\"Address\":\"大字北1-2\",\"AreaOnRegistry\":\"1200.5\"}}]}");
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { poly, pin }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+            typeof(FormMain).GetMethod("gmap_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { Main.gmap, drop });
+            Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
+            Assert.Equal(new object[] { "大字北1-2", "1200" }, FileIO.ShpData.DT.Rows.Cast<System.Data.DataRow>().Select(r => r.ItemArray.Skip(1).Take(2).ToArray()).First(a => a[0].ToString() != "").Select(v => (object)v.ToString()));
+        }
+
+        [Fact]
+        public void SheetMerge_ReplacesTheTargetsSheetsWithTheSources() {
+            string target = Book("target.xlsx", ("圃場", "旧"), ("集計", "旧")), a = Book("a.xlsx", ("圃場", "新A")), b = Book("b.xlsx", ("集計", "新B"));
+            string saved = Options.strMergeOpt;
+            Options.strMergeOpt = string.Join("||", new[] { "False", target, "", a, "", "圃場", b, "", "集計" }.Concat(Enumerable.Repeat("", 9)).Concat(new[] { "False" }));
+            var form = new MergeToolForm();
+            AnswerMessageBoxes();
+            form.Show();
+            Application.DoEvents();
+            Options.strMergeOpt = saved;
+            typeof(MergeToolForm).GetMethod("btnStartMerge_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+            Assert.Contains(messages, m => m.Contains("併合作業完了: 2"));
+            using (var wb = new ClosedXML.Excel.XLWorkbook(target))
+                Assert.Equal(new[] { "圃場:新A", "集計:新B" }, wb.Worksheets.Select(w => w.Name + ":" + w.Cell("A2").GetString()));
+        }
+
+        string Book(string name, params (string sheet, string a2)[] sheets) {
+            string path = Path.Combine(dir, name);
+            using (var wb = new ClosedXML.Excel.XLWorkbook()) {
+                foreach (var (sheet, a2) in sheets) {
+                    var ws = wb.AddWorksheet(sheet);
+                    ws.Cell("A1").Value = FileIO.strXLSignature;
+                    ws.Cell("A2").Value = a2;
+                }
+                wb.SaveAs(path);
+            }
+            return path;
+        }
+    }
+}
