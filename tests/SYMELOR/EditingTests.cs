@@ -136,6 +136,55 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Equal("wheat", f.DGV.Rows[1].Cells[1].Value?.ToString().Trim());
         }
 
+        // Closes each message box the code opens and keeps its caption.
+        static List<string> AnswerMessages(out Timer t) {
+            var seen = new List<string>();
+            t = new Timer { Interval = 100 };
+            t.Tick += (s, e) => {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name.Contains("MessageBox")).ToList()) {
+                    seen.Add(m.Text);
+                    m.Close();
+                }
+            };
+            t.Start();
+            return seen;
+        }
+
+        [Fact]
+        public void ColumnEncryptionRoundTripsAndAWrongPasscodeDoesNotDecrypt() {
+            var f = Main();
+            NewRect(f, 400, 300);
+            NewRect(f, 500, 300);
+            NewRect(f, 600, 300);
+            var dt = FileIO.ShpData.DT;
+            for (int i = 0; i < 3; i++) dt.Rows[i][2] = "北" + i;
+            f.DGV.ClearSelection();
+            f.DGV.CurrentCell = f.DGV.Rows[0].Cells[1];
+            f.DGV.Rows[0].Cells[1].Selected = true;
+            PasscodeInputForm.PassCode = "1234";
+            PasscodeInputForm.LatestUsedPass = "";
+            var seen = AnswerMessages(out var t);
+            f.DGV.Refresh();                          // the cell must be on screen
+            Call(f, "この列を暗号化ToolStripMenuItem_Click");
+            Assert.NotEqual("北0", dt.Rows[0][2]);
+            Assert.NotEqual("北2", dt.Rows[2][2]);
+            string sealed0 = (string)dt.Rows[0][2];
+
+            PasscodeInputForm.PassCode = "5678";
+            Assert.Equal(0, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
+            Assert.Equal(new[] { "暗号化" }, seen);       // only one passcode in a file
+            PasscodeInputForm.LatestUsedPass = "";     // as after the file is read again
+            Assert.Equal(-1, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
+            Assert.Equal("暗号解除", seen.Last());       // 平文化に失敗しました
+            Assert.Equal(sealed0, dt.Rows[0][2]);
+
+            PasscodeInputForm.PassCode = "1234";
+            Assert.Equal(1, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
+            Assert.Equal(new object[] { "北0", "北1", "北2" }, dt.Rows.Cast<System.Data.DataRow>().Select(r => r[2]));
+            Assert.Empty(FileIO.lstCryptedColumn);
+            t.Dispose();
+        }
+
         [Fact]
         public void VertexDrawingIsRefusedBelowTheOverlayZoom() {
             var f = Main();

@@ -180,7 +180,8 @@ namespace SYMELOR.Desktop
             }
             
             DataGridViewCell dc = DGV.SelectedCells[0];
-            if (!dc.Displayed) return 0;
+            // Mono's DataGridViewCell.Displayed stays false; a cell is displayed where its row and column are.
+            if (!(dc.OwningRow.Displayed && dc.OwningColumn.Displayed)) return 0;
 
             #region  パスコード入力
             if (PasscodeInputForm.PassCode == "")
