@@ -185,6 +185,45 @@ namespace SYMELOR.Tests.SYMELOR
             t.Dispose();
         }
 
+        static void SetFileIO(string name, object v) => typeof(FileIO).GetField(name, Any).SetValue(null, v);
+
+        [Fact]
+        public void FormulasAreRecalculatedInDependencyOrderAndShowTheirErrorCode() {
+            var f = Main();
+            NewRect(f, 400, 300);
+            // A data sheet (row 1 its URI, row 2 names, row 3 types) with formulas in row 4.
+            var dt = new System.Data.DataTable("calc");
+            for (int c = 0; c < 5; c++) dt.Columns.Add("c" + c, typeof(object));
+            for (int r = 0; r < 4; r++) dt.Rows.Add(dt.NewRow());
+            dt.Rows[3][0] = 2.0;
+            var wb = new ClosedXML.Excel.XLWorkbook();
+            var ws = wb.AddWorksheet("calc");
+            ws.Cell("A4").Value = 2;
+            ws.Cell("B4").FormulaA1 = "C4*3";     // reads C4, listed before it in the chain
+            ws.Cell("C4").FormulaA1 = "A4+1";
+            ws.Cell("D4").FormulaA1 = "A4/0";
+            ws.Cell("E4").FormulaA1 = "D4+1";
+            FileIO.ShpData.lstDT_DATA.Add(dt);
+            var names = new Dictionary<int, string> { { 9, "calc" } };
+            foreach (var t in FileIO.ShpData.lstDtSelected) names[names.Count + 10] = t.TableName;
+            SetFileIO("dicIdSheetName", names);
+            var cc = typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.CalcChain");
+            var chain = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(cc));
+            foreach (var a in new[] { "b4", "c4", "d4", "e4" }) chain.Add(Activator.CreateInstance(cc, "9", a));
+            SetFileIO("lstCalcChain", chain);
+            SetFileIO("lstDDLSource", Activator.CreateInstance(typeof(List<>).MakeGenericType(typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.DdlSource"))));
+            SetFileIO("bCalcChainFound", true);
+            FileIO.bReadDDL_Cmpleted = true;
+            var cfm = typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.CellFuncMan");
+            Assert.True((bool)cfm.GetMethod("Init", Any).Invoke(null, new object[] { new List<System.Data.DataTable> { dt }, wb }));
+            Assert.True((bool)cfm.GetMethod("EvalApply", Any).Invoke(null, null));
+
+            Assert.Equal(3.0, dt.Rows[3][2]);
+            Assert.Equal(9.0, dt.Rows[3][1]);
+            Assert.Equal("#DIV/0!", dt.Rows[3][3].ToString());
+            Assert.Equal("#NUM!", dt.Rows[3][4].ToString());     // arithmetic on an error cell, as evalMathOp has it
+        }
+
         [Fact]
         public void VertexDrawingIsRefusedBelowTheOverlayZoom() {
             var f = Main();
