@@ -169,6 +169,7 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.NotEqual("北0", dt.Rows[0][2]);
             Assert.NotEqual("北2", dt.Rows[2][2]);
             string sealed0 = (string)dt.Rows[0][2];
+            Assert.Equal(sealed0, f.DGV.Rows[0].Cells[1].Value);   // the table shows it
 
             PasscodeInputForm.PassCode = "5678";
             Assert.Equal(0, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
