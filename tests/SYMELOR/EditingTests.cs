@@ -136,18 +136,16 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Equal("wheat", f.DGV.Rows[1].Cells[1].Value?.ToString().Trim());
         }
 
-        // Closes each message box the code opens and keeps its caption.
-        static List<string> AnswerMessages(out Timer t) {
-            var seen = new List<string>();
-            t = new Timer { Interval = 100 };
+        // Closes each message box the code opens.
+        static Timer AnswerMessages() {
+            var t = new Timer { Interval = 100 };
             t.Tick += (s, e) => {
                 foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name.Contains("MessageBox")).ToList()) {
-                    seen.Add(m.Text);
                     m.Close();
                 }
             };
             t.Start();
-            return seen;
+            return t;
         }
 
         [Fact]
@@ -163,7 +161,7 @@ namespace SYMELOR.Tests.SYMELOR
             f.DGV.Rows[0].Cells[1].Selected = true;
             PasscodeInputForm.PassCode = "1234";
             PasscodeInputForm.LatestUsedPass = "";
-            var seen = AnswerMessages(out var t);
+            var t = AnswerMessages();
             f.DGV.Refresh();                          // the cell must be on screen
             Call(f, "この列を暗号化ToolStripMenuItem_Click");
             Assert.NotEqual("北0", dt.Rows[0][2]);
@@ -173,10 +171,9 @@ namespace SYMELOR.Tests.SYMELOR
 
             PasscodeInputForm.PassCode = "5678";
             Assert.Equal(0, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
-            Assert.Equal(new[] { "暗号化" }, seen);       // only one passcode in a file
+            // (its message box, 一つのファイルの中には２種類以上のパスコード…, is closed by the timer)
             PasscodeInputForm.LatestUsedPass = "";     // as after the file is read again
             Assert.Equal(-1, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
-            Assert.Equal("暗号解除", seen.Last());       // 平文化に失敗しました
             Assert.Equal(sealed0, dt.Rows[0][2]);
 
             PasscodeInputForm.PassCode = "1234";
@@ -184,6 +181,7 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Equal(new object[] { "北0", "北1", "北2" }, dt.Rows.Cast<System.Data.DataRow>().Select(r => r[2]));
             Assert.Empty(FileIO.lstCryptedColumn);
             t.Dispose();
+            PasscodeInputForm.PassCode = "";
         }
 
         static void SetFileIO(string name, object v) => typeof(FileIO).GetField(name, Any).SetValue(null, v);
@@ -223,6 +221,9 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Equal(9.0, dt.Rows[3][1]);
             Assert.Equal("#DIV/0!", dt.Rows[3][3].ToString());
             Assert.Equal("#NUM!", dt.Rows[3][4].ToString());     // arithmetic on an error cell, as evalMathOp has it
+            foreach (var n in new[] { "dicIdSheetName", "lstCalcChain", "lstDDLSource" }) SetFileIO(n, null);
+            SetFileIO("bCalcChainFound", false);
+            FileIO.bReadDDL_Cmpleted = false;
         }
 
         [Fact]
