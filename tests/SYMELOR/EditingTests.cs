@@ -136,6 +136,96 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Equal("wheat", f.DGV.Rows[1].Cells[1].Value?.ToString().Trim());
         }
 
+        // Closes each message box the code opens.
+        static Timer AnswerMessages() {
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) => {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name.Contains("MessageBox")).ToList()) {
+                    m.Close();
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        [Fact]
+        public void ColumnEncryptionRoundTripsAndAWrongPasscodeDoesNotDecrypt() {
+            var f = Main();
+            NewRect(f, 400, 300);
+            NewRect(f, 500, 300);
+            NewRect(f, 600, 300);
+            var dt = FileIO.ShpData.DT;
+            for (int i = 0; i < 3; i++) dt.Rows[i][2] = "北" + i;
+            f.DGV.ClearSelection();
+            f.DGV.CurrentCell = f.DGV.Rows[0].Cells[1];
+            f.DGV.Rows[0].Cells[1].Selected = true;
+            PasscodeInputForm.PassCode = "1234";
+            PasscodeInputForm.LatestUsedPass = "";
+            var t = AnswerMessages();
+            f.DGV.Refresh();                          // the cell must be on screen
+            Call(f, "この列を暗号化ToolStripMenuItem_Click");
+            Assert.NotEqual("北0", dt.Rows[0][2]);
+            Assert.NotEqual("北2", dt.Rows[2][2]);
+            string sealed0 = (string)dt.Rows[0][2];
+            Assert.Equal(sealed0, f.DGV.Rows[0].Cells[1].Value);   // the table shows it
+
+            PasscodeInputForm.PassCode = "5678";
+            Assert.Equal(0, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
+            // (its message box, 一つのファイルの中には２種類以上のパスコード…, is closed by the timer)
+            PasscodeInputForm.LatestUsedPass = "";     // as after the file is read again
+            Assert.Equal(-1, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
+            Assert.Equal(sealed0, dt.Rows[0][2]);
+
+            PasscodeInputForm.PassCode = "1234";
+            Assert.Equal(1, (int)typeof(FormMain).GetMethod("doCrypt", Any).Invoke(f, new object[] { false }));
+            Assert.Equal(new object[] { "北0", "北1", "北2" }, dt.Rows.Cast<System.Data.DataRow>().Select(r => r[2]));
+            Assert.Empty(FileIO.lstCryptedColumn);
+            t.Dispose();
+            PasscodeInputForm.PassCode = "";
+        }
+
+        static void SetFileIO(string name, object v) => typeof(FileIO).GetField(name, Any).SetValue(null, v);
+
+        [Fact]
+        public void FormulasAreRecalculatedInDependencyOrderAndShowTheirErrorCode() {
+            var f = Main();
+            NewRect(f, 400, 300);
+            // A data sheet (row 1 its URI, row 2 names, row 3 types) with formulas in row 4.
+            var dt = new System.Data.DataTable("calc");
+            for (int c = 0; c < 5; c++) dt.Columns.Add("c" + c, typeof(object));
+            for (int r = 0; r < 4; r++) dt.Rows.Add(dt.NewRow());
+            dt.Rows[3][0] = 2.0;
+            var wb = new ClosedXML.Excel.XLWorkbook();
+            var ws = wb.AddWorksheet("calc");
+            ws.Cell("A4").Value = 2;
+            ws.Cell("B4").FormulaA1 = "C4*3";     // reads C4, listed before it in the chain
+            ws.Cell("C4").FormulaA1 = "A4+1";
+            ws.Cell("D4").FormulaA1 = "A4/0";
+            ws.Cell("E4").FormulaA1 = "D4+1";
+            FileIO.ShpData.lstDT_DATA.Add(dt);
+            var names = new Dictionary<int, string> { { 9, "calc" } };
+            foreach (var t in FileIO.ShpData.lstDtSelected) names[names.Count + 10] = t.TableName;
+            SetFileIO("dicIdSheetName", names);
+            var cc = typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.CalcChain");
+            var chain = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(cc));
+            foreach (var a in new[] { "b4", "c4", "d4", "e4" }) chain.Add(Activator.CreateInstance(cc, "9", a));
+            SetFileIO("lstCalcChain", chain);
+            SetFileIO("lstDDLSource", Activator.CreateInstance(typeof(List<>).MakeGenericType(typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.DdlSource"))));
+            SetFileIO("bCalcChainFound", true);
+            FileIO.bReadDDL_Cmpleted = true;
+            var cfm = typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.CellFuncMan");
+            Assert.True((bool)cfm.GetMethod("Init", Any).Invoke(null, new object[] { new List<System.Data.DataTable> { dt }, wb }));
+            Assert.True((bool)cfm.GetMethod("EvalApply", Any).Invoke(null, null));
+
+            Assert.Equal(3.0, dt.Rows[3][2]);
+            Assert.Equal(9.0, dt.Rows[3][1]);
+            Assert.Equal("#DIV/0!", dt.Rows[3][3].ToString());
+            Assert.Equal("#NUM!", dt.Rows[3][4].ToString());     // arithmetic on an error cell, as evalMathOp has it
+            foreach (var n in new[] { "dicIdSheetName", "lstCalcChain", "lstDDLSource" }) SetFileIO(n, null);
+            SetFileIO("bCalcChainFound", false);
+            FileIO.bReadDDL_Cmpleted = false;
+        }
+
         [Fact]
         public void VertexDrawingIsRefusedBelowTheOverlayZoom() {
             var f = Main();
