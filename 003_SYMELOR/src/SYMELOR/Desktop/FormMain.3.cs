@@ -625,6 +625,7 @@ namespace SYMELOR.Desktop
         public void prepare_tabDGV(List<DataTable> lstDataTable)
         {
             bDoNotresponse = true;
+            ActiveControl = tabDGV;     // 表がフォーカスを持ったまま最後のタブを消すと、Monoは空のタブコントロールにフォーカスを移して例外になる
             while (tabDGV.TabPages.Count > 1)
             {
                 tabDGV.TabPages.RemoveAt(0);
