@@ -229,6 +229,7 @@ namespace SYMELOR.Desktop
                             {
                                 Application.DoEvents();               //  ここで待たないとnull代入が有効になる前にAddPictureに突入する可能性がある
                             }
+                            paramImg.SetResolution(96f, 96f);       //  Monoの新規Bitmapは解像度0で、EPPlusが画像幅を列数に換算できない
                             OfficeOpenXml.Drawing.ExcelPicture pic = wsTarget.Drawings.AddPicture("image#" + i.ToString(), paramImg);
                             pic.From.Column = fromColm;
                             pic.From.Row = fromRow;
@@ -286,7 +287,7 @@ namespace SYMELOR.Desktop
             try
             {
                 //  一時ファイルに出力後Excelで開いてデータエリアだけ残して保存する
-                Microsoft.Office.Interop.Excel.Application xlSampleApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                Microsoft.Office.Interop.Excel.Application xlSampleApp = new Microsoft.Office.Interop.Excel.Application();   //  CLSIDからの生成はMonoでは捕まえられない異常終了になる
                 xlSampleApp.DisplayAlerts = false;
                 xlSampleApp.Visible = false;
                 Microsoft.Office.Interop.Excel.Workbook xlBook = xlSampleApp.Workbooks.Open(
@@ -411,7 +412,7 @@ namespace SYMELOR.Desktop
             Microsoft.Office.Interop.Excel._Worksheet xlWSTarget = null;
             try
             {
-                xlApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                xlApp = new Microsoft.Office.Interop.Excel.Application();
                 xlApp.DisplayAlerts = false;
                 xlApp.Visible = false;
                 xlBook = xlApp.Workbooks.Open(
