@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace SYMELOR.Desktop
@@ -15,6 +17,16 @@ namespace SYMELOR.Desktop
         {
             get { return backGroundText; }
             set { backGroundText = value; Invalidate(); }
+        }
+
+        // .NET raises CellMouseClick for a header cell too (row -1), where FormMain selects columns; Mono
+        // raises only ColumnHeaderMouseClick (its OnCellMouseClick cannot take row -1), so the handlers are called here.
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnColumnHeaderMouseClick(e);
+            var key = typeof(DataGridView).GetField("CellMouseClickEvent", BindingFlags.NonPublic | BindingFlags.Static);
+            if (Type.GetType("Mono.Runtime") != null && key != null)
+                (Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler)?.Invoke(this, e);
         }
 
         protected override void OnPaint(PaintEventArgs e)
