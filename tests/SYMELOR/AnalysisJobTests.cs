@@ -80,6 +80,28 @@ namespace SYMELOR.Tests
             return text;
         }
 
+        /// <summary>Runs action and answers the first file dialog it opens with path (Mono's dialog: its file name box
+        /// and its Open/Save button).</summary>
+        static string UnderFileDialog(string path, Action action)
+        {
+            EventHandler answer = (s, e) => {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.Visible && f.GetType().FullName.Contains("DialogForm") && path != null) {
+                        var all = new List<Control>();
+                        for (var todo = new List<Control> { f }; todo.Count > 0; todo.RemoveAt(0)) { all.Add(todo[0]); todo.AddRange(todo[0].Controls.Cast<Control>()); }
+                        var name = all.OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                        if (name == null) continue;
+                        name.Text = path;
+                        path = null;
+                        all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
+                    }
+            };
+            var t = new Timer { Interval = 50 };
+            t.Tick += answer;
+            t.Start();
+            try { return UnderMessageBox(action); } finally { t.Stop(); }
+        }
+
         static SlidingMenuSelecter Selecter(FormMain m, params (string box, int col, int op, string val)[] conds)
         {
             var sms = new SlidingMenuSelecter(m.splitContainerL.Panel1, m, true);
@@ -229,6 +251,118 @@ namespace SYMELOR.Tests
             save.Invoke(m.RoutePlanerMenu, new object[] { null, EventArgs.Empty });
             Assert.False((bool)Route.GetField("bUpdated").GetValue(null));
             Options.xAccessMode = 0;
+        }
+
+        /// <summary>レポート作成 without Excel (EPPlus): a sheet per selected row from the __xl$template__ sheet, its formulas
+        /// moved to that row and replaced by their values, a map snapshot where the command shape was; the template goes.</summary>
+        [Fact]
+        public void ReportMakesOneSheetPerRowFromTheTemplate()
+        {
+            var m = Open();
+            using (var p = new OfficeOpenXml.ExcelPackage(new FileInfo(FileIO.FilenameGIS))) {
+                var tp = p.Workbook.Worksheets.Add("テンプレート");
+                tp.Cells[1, 1].Value = "__xl$template__";
+                tp.Cells[3, 3].Formula = "圃場!B3";
+                tp.Cells[4, 3].Formula = "圃場!E3*2";
+                var shape = tp.Drawings.AddShape("Commands", eShapeStyle.Rect);
+                shape.SetPosition(6, 0, 1, 0);
+                p.Save();
+            }
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+            Directory.CreateDirectory(desktop);
+            string report = Path.Combine(desktop, "Report_fields.xlsx");
+            File.Delete(report);
+            string msg = UnderMessageBox(() => typeof(FormMain).GetMethod("レポート作成ToolStripMenuItem_Click", Any).Invoke(m, new object[] { null, EventArgs.Empty }));
+            Assert.Contains("正常に終了", msg);
+            using (var p = new OfficeOpenXml.ExcelPackage(new FileInfo(report))) {
+                var sheets = p.Workbook.Worksheets;
+                Assert.Equal(new[] { "圃場", "#0003 行目", "#0004 行目" }, sheets.Take(3).Select(w => w.Name));
+                Assert.Equal(9, sheets.Count);
+                var row8 = sheets["#0010 行目"];
+                Assert.Equal("圃場8", row8.Cells[3, 3].Value);
+                Assert.Equal(900.0, Convert.ToDouble(row8.Cells[4, 3].Value));
+                Assert.Equal("", row8.Cells[4, 3].Formula);
+                Assert.Single(row8.Drawings);
+                Assert.IsType<OfficeOpenXml.Drawing.ExcelPicture>(row8.Drawings[0]);
+            }
+            File.Delete(report);
+        }
+
+        /// <summary>Excelふりがな除去 without Excel: the phonetic runs go from the workbook, its text stays.</summary>
+        [Fact]
+        public void FuriganaRemovalKeepsTheText()
+        {
+            var m = Open();
+            string path = Path.Combine(TestEnv.NewTempDir(), "furigana.xlsx");
+            using (var wb = new XLWorkbook()) {
+                var c = wb.AddWorksheet("名簿").Cell(1, 1);
+                c.Value = "圃場";
+                c.RichText.Phonetics.Add("ホジョウ", 0, 2);
+                wb.SaveAs(path);
+            }
+            using (var zip = System.IO.Compression.ZipFile.Open(path, System.IO.Compression.ZipArchiveMode.Update)) {
+                var entry = zip.GetEntry("xl/sharedStrings.xml");
+                string xml;
+                using (var r = new StreamReader(entry.Open())) xml = r.ReadToEnd();
+                entry.Delete();                                         // written as Excel writes it: no namespace prefix
+                using (var w = new StreamWriter(zip.CreateEntry("xl/sharedStrings.xml").Open()))
+                    w.Write(xml.Replace("<x:", "<").Replace("</x:", "</").Replace("xmlns:x=", "xmlns="));
+            }
+            string msg = UnderFileDialog(path, () => typeof(FormMain).GetMethod("excelふりがな除去ToolStripMenuItem_Click", Any).Invoke(m, new object[] { null, EventArgs.Empty }));
+            Assert.Contains("終了", msg);
+            using (var zip = System.IO.Compression.ZipFile.OpenRead(path))
+            using (var r = new StreamReader(zip.GetEntry("xl/sharedStrings.xml").Open())) {
+                string xml = r.ReadToEnd();
+                Assert.DoesNotContain("rPh", xml);
+                Assert.Contains("<t>圃場</t>", xml);
+            }
+        }
+
+        /// <summary>按分計算: the total is split over all fields (none clicked) in proportion to the weight column.</summary>
+        [Fact]
+        public void ProportionalDivisionSplitsTheTotalByTheWeightColumn()
+        {
+            var m = Open();
+            m.lstClickedPoly.Clear();
+            var pdf = new PropDivForm();
+            pdf.GetType().GetMethod("PropDivForm_Load", Any).Invoke(pdf, new object[] { null, EventArgs.Empty });
+            ((ComboBox)Field(pdf, "cbxWeight")).SelectedIndex = 4;      // 収量
+            ((ComboBox)Field(pdf, "cbxResult")).SelectedIndex = 3;      // 面積
+            ((NumericUpDown)Field(pdf, "nudTotal")).Value = 1000;
+            pdf.GetType().GetMethod("btnCalc_Click", Any).Invoke(pdf, new object[] { null, EventArgs.Empty });
+            var shares = FileIO.ShpData.DT.Rows.Cast<DataRow>().Select(r => (double)r["面積"]).ToList();
+            Assert.Equal(125.9, shares[0]);                             // 540 of 4290
+            Assert.Equal(1000, shares.Sum(), 0);
+            Assert.Equal(125.9, (double)FileIO.ShpData.DtSelected.Rows[0]["面積"]);
+            FileIO.ShpData.bUpdated = false;
+        }
+
+        /// <summary>住所地図作成 from a plain workbook: a small square field a geocoded address (the GSI search stand-in),
+        /// in a new map of the workbook's columns.</summary>
+        [Fact]
+        public void AddressMapPlacesAFieldPerAddress()
+        {
+            TestEnv.Run("bash", Path.Combine(TestEnv.Root, "stubs", "servers", "webapi-server.sh") + " start");
+            var m = Open();
+            FileIO.ShpData.bUpdated = false;
+            string path = Path.Combine(TestEnv.NewTempDir(), "customers.xlsx");
+            using (var wb = new XLWorkbook()) {
+                var ws = wb.AddWorksheet("顧客");
+                ws.Cell(1, 1).Value = "名前"; ws.Cell(1, 2).Value = "住所";
+                ws.Cell(2, 1).Value = "佐藤"; ws.Cell(2, 2).Value = "北海道札幌市中央区北1条西2丁目";
+                ws.Cell(3, 1).Value = "鈴木"; ws.Cell(3, 2).Value = "北海道旭川市6条通9丁目";
+                wb.SaveAs(path);
+            }
+            UnderFileDialog(path, () => typeof(FormMain).GetMethod("住所地図作成ToolStripMenuItem_Click", Any).Invoke(m, new object[] { null, EventArgs.Empty }));
+            foreach (Form f in Application.OpenForms.OfType<AddrMapMakerForm>().ToList()) f.Close();
+            var rows = FileIO.ShpData.DT.Rows.Cast<DataRow>().ToList();
+            Assert.Equal(new[] { "佐藤", "鈴木" }, rows.Select(r => r["名前"].ToString()));
+            var p0 = ((GMapPolygon2)rows[0][0]).Position;
+            var p1 = ((GMapPolygon2)rows[1][0]).Position;
+            Assert.NotEqual(p0, p1);
+            Assert.InRange(p0.Lat, 20, 46);
+            Assert.InRange(p0.Lng, 122, 154);
+            FileIO.ShpData.bUpdated = false;
         }
     }
 }
