@@ -364,5 +364,37 @@ namespace SYMELOR.Tests
             Assert.InRange(p0.Lng, 122, 154);
             FileIO.ShpData.bUpdated = false;
         }
+
+        /// <summary>大判コピー with a loaded .mpx list: one stitched image a line, on the desktop, named by the line's
+        /// copy name and grid position.</summary>
+        [Fact]
+        public void BigCopyMakesOneImagePerMpxLine()
+        {
+            var m = Open();
+            var latLng = (TglToolButton)Field(m, "tglLatLng");
+            if (latLng.Image == null) latLng.AddBmps(new List<System.Drawing.Bitmap> { new System.Drawing.Bitmap(1, 1), new System.Drawing.Bitmap(1, 1) });  // as formMain_Load
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+            Directory.CreateDirectory(desktop);
+            string mpx = Path.Combine(TestEnv.NewTempDir(), "batch.mpx"), size = m.Size.Width + "," + m.Size.Height + ",";
+            File.WriteAllText(mpx, "43.001,141.3015,16,17,1,False,8,50,0,mpxtest,0,0," + size + m.splitContainerL.SplitterDistance + "\n"
+                + "43.001,141.3075,16,17,1,False,8,50,0,mpxtest,1,0," + size + m.splitContainerL.SplitterDistance + "\n");
+            var started = false;
+            var t = new Timer { Interval = 50 };
+            t.Tick += (s, e) => {
+                var bc = (Form)Field(m, "smBigCopy");
+                if (started || bc == null || !bc.Visible) return;
+                started = true;
+                UnderFileDialog(mpx, () => bc.GetType().GetMethod("btnBLoad_Click", Any).Invoke(bc, new object[] { null, EventArgs.Empty }));
+                bc.GetType().GetMethod("btnGo_Click", Any).Invoke(bc, new object[] { null, EventArgs.Empty });
+            };
+            t.Start();
+            try { typeof(FormMain).GetMethod("tbnBigCopy_Click", Any).Invoke(m, new object[] { null, EventArgs.Empty }); } finally { t.Stop(); }
+            foreach (string name in new[] { "mpxtest0-0.png", "mpxtest1-0.png" }) {
+                string png = Path.Combine(desktop, name);
+                using (var img = System.Drawing.Image.FromFile(png))
+                    Assert.Equal(m.gmap.Width * 2, img.Width);
+                File.Delete(png);
+            }
+        }
     }
 }
