@@ -441,6 +441,16 @@ namespace GMap.NET.WindowsForms
 
         #region mouse
 
+        // the arrow keys are the map's own (the editors move marks with them), not focus moves
+        protected override bool IsInputKey(Keys keyData)
+        {
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Left: case Keys.Right: case Keys.Up: case Keys.Down: return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             UpdateMouseOver(e.Location);
