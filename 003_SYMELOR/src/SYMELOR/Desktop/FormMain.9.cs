@@ -524,16 +524,17 @@ namespace SYMELOR.Desktop
 
         #region -- Shift / Ctrl / Alt ボタン（タブレット用） --
 
+        // a click toggles the button; called from code (null) at a drag's end, it releases it
         public void tsslShift_MouseUp(object sender, MouseEventArgs e)
         {
-            bShiftButtonPressed = !bShiftButtonPressed;
+            bShiftButtonPressed = sender != null && !bShiftButtonPressed;
             tsslShift.BackColor = bShiftButtonPressed ? Color.Gold : stripColor;
             gmap.CanDragMap = !bShiftButtonPressed;     // 移動用ボタン
         }
 
         public void tsslCtrl_MouseUp(object sender, MouseEventArgs e)
         {
-            bCtrlButtonPressed = !bCtrlButtonPressed;
+            bCtrlButtonPressed = sender != null && !bCtrlButtonPressed;
             tsslCtrl.BackColor = bCtrlButtonPressed ? Color.Gold : stripColor;
         }
 
