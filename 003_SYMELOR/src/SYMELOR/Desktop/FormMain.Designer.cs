@@ -1311,6 +1311,7 @@ namespace SYMELOR.Desktop
             this.tabDGV.Controls.Add(this.tabPage0);
             this.tabDGV.TabIndex = 0;
             this.tabDGV.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabDGV_Selecting);
+            this.tabDGV.SelectedIndexChanged += new System.EventHandler(this.tabDGV_SelectedIndexChanged);
             // 
             // splitContainerL
             // 
