@@ -41,6 +41,8 @@ namespace SYMELOR.Desktop
             lstPoly.Clear();
             dgvImport.DataSource = null;
             lblInfo.Text = (FileIO.ShpData == null) ? "先に取り込み先の作業シートを開いてください。" : "一覧ファイルを読み込んでください。";
+            // 開いている間は地図の右クリックでインポーター用のメニューを出す。
+            Program.MainForm.gmap.ContextMenuStrip = Program.MainForm.cmsWhenImporter;
         }
 
         private void btnRead_Click(object sender, EventArgs e)
@@ -262,6 +264,7 @@ namespace SYMELOR.Desktop
         private void ImporterForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             Program.MainForm.importer = null;
+            Program.MainForm.gmap.ContextMenuStrip = Program.MainForm.cmsGmap;
         }
     }
 }
