@@ -256,5 +256,75 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Null(call("Forward", new object[0]));
             Assert.Equal(2, ((List<Rectangle>)call("BackWard", new object[0])).Count);
         }
+
+        static object Field(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
+
+        [Fact]
+        public void ImporterMakesAFieldForAListRowAndSnapsItToItsNeighbour() {
+            var f = Main();
+            var a = NewRect(f, 400, 300);
+            var imp = new ImporterForm();
+            f.importer = imp;
+            imp.init();
+            Assert.Same(f.cmsWhenImporter, f.gmap.ContextMenuStrip);   // the importer's map menu
+            var list = new System.Data.DataTable();
+            list.Columns.Add("ポリゴン");
+            list.Columns.Add("属性値");
+            list.Rows.Add("", "麦");
+            typeof(ImporterForm).GetField("dtImport", Any).SetValue(imp, list);
+            ((List<GMapPolygon2>)Field(imp, "lstPoly")).Add(null);
+            var grid = (DataGridView)Field(imp, "dgvImport");
+            grid.DataSource = list;
+            imp.Show();
+            Application.DoEvents();
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            // a square 1 m east of the field, its top on the field's top
+            double top = a.Points.Max(p => p.Lat), east = a.Points.Max(p => p.Lng);
+            double m = 1 / (111320.0 * Math.Cos(top * Math.PI / 180));
+            imp.createPoly(new PointLatLng(top - 0.0001, east + 0.0001 + m));
+
+            var rows = FileIO.ShpData.DT.Rows;
+            var b = (GMapPolygon2)rows[rows.Count - 1][0];
+            Assert.Equal("麦", rows[rows.Count - 1][1]);
+            Assert.Equal("作成済", list.Rows[0][0]);
+            b.LeftClicked(false);            // pressed on the map
+            imp.neighborPoly();
+            Assert.Contains(new PointLatLng(top, east), b.Points);   // its north-west corner is now the field's north-east one
+            imp.Close();
+            Assert.Same(f.cmsGmap, f.gmap.ContextMenuStrip);
+        }
+
+        [Fact]
+        public void OverlayFiguresAreSavedInTheOverlaySheetAndReadBack() {
+            var f = Main();
+            string book = System.IO.Path.Combine(TestEnv.NewTempDir(), "ov.xlsx");
+            using (var wb = new ClosedXML.Excel.XLWorkbook()) {
+                var ws = wb.AddWorksheet("fields");
+                ws.Cell("A1").Value = "__xl$gis__"; ws.Cell("B1").Value = "c";
+                ws.Cell("A2").Value = "."; ws.Cell("B2").Value = "名称";
+                ws.Cell("A3").Value = "Polygon((141 43.0004,141.0006 43.0004,141.0006 43,141 43,141 43.0004))"; ws.Cell("B3").Value = "畑1";
+                wb.SaveAs(book);
+            }
+            FileIO.ReadDataBaseX(book);
+            f.gmap.Zoom = 18;
+            var ed = new OverlayEditor();    // as tbnOverlay_Click starts it
+            ed.SetupMapCover();
+            ed.SetupButtons();
+            ed.LoadOverlay();
+            var sq = new fPolygon { xFigType = 2, FillColor = Color.Red, BorderColor = Color.Black, BorderWidth = 2, Comment = "池の印" };
+            sq.Points.AddRange(new[] { new PointF(100, 100), new PointF(140, 100), new PointF(140, 140), new PointF(100, 140), new PointF(100, 100) });
+            sq.updateBound();
+            ((List<object>)Field(ed, "lstFig")).Add(sq);
+            ed.GetType().GetMethod("_btnApply_Click", Any).Invoke(ed, new object[] { null, EventArgs.Empty });
+            FileIO.SaveX(book, true);
+
+            OverlayIO.DtOverlay = null;
+            f.FigOverlay.Polygons.Clear();
+            FileIO.ReadDataBaseX(book);
+            Assert.Equal("池の印", OverlayIO.DtOverlay.Rows.Cast<System.Data.DataRow>().Single()[4]);
+            Assert.IsType<OverlayPolygon>(f.FigOverlay.Polygons.Single());
+            using (var wb = new ClosedXML.Excel.XLWorkbook(book))
+                Assert.Contains(wb.Worksheets, w => w.Cell("A1").GetString() == "__overlay__");
+        }
     }
 }
