@@ -45,7 +45,7 @@ namespace SYMELOR.Tests
             return id;
         }
 
-        [Fact(Skip = "hangs under xunit.console after POST /farms (the next await never sends GET /farms); not yet found why")]
+        [Fact]
         public async Task OfflineSync_OfOneUser_WritesTheFarmsFieldsToItsFile()
         {
             await Task.Run(async () => {  // off the test runner's synchronization context, as the app's timer runs it
@@ -54,6 +54,7 @@ namespace SYMELOR.Tests
                 // the status line the sync writes to, without the rest of the main window
                 var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
                 form.statusLabel = new ToolStripStatusLabel(); form.statusStrip = new StatusStrip();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);  // the strip put WinForms' context on this pool thread, where no loop runs: awaits posted to it never resume
                 Program.MainForm = form;
 
                 var sync = new ZaldaRo.XarvioSync { userID = id };
@@ -108,7 +109,7 @@ namespace SYMELOR.Tests
             Assert.Equal(new object[] { "未知", "x", "x", "x" }, dt.Rows[3].ItemArray);
         }
 
-        [Fact(Skip = "passed before merging main at 13:17; since then the sync reads back no user (offlineSync.csv not found after the write); not yet found why")]
+        [Fact]
         public void OfflineList_WrittenByThePanel_IsReadByTheSync_AsAddThenRemove()
         {
             Options.xarvioID = NewXarvioUser("pw-2"); Options.xarvioPW = "pw-2";
