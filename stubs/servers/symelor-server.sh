@@ -28,7 +28,8 @@ print(u, "pW_" + hashlib.sha256(u.encode()).hexdigest()[:20].replace("^","")[:11
 start() {
   bash "$HERE/certs.sh" >/dev/null
   mkdir -p "$DATA/dav/99" "$DATA/dav/@link" "$DATA/dav/@@worksheet/★ワークシート例" "$DATA/api" \
-    "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business" "$DATA/dav/@@xarvio/users2/access_record"
+    "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business" "$DATA/dav/@@xarvio/users2/access_record" \
+    "$DATA/dav/@@receive" "$DATA/dav/@@transmit"
   for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
     touch "$DATA/dav/@@ZMan/$f"
   done

@@ -200,6 +200,12 @@ namespace SYMELOR.Desktop
             }
         }
 
+        // タイマー4：SYMELOR サーバー（@@transmit）からの通知を受け取って処理する
+        private void timer4_Tick(object sender, EventArgs e)
+        {
+            if (CommunicatorZ.Receive()) CommunicatorZ.ProcMessage();
+        }
+
         #endregion
 
         #region -- 画面の使用制限 --

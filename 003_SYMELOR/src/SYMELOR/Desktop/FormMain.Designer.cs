@@ -767,6 +767,10 @@ namespace SYMELOR.Desktop
             this.qRコード表示ToolStripMenuItem});
             this.cmsXPW.Opening += new System.ComponentModel.CancelEventHandler(this.cmsXPW_Opening);
             // 
+            // timer4
+            // 
+            this.timer4.Tick += new System.EventHandler(this.timer4_Tick);
+            // 
             // cmsStopWeather
             // 
             this.cmsStopWeather.Name = "cmsStopWeather";
