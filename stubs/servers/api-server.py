@@ -46,8 +46,9 @@ def owners(change=None, path=OWNERS):
         if change:
             change(table)
             os.makedirs(os.path.dirname(path), exist_ok=True)
-            with open(path, "w", encoding="utf-8") as f:
+            with open(path + ".new", "w", encoding="utf-8") as f:   # whole, for dav-check.py reading beside
                 json.dump(table, f, ensure_ascii=False)
+            os.replace(path + ".new", path)
         return table
 
 

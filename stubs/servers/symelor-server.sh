@@ -13,9 +13,8 @@ CONF=/etc/apache2/sites-available/symelor.conf
 
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 
-adduser() {  # a user folder with its trash, and the user in the Basic auth list and the sign-in list
+adduser() {  # a user folder with its trash, and the user in the sign-in list (DAV checks it too, dav-check.py)
   mkdir -p "$DATA/dav/$1/._trash_" "$DATA/api"
-  htpasswd -b -B $([ -f "$DATA/htpasswd" ] || echo -c) "$DATA/htpasswd" "$1" "$2" 2>/dev/null
   # The cloud file dialog signs in with the name and password FileIO.SetupWebDav derives from the ID
   # (through the KeyProviderDLL stand-in's calc): those go into a second list.
   set -- "$1" "$2" $(python3 -c 'import hashlib,sys; u=sys.argv[1].replace("@","").replace(".","")[:20]
@@ -33,7 +32,7 @@ start() {
   for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
     touch "$DATA/dav/@@ZMan/$f"
   done
-  [ -f "$DATA/htpasswd" ] && grep -q '^common:' "$DATA/htpasswd-cloud" 2>/dev/null || adduser common '<COMMON_PASSWORD>'  # the code's common account
+  grep -q '^common:' "$DATA/htpasswd-cloud" 2>/dev/null || adduser common '<COMMON_PASSWORD>'  # the code's common account
   chown -R www-data:www-data "$DATA/dav" "$DATA/api"
   cat > "$CONF" <<EOF
 <VirtualHost *:443>
