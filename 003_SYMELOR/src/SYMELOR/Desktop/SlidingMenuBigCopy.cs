@@ -1045,7 +1045,7 @@ namespace SYMELOR.Desktop
 
 			// Always written to the desktop as a PNG with the same name. The image is also put on
 			// the clipboard.
-			fullpath = desktop + "\\" + fname + ".png";
+			fullpath = Path.Combine(desktop, fname + ".png");
 			bmpTotal.Save(fullpath);
 			System.Windows.Forms.Clipboard.SetImage(bmpTotal);
 		}
