@@ -142,5 +142,49 @@ namespace SYMELOR.Tests
             Assert.Equal(new[] { "9", "9" }, States());
             Assert.Equal("", Options.GalvonexSendMailAdd);
         }
+
+        /// <summary>The purchase check of the Galvonex button: a user missing from the server's account list gets
+        /// the code's message and a disabled button; once the list holds the user's line, the menu opens.</summary>
+        [Fact]
+        public void GalvonexButtonNeedsTheUsersAccountLine()
+        {
+            string servers = Path.Combine(TestEnv.Root, "stubs", "servers"), user = "gx" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            TestEnv.Run("bash", Path.Combine(servers, "symelor-server.sh") + " adduser " + user + " pw123456");
+            string dir = Path.Combine(Environment.GetEnvironmentVariable("SYMELOR_DATA") ?? "/tmp/symelor-dav", "dav", "@@Galvonex"),
+                file = Path.Combine(dir, "GalvonexAccount.txt");
+            Directory.CreateDirectory(dir);
+            string saved = File.Exists(file) ? File.ReadAllText(file) : null;
+            string savedId = Options.userID, savedPw = Options.userPW;
+            Options.userID = user; Options.userPW = "pw123456";
+            string shown = null, opened = null;
+            var t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += (s, e) => {
+                foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) {
+                    if (f is SlidingMenuGalvonex) opened = f.Name;
+                    else shown = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) ?? "";   // Mono's message box keeps its text there
+                    f.Close();
+                }
+            };
+            try {
+                t.Start();
+                File.WriteAllText(file, Encrypt("someone-else") + "\r\n");
+                var form = BatchOpenTests.MainWindow();
+                typeof(FormMain).GetMethod("tbnGalvonex_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.StartsWith("ユーザー情報不一致", shown);
+                Assert.False(((System.Windows.Forms.ToolStripButton)typeof(FormMain).GetField("tbnGalvonex", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Enabled);
+                Assert.Null(opened);
+
+                File.WriteAllText(file, Encrypt("someone-else") + "\r\n" + Encrypt(user) + "\r\n");
+                shown = null;
+                form = BatchOpenTests.MainWindow();
+                typeof(FormMain).GetMethod("tbnGalvonex_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.NotNull(opened);
+                Assert.Null(shown);
+            } finally {
+                t.Stop();
+                Options.userID = savedId; Options.userPW = savedPw;
+                if (saved == null) File.Delete(file); else File.WriteAllText(file, saved);
+            }
+        }
     }
 }
