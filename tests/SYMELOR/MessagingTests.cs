@@ -18,6 +18,7 @@ namespace SYMELOR.Tests
         static readonly string Dav = Path.Combine(Environment.GetEnvironmentVariable("SYMELOR_DATA") ?? "/tmp/symelor-dav", "dav");
         readonly string user = "mz" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly string savedId = Options.userID, savedPw = Options.userPW;
+        readonly string savedServer = FormMain.SymelorServer;
         readonly bool savedFired = Options.bBizFired, savedConnected = FormMain.bCloudConnected;
         readonly FormMain form;
         readonly List<string> shown = new List<string>();
@@ -30,6 +31,7 @@ namespace SYMELOR.Tests
             TestEnv.Run("bash", script + " adduser " + user + " pw123456");
             form = BatchOpenTests.MainWindow();
             Options.userID = user; Options.userPW = "pw123456";
+            FormMain.SymelorServer = "https://cloud.example";   // other tests point it elsewhere
             WebDav.Setup(FormMain.SymelorServer, new NetworkCredential(user, "pw123456"));   // as formMain_Load signs in
             FormMain.bCloudConnected = true;
             closer.Tick += (s, e) => {   // the message boxes, read and closed as a user would
@@ -45,7 +47,7 @@ namespace SYMELOR.Tests
         {
             closer.Dispose();
             Options.userID = savedId; Options.userPW = savedPw; Options.bBizFired = savedFired;
-            FormMain.bCloudConnected = savedConnected;
+            FormMain.bCloudConnected = savedConnected; FormMain.SymelorServer = savedServer;
         }
 
         // A message of the server's admin side: order, time, the addressee's encoded ID, "symelor", then the words.
