@@ -16,7 +16,7 @@ namespace SYMELOR.Tests
     /// <summary>
     /// The weather jobs: Wagri's series from the WAGRI stand-in (webapi-server.py behind the local SYMELOR server, whose
     /// @@WX key stubs/servers/wx-files.sh writes), then the rules they rest on: the temperature sum over the base
-    /// temperature, the arrival date of a target sum, and the nitrogen elution of a fertiliser.
+    /// temperature, the arrival date of a target sum, the nitrogen elution of a fertiliser, and the 1 January refusal.
     /// </summary>
     public class WeatherTests
     {
@@ -112,6 +112,24 @@ namespace SYMELOR.Tests
             // 20 days of this year give 200; the average's 5 a day runs on from 21 January and reaches 250 on 30 January
             target.Value = 250;
             Assert.Equal(new DateTime(y, 1, 29).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
+        }
+
+        [Fact]
+        public void WeatherIsRefusedOnNewYearsDay()
+        {
+            if (Environment.GetEnvironmentVariable("WX_NEW_YEAR") == null) {
+                // this test again, in a child run whose clock libfaketime starts at 1 January
+                string o = TestEnv.Run("env", "WX_NEW_YEAR=1 faketime \"2027-01-01 10:00:00\" mono \"" + Environment.GetCommandLineArgs()[0] + "\" \""
+                    + Path.Combine(TestEnv.BinDir, "SYMELOR.Tests.dll") + "\" -method " + typeof(WeatherTests).FullName + "." + nameof(WeatherIsRefusedOnNewYearsDay), TestEnv.BinDir);
+                Assert.Contains("Total: 1, Errors: 0, Failed: 0", o);
+                return;
+            }
+            Assert.Equal(1, DateTime.Today.DayOfYear);
+            var f = new FormMain();
+            Program.MainForm = f;
+            f.tglWX.Tag = false;    // as while area mode runs: past the date rule the click does nothing
+            typeof(FormMain).GetMethod("tglWX_Click", Any).Invoke(f, new object[] { f.tglWX, EventArgs.Empty });
+            Assert.Equal(new[] { "気象情報表示は、1月1日は非稼働です..." }, (Queue<string>)typeof(FormMain).GetField("msgQue", Any).GetValue(f));
         }
 
         [Fact]
