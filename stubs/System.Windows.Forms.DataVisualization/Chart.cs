@@ -296,7 +296,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             var f = LabelStyle.Font ?? font;
             int first = (int)Math.Ceiling(ViewMin), last = (int)Math.Floor(ViewMax);
             float room = Math.Max(1, g.MeasureString("00/00", f).Width + 6);
-            int every = Interval > 0 ? (int)Interval : Math.Max(1, (int)Math.Ceiling((last - first + 1) * room / Math.Max(1, r.Width)));
+            int every = Interval > 0 ? Math.Max(1, (int)Interval) : Math.Max(1, (int)Math.Ceiling((last - first + 1) * room / Math.Max(1, r.Width)));
             for (int v = first; v <= last; v++)
             {
                 if ((v - first) % every != 0) continue;
