@@ -398,7 +398,7 @@ namespace SYMELOR.Desktop
             Program.MainForm.DGV.ReadOnly = false;
             Program.MainForm.EnableScreen();
             Program.MainForm.ThermoMarker.IsVisible = false;
-            Program.MainForm.RemoveOwnedForm(wxSingleForm);
+            if (Type.GetType("Mono.Runtime") == null) Program.MainForm.RemoveOwnedForm(wxSingleForm); // Mono moves a removed form under a hidden parent, where no later Show finds it
 
             // Writes the format that Open parses: "key&v0&v1&v2&v3$" for periods and "key&target$"
             // for targets. Changing one side means changing the other.
