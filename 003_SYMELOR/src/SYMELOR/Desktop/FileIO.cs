@@ -43,7 +43,7 @@ namespace SYMELOR.Desktop
 		private static int xSatImage;
 		private static int SatMaxZoom = 19;
 		private static List<SatImgFrag> lstSatImage;
-		private static System.ComponentModel.BackgroundWorker bgwBupSaver = null;
+		internal static System.ComponentModel.BackgroundWorker bgwBupSaver = null;
 
 		/// <summary>
 		/// One georeferenced satellite image tile, kept at full resolution so it can be rescaled

@@ -344,6 +344,7 @@ namespace SYMELOR.Desktop
             // The backup is uploaded before the lock is released, so no other user can open the
             // file while the backup is still being written.
             FileIO.SaveBUP2Cloud(FileIO.FilenameGIS);
+            while (FileIO.bgwBupSaver != null && FileIO.bgwBupSaver.IsBusy) Application.DoEvents();
             FileIO.ReleaseLock();
             Application.Exit();
         }
