@@ -16,6 +16,7 @@ namespace SYMELOR.Tests
     {
         readonly string root = TestEnv.NewTempDir();
         readonly Process server;
+        readonly string savedServer = FormMain.SymelorServer;
 
         public UpdateCheckTests()
         {
@@ -27,7 +28,7 @@ namespace SYMELOR.Tests
             FormMain.SymelorServer = $"http://127.0.0.1:{port}";
         }
 
-        public void Dispose() => TestEnv.Kill(server);
+        public void Dispose() { TestEnv.Kill(server); FormMain.SymelorServer = savedServer; }
 
         /// <summary>The updaters running with this argument (their command lines).</summary>
         static Process[] Updaters(string arg) => Directory.GetDirectories("/proc").Select(d => {
