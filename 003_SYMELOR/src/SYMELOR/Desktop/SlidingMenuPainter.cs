@@ -1549,7 +1549,7 @@ namespace SYMELOR.Desktop
             {
                 // Only hatched legends are written to the desktop, overwriting any earlier file of
                 // that name.
-                bmp.Save(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + @"\凡例.png");
+                bmp.Save(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "凡例.png"));
                 MessageBox.Show("凡例を画像\"凡例.png\"としてデスクトップに保存しました。", "塗り分け", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             #endregion
