@@ -28,7 +28,7 @@ namespace SYMELOR.Tests
             FormMain.SymelorServer = $"http://127.0.0.1:{port}";
         }
 
-        public void Dispose() { TestEnv.Kill(server); FormMain.SymelorServer = savedServer; }  // later tests sign in and write there
+        public void Dispose() { TestEnv.Kill(server); FormMain.SymelorServer = savedServer; }
 
         /// <summary>The updaters running with this argument (their command lines).</summary>
         static Process[] Updaters(string arg) => Directory.GetDirectories("/proc").Select(d => {
