@@ -48,33 +48,36 @@ namespace SYMELOR.Tests
         [Fact]
         public async Task OfflineSync_OfOneUser_WritesTheFarmsFieldsToItsFile()
         {
-            await Task.Run(async () => {  // off the test runner's synchronization context, as the app's timer runs it
-                string id = NewXarvioUser("pw-1"), rice = XarvioMan.dicCropName2Uuid[XarvioMan.RICE_NAME];
-                Options.xarvioID = id; Options.xarvioPW = "pw-1"; Options.xarWait = 0; Options.xarBatch = 50;
-                // the status line the sync writes to, without the rest of the main window
-                var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-                form.statusLabel = new ToolStripStatusLabel(); form.statusStrip = new StatusStrip();
-                System.Threading.SynchronizationContext.SetSynchronizationContext(null);  // the strip put WinForms' context on this pool thread, where no loop runs: awaits posted to it never resume
-                Program.MainForm = form;
+            var savedMain = Program.MainForm;   // put back for the tests that use the whole main window
+            try {
+                await Task.Run(async () => {  // off the test runner's synchronization context, as the app's timer runs it
+                    string id = NewXarvioUser("pw-1"), rice = XarvioMan.dicCropName2Uuid[XarvioMan.RICE_NAME];
+                    Options.xarvioID = id; Options.xarvioPW = "pw-1"; Options.xarWait = 0; Options.xarBatch = 50;
+                    // the status line the sync writes to, without the rest of the main window
+                    var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
+                    form.statusLabel = new ToolStripStatusLabel(); form.statusStrip = new StatusStrip();
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);  // the strip put WinForms' context on this pool thread, where no loop runs: awaits posted to it never resume
+                    Program.MainForm = form;
 
-                var sync = new ZaldaRo.XarvioSync { userID = id };
-                Assert.True(sync.RetrieveToken());
-                XarvioMan.FARMNAME = "テスト農場";
-                await sync.xarAPI.CreateFarm("テスト農場");
-                await sync.xarAPI.RetrieveAccessibleFarms();
-                XarFieldInfo field = await sync.xarAPI.CreateField("北の田", "[[[[140.1,36.1],[140.102,36.1],[140.102,36.101],[140.1,36.101],[140.1,36.1]]]]");
-                await sync.xarAPI.CreateCropSeason(field.Uuid, rice, XarvioMan.dicRiceVariety2Uuid["コシヒカリ"], new DateTime(2026, 5, 1), 5, "", "", "", "");
+                    var sync = new ZaldaRo.XarvioSync { userID = id };
+                    Assert.True(sync.RetrieveToken());
+                    XarvioMan.FARMNAME = "テスト農場";
+                    await sync.xarAPI.CreateFarm("テスト農場");
+                    await sync.xarAPI.RetrieveAccessibleFarms();
+                    XarFieldInfo field = await sync.xarAPI.CreateField("北の田", "[[[[140.1,36.1],[140.102,36.1],[140.102,36.101],[140.1,36.101],[140.1,36.1]]]]");
+                    await sync.xarAPI.CreateCropSeason(field.Uuid, rice, XarvioMan.dicRiceVariety2Uuid["コシヒカリ"], new DateTime(2026, 5, 1), 5, "", "", "", "");
 
-                XarvioMan.dicUserFarm[id] = "テスト農場";
-                Assert.True(await sync.PrepareFarmX(id));
-                await sync.SyncJarvioDB();
+                    XarvioMan.dicUserFarm[id] = "テスト農場";
+                    Assert.True(await sync.PrepareFarmX(id));
+                    await sync.SyncJarvioDB();
 
-                var set = JsonConvert.DeserializeObject<XarOfflineSyncSet>(WebDav.GetAsString(Server + "/@@xarvio/users2/" + id + ".json"));
-                XarOfflineSync saved = set.XOfflineSyncList.Single();
-                Assert.Equal("北の田", saved.XarFieldInfo.Name);
-                Assert.Equal(rice, saved.XarCropSeason.CropUuid);
-                Assert.NotEmpty(saved.XarGrowthStagePredictionList);
-            });
+                    var set = JsonConvert.DeserializeObject<XarOfflineSyncSet>(WebDav.GetAsString(Server + "/@@xarvio/users2/" + id + ".json"));
+                    XarOfflineSync saved = set.XOfflineSyncList.Single();
+                    Assert.Equal("北の田", saved.XarFieldInfo.Name);
+                    Assert.Equal(rice, saved.XarCropSeason.CropUuid);
+                    Assert.NotEmpty(saved.XarGrowthStagePredictionList);
+                });
+            } finally { Program.MainForm = savedMain; }
         }
 
         [Theory]
