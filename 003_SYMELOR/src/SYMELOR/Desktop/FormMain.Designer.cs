@@ -767,6 +767,10 @@ namespace SYMELOR.Desktop
             this.qRコード表示ToolStripMenuItem});
             this.cmsXPW.Opening += new System.ComponentModel.CancelEventHandler(this.cmsXPW_Opening);
             // 
+            // timer4
+            // 
+            this.timer4.Tick += new System.EventHandler(this.timer4_Tick);
+            // 
             // cmsStopWeather
             // 
             this.cmsStopWeather.Name = "cmsStopWeather";
@@ -1311,6 +1315,7 @@ namespace SYMELOR.Desktop
             this.tabDGV.Controls.Add(this.tabPage0);
             this.tabDGV.TabIndex = 0;
             this.tabDGV.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabDGV_Selecting);
+            this.tabDGV.SelectedIndexChanged += new System.EventHandler(this.tabDGV_SelectedIndexChanged);
             // 
             // splitContainerL
             // 
