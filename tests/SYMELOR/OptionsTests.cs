@@ -12,7 +12,8 @@ namespace SYMELOR.Tests
         [Fact]
         public void SavedSettingsAreReadBackAtTheNextStart()
         {
-            string cwd = Environment.CurrentDirectory;
+            string cwd = Environment.CurrentDirectory, id = Options.userID;
+            var (zoom, temp, size, start) = (Options.InitZoom, Options.WxStdTemp, Options.szDataSheetView, Options.fert_StartDate);
             Environment.CurrentDirectory = TestEnv.NewTempDir();
             try {
                 Options.userID = "farmer01";
@@ -27,8 +28,10 @@ namespace SYMELOR.Tests
                 next.DoCallBack(StartAgain);
                 Assert.Equal("farmer01|17|12.5|{Width=640, Height=480}|2026-05-01|False", next.GetData("seen"));
                 AppDomain.Unload(next);
-            } finally {
+            } finally {   // put back for the tests that follow (a set batch switch makes FormMain ignore drops)
                 Environment.CurrentDirectory = cwd;
+                Options.bArgOperation = false;
+                (Options.userID, Options.InitZoom, Options.WxStdTemp, Options.szDataSheetView, Options.fert_StartDate) = (id, zoom, temp, size, start);
             }
         }
 
