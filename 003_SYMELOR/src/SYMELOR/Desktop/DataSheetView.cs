@@ -598,7 +598,18 @@ namespace SYMELOR.Desktop
 
                 // セルにテキスト描画--------------------------
                 DataGridViewPaintParts dgvpp = e.PaintParts & ~DataGridViewPaintParts.Background;
+                // Mono draws cell text with StringFormatFlags.LineLimit, which leaves out a line taller than its box (an
+                // 11pt font in a 15pt sheet row), so there the text is drawn here without it.
+                bool mono = Type.GetType("Mono.Runtime") != null;
+                if (mono) dgvpp &= ~DataGridViewPaintParts.ContentForeground;
                 e.Paint(e.ClipBounds, dgvpp);
+                if (mono)
+                {
+                    int a = (int)Math.Log((int)e.CellStyle.Alignment, 2);   // TopLeft 1 to BottomRight 1024, four bits a line
+                    StringFormat sf = new StringFormat(StringFormatFlags.NoWrap) { Alignment = (StringAlignment)(a % 4), LineAlignment = (StringAlignment)(a / 4), Trimming = StringTrimming.EllipsisCharacter };
+                    Color tc = e.State.HasFlag(DataGridViewElementStates.Selected) ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+                    e.Graphics.DrawString(e.FormattedValue as string, e.CellStyle.Font, new SolidBrush(tc), r, sf);
+                }
                 e.Handled = true;
             }
         }
