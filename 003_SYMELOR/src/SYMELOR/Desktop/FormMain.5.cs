@@ -729,7 +729,7 @@ namespace SYMELOR.Desktop
 
                 PictureBox pc = new PictureBox();
                 pc.Dock = DockStyle.Fill;
-                pc.Image = bmp;
+                pc.Image = new Bitmap(bmp);   // (32-bit) Mono draws nothing of a 24-bit picture cropped on both sides
                 f.Controls.Add(pc);
                 f.Text = "このQRコードは本日中（" + s2 + "）有効です ";
                 f.ShowDialog();
