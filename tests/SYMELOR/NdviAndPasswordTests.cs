@@ -105,5 +105,37 @@ namespace SYMELOR.Tests
             Assert.True(signIn("bob", "Oldpass1234"));
             Assert.Equal("Oldpass1234", Options.userPW);
         }
+
+        /// <summary>The QR login code of today: its picture holds today's yyMMdd, the ID and the password in the
+        /// key library's encoding, and the dialog says the day it is valid; the shared "common" ID gets none.</summary>
+        [Fact]
+        public void QrCodeOfTodayCarriesTheSignedInUser()
+        {
+            var form = BatchOpenTests.MainWindow();
+            string title = null, text = null;
+            var t = new Timer { Interval = 50 };
+            t.Tick += (s, e) => {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) {
+                    title = f.Text;
+                    var bmp = (System.Drawing.Bitmap)f.Controls.OfType<PictureBox>().Single().Image;
+                    text = new ZXing.BarcodeReader().Decode(bmp)?.Text;
+                    f.Close();
+                }
+            };
+            t.Start();
+            var show = typeof(FormMain).GetMethod("qRコード表示ToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+            try {
+                Options.userID = "hanako"; Options.userPW = "Secret12345";
+                show.Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(KeyProviderDLL.KeyProviderDLL.easyEncrypt(DateTime.Today.ToString("yyMMdd") + "hanako Secret12345"), text);
+                Assert.Contains(DateTime.Today.ToString("yyyy/M/d"), title);
+
+                title = null;
+                Options.userID = "common";
+                show.Invoke(form, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+                Assert.Null(title);
+            } finally { t.Stop(); }
+        }
     }
 }
