@@ -97,7 +97,7 @@ namespace SYMELOR.Tests
             open.ForEach(f => f.FormClosing += stay);
             try { Timer4Tick(); } finally { open.ForEach(f => f.FormClosing -= stay); guard.Close(); }
 
-            Assert.Contains("使用できません", shown.Single());
+            Assert.Contains(shown, m => m.Contains("使用できません"));   // (closing the other tests' windows may ask its own questions)
             Assert.Equal("", Options.userID);
             Assert.True(Options.bBizFired);
             Assert.False(File.Exists(file));
