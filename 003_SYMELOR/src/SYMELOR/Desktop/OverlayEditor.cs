@@ -156,10 +156,10 @@ namespace SYMELOR.Desktop
             return new PointLatLng(-p.Y / xParamLat2Y + _gmapRect.Top, p.X / xParamLng2X + _gmapRect.Left);
         }
 
-        private fPolygon MakeFig(List<PointLatLng> pts, int type, Color fill, Color border, float width, string comment)
+        private static fPolygon Fig(List<PointF> pts, int type, Color fill, Color border, float width, string comment)
         {
             fPolygon f = new fPolygon();
-            foreach (PointLatLng p in pts) f.Points.Add(ToLocal(p));
+            f.Points = pts;
             f.xFigType = type;
             f.FillColor = fill;
             f.BorderColor = border;
@@ -169,20 +169,16 @@ namespace SYMELOR.Desktop
             return f;
         }
 
+        private fPolygon MakeFig(List<PointLatLng> pts, int type, Color fill, Color border, float width, string comment)
+        {
+            return Fig(pts.ConvertAll(ToLocal), type, fill, border, width, comment);
+        }
+
         private fPolygon BalloonFig(PointF root, RectangleF r, Color fill, Color border, float width, string comment)
         {
-            fPolygon f = new fPolygon();
-            f.Points.Add(new PointF(r.Left, r.Top));
-            f.Points.Add(new PointF(r.Right, r.Top));
-            f.Points.Add(new PointF(r.Right, r.Bottom));
-            f.Points.Add(new PointF(r.Left, r.Bottom));
-            f.xFigType = (int)FigType.BALLOON;
+            var corners = new List<PointF> { new PointF(r.Left, r.Top), new PointF(r.Right, r.Top), new PointF(r.Right, r.Bottom), new PointF(r.Left, r.Bottom) };
+            fPolygon f = Fig(corners, (int)FigType.BALLOON, fill, border, width, comment);
             f.RootPoint = root;
-            f.FillColor = fill;
-            f.BorderColor = border;
-            f.BorderWidth = width;
-            f.Comment = comment ?? "";
-            f.updateBound();
             return f;
         }
 
@@ -368,14 +364,7 @@ namespace SYMELOR.Desktop
                 else
                 {
                     if (type < 0) return;
-                    f = new fPolygon();
-                    f.Points = Shape(type, clickPos, 30f);
-                    f.xFigType = type;
-                    f.FillColor = fill;
-                    f.BorderColor = border;
-                    f.BorderWidth = width;
-                    f.Comment = comment ?? "";
-                    f.updateBound();
+                    f = Fig(Shape(type, clickPos, 30f), type, fill, border, width, comment);
                 }
                 lstFig.Add(f);
             }
