@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace SYMELOR.Tests
 {
@@ -64,6 +66,10 @@ namespace SYMELOR.Tests
             }
             return cond();
         }
+
+        /// <summary>The text a message box shows (Mono's keeps it in msgbox_text); "" for another form.</summary>
+        public static string MessageText(Form f) =>
+            (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) ?? "";
 
         public static void Kill(Process p) {
             try { if (!p.HasExited) p.Kill(); } catch { }

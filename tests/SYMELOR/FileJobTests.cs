@@ -42,7 +42,7 @@ namespace SYMELOR.Tests.SYMELOR
             var t = answering = new Timer { Interval = 300 };
             t.Tick += (s, e) => {
                 foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
-                    messages.Add(f.Text + ":" + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f));
+                    messages.Add(f.Text + ":" + TestEnv.MessageText(f));
                     f.Close();
                 }
             };

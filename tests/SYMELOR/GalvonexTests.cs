@@ -161,7 +161,7 @@ namespace SYMELOR.Tests
             t.Tick += (s, e) => {
                 foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) {
                     if (f is SlidingMenuGalvonex) opened = f.Name;
-                    else shown = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) ?? "";   // Mono's message box keeps its text there
+                    else shown = TestEnv.MessageText(f);
                     f.Close();
                 }
             };

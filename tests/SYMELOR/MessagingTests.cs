@@ -36,7 +36,7 @@ namespace SYMELOR.Tests
             FormMain.bCloudConnected = true;
             closer.Tick += (s, e) => {   // the message boxes, read and closed as a user would
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
-                    shown.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                    shown.Add(TestEnv.MessageText(f));
                     f.Close();
                 }
             };

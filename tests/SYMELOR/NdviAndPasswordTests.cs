@@ -73,7 +73,7 @@ namespace SYMELOR.Tests
             t.Tick += (s, e) => {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) {
                     if (f is PWDialog d) { d.tbxCurrentPW.Text = current; d.tbxNewPW.Text = pwNew; d.AcceptButton.PerformClick(); }
-                    else { shown = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) ?? ""; f.Close(); }   // Mono's message box keeps its text there
+                    else { shown = TestEnv.MessageText(f); f.Close(); }
                 }
             };
             t.Start();
