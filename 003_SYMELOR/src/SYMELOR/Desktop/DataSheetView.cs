@@ -606,9 +606,10 @@ namespace SYMELOR.Desktop
                 if (mono)
                 {
                     int a = (int)Math.Log((int)e.CellStyle.Alignment, 2);   // TopLeft 1 to BottomRight 1024, four bits a line
-                    StringFormat sf = new StringFormat(StringFormatFlags.NoWrap) { Alignment = (StringAlignment)(a % 4), LineAlignment = (StringAlignment)(a / 4), Trimming = StringTrimming.EllipsisCharacter };
                     Color tc = e.State.HasFlag(DataGridViewElementStates.Selected) ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
-                    e.Graphics.DrawString(e.FormattedValue as string, e.CellStyle.Font, new SolidBrush(tc), r, sf);
+                    using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap) { Alignment = (StringAlignment)(a % 4), LineAlignment = (StringAlignment)(a / 4), Trimming = StringTrimming.EllipsisCharacter })
+                    using (SolidBrush brush = new SolidBrush(tc))
+                        e.Graphics.DrawString(e.FormattedValue as string, e.CellStyle.Font, brush, r, sf);
                 }
                 e.Handled = true;
             }
