@@ -136,12 +136,12 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Equal("wheat", f.DGV.Rows[1].Cells[1].Value?.ToString().Trim());
         }
 
-        // Closes each message box the code opens.
-        static Timer AnswerMessages() {
+        // Closes each message box the code opens, or answers it (OK).
+        static Timer AnswerMessages(DialogResult answer = DialogResult.None) {
             var t = new Timer { Interval = 100 };
             t.Tick += (s, e) => {
                 foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name.Contains("MessageBox")).ToList()) {
-                    m.Close();
+                    if (answer == DialogResult.None) m.Close(); else m.DialogResult = answer;
                 }
             };
             t.Start();
@@ -290,6 +290,17 @@ namespace SYMELOR.Tests.SYMELOR
             b.LeftClicked(false);            // pressed on the map
             imp.neighborPoly();
             Assert.Contains(new PointLatLng(top, east), b.Points);   // its north-west corner is now the field's north-east one
+
+            var t = AnswerMessages();        // キャンセル of the deletion: the field and its mark stay
+            imp.deletePoly();
+            Assert.Contains(b, FileIO.ShpData.DT.Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+            Assert.Equal("作成済", list.Rows[0][0]);
+            t.Dispose();
+            t = AnswerMessages(DialogResult.OK);
+            imp.deletePoly();
+            t.Dispose();
+            Assert.DoesNotContain(b, FileIO.ShpData.DT.Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+            Assert.Equal("", list.Rows[0][0]);
             imp.Close();
             Assert.Same(f.cmsGmap, f.gmap.ContextMenuStrip);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ExcelDataReader;
 using GMap.NET;
@@ -187,7 +188,8 @@ namespace SYMELOR.Desktop
             Program.MainForm.gmap.Position = poly.Position;
             new PolyEditor().deletePolygon();
             int x = lstPoly.IndexOf(poly);
-            if (x >= 0)
+            // 削除がキャンセルされたときはポリゴンが作業シートに残るので、作成済のままにする。
+            if (x >= 0 && (FileIO.ShpData == null || !FileIO.ShpData.DT.AsEnumerable().Any(dr => dr[0] == poly)))
             {
                 lstPoly[x] = null;
                 dtImport.Rows[x][0] = "";
