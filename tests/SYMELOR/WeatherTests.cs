@@ -78,6 +78,54 @@ namespace SYMELOR.Tests
         }
 
         [Fact]
+        public void StopDuringTheFirstWorkbookEndsTheAreaLoad()
+        {
+            _ = server.Value;
+            FormMain.SymelorServer = "https://cloud.example";
+            WebDav.Setup(FormMain.SymelorServer, new NetworkCredential("wxtest", "wxpass123"));
+            FormMain old = Program.MainForm, f = new FormMain();
+            Program.MainForm = f;
+            string cwd = Environment.CurrentDirectory, dir = TestEnv.NewTempDir();
+            bool fixedBefore = Options.WxbMetCenterFixed;
+            int modeBefore = Options.xWxMode;
+            var msgs = (Queue<string>)typeof(FormMain).GetField("msgQue", Any).GetValue(f);
+            var context = System.Threading.SynchronizationContext.Current;
+            var t = new Timer { Interval = 10 };   // OK to 中止's question, then its notice is closed
+            t.Tick += (s, e) => {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToList())
+                    if (TestEnv.MessageText(m).Contains("中断しますか")) m.DialogResult = DialogResult.OK; else m.Close();
+            };
+            try {
+                Environment.CurrentDirectory = dir;      // the workbooks are written in the working folder
+                // the workers report to this thread's message loop, as to the program's UI thread
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                Options.WxbMetCenterFixed = true;
+                Options.xWxMode = 2;
+                Options.WxLatestAreaUpdate = DateTime.Now;
+                WxController.lstMesh3rd = new List<int> { Mesh };
+                f.initHalex0();
+                // 中止 while the first workbook's series are fetched (past the worker's own check of the stop)
+                Assert.True(TestEnv.WaitFor(() => { lock (msgs) return msgs.Contains("現在、今年分のデータを取得中です。取得には少々時間がかかります..."); }, 20000));
+                t.Start();
+                typeof(FormMain).GetMethod("中止ToolStripMenuItem_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 40 && f.bDoingInitHalex; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                Assert.False(f.bDoingInitHalex);
+                Assert.Equal(1, Options.xWxMode);
+                for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                Assert.False(File.Exists(Path.Combine(dir, (WxSingleForm.ThisYear - 1) + "MetData.xlsx")));
+                Assert.False(File.Exists(Path.Combine(dir, "AvrMetData.xlsx")));
+            } finally {
+                t.Dispose();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                Environment.CurrentDirectory = cwd;
+                Options.WxbMetCenterFixed = fixedBefore;
+                Options.xWxMode = modeBefore;
+                Program.MainForm = old;
+                f.Dispose();
+            }
+        }
+
+        [Fact]
         public void TemperatureSumCountsOnlyTheDegreesOverTheBase()
         {
             Options.WxStdTemp = 10;

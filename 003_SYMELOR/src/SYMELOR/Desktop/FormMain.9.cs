@@ -367,6 +367,8 @@ namespace SYMELOR.Desktop
                     if (!Wagri.Check()) return;
                 }
                 Wagri.Init(n, w, e);
+                // 中止 may come after Init's last look at CancellationPending: the worker ends cancelled then too.
+                e.Cancel = e.Cancel || w.CancellationPending;
             };
             return w;
         }
