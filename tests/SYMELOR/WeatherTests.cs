@@ -88,6 +88,7 @@ namespace SYMELOR.Tests
             string cwd = Environment.CurrentDirectory, dir = TestEnv.NewTempDir();
             bool fixedBefore = Options.WxbMetCenterFixed;
             int modeBefore = Options.xWxMode;
+            var meshesBefore = WxController.lstMesh3rd;
             var msgs = (Queue<string>)typeof(FormMain).GetField("msgQue", Any).GetValue(f);
             var context = System.Threading.SynchronizationContext.Current;
             var t = new Timer { Interval = 10 };   // OK to 中止's question, then its notice is closed
@@ -120,6 +121,7 @@ namespace SYMELOR.Tests
                 Environment.CurrentDirectory = cwd;
                 Options.WxbMetCenterFixed = fixedBefore;
                 Options.xWxMode = modeBefore;
+                WxController.lstMesh3rd = meshesBefore;
                 Program.MainForm = old;
                 f.Dispose();
             }
