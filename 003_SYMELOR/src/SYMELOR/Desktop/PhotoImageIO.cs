@@ -45,9 +45,11 @@ namespace SYMELOR.Desktop
         /// </summary>
         public static void SavePhotoImage(XLWorkbook WB, IXLWorksheet sw)
         {
-            foreach (var pic in sw.Pictures.ToList())
-                pic.Delete();
-            sw.Clear();
+            // ClosedXML 0.95.4 keeps deleted pictures' anchors in a loaded drawing: a fresh sheet takes this one's place
+            string name = sw.Name;
+            int pos = sw.Position;
+            sw.Delete();
+            sw = WB.AddWorksheet(name, pos);
             sw.Cell(1, 1).Value = "row";
             sw.Cell(1, 2).Value = "photo";
             if (DicImage == null) return;
