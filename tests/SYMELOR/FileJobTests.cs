@@ -81,11 +81,22 @@ namespace SYMELOR.Tests.SYMELOR
             _ = Main;
             FileIO.ReadDataBase(Shapefile("fields"));
             string book = Path.Combine(dir, "fields.xlsx");
+            System.Drawing.Bitmap Photo(System.Drawing.Color c) { var b = new System.Drawing.Bitmap(4, 4); using (var g = System.Drawing.Graphics.FromImage(b)) g.Clear(c); return b; }
+            var photos = PhotoImageIO.DicImage;
+            PhotoImageIO.DicImage = new Dictionary<int, System.Drawing.Bitmap> { [0] = Photo(System.Drawing.Color.Red) };
             FileIO.SaveX(book, true);
             FileIO.ReadDataBaseX(book);
             Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
             Assert.Equal("南の畑", FileIO.ShpData.DT.Rows[1][1]);
             Assert.Equal(140.11, ((GMapPolygon2)FileIO.ShpData.DT.Rows[1][0]).Points.Min(p => p.Lng), 6);
+            // Saved again over its own photo sheet, with a photo added: both come back.
+            PhotoImageIO.DicImage[1] = Photo(System.Drawing.Color.Blue);
+            AnswerMessageBoxes();
+            FileIO.SaveX(book, true);
+            FileIO.ReadDataBaseX(book);
+            Assert.Empty(messages);
+            Assert.Equal(new[] { System.Drawing.Color.Red.ToArgb(), System.Drawing.Color.Blue.ToArgb() }, PhotoImageIO.DicImage.OrderBy(p => p.Key).Select(p => p.Value.GetPixel(0, 0).ToArgb()));
+            PhotoImageIO.DicImage = photos;
         }
     
         [Fact]
