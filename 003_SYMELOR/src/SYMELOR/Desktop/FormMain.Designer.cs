@@ -1063,7 +1063,7 @@ namespace SYMELOR.Desktop
             this.tsSwitch.ContextMenuStrip = this.cmsXPW;
             this.tsSwitch.ImageScalingSize = new System.Drawing.Size(32, 32);
             this.tsSwitch.Location = new System.Drawing.Point(620, 0);
-            this.tsSwitch.Size = new System.Drawing.Size(640, 69);
+            this.tsSwitch.Size = new System.Drawing.Size(600, 69);   // (fits beside tsMainMenu: Mono puts a strip with no room on its row onto a new row that the panel does not show)
             this.tsSwitch.TabIndex = 1;
             this.tsSwitch.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tglFileMode,
