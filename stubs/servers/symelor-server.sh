@@ -28,7 +28,7 @@ start() {
   bash "$HERE/certs.sh" >/dev/null
   mkdir -p "$DATA/dav/99" "$DATA/dav/@link" "$DATA/dav/@@worksheet/★ワークシート例" "$DATA/api" \
     "$DATA/dav/@@ZMan/@GrpCommon" "$DATA/dav/@@ZMan/@Oneway" "$DATA/dav/@@ZMan/@Business" "$DATA/dav/@@xarvio/users2/access_record" \
-    "$DATA/dav/@@receive" "$DATA/dav/@@transmit"
+    "$DATA/dav/@@receive" "$DATA/dav/@@transmit" "$DATA/dav/@@Galvonex/UserTokenBackup/BackUp"
   for f in @GrpCommon/grpDB.csv @Oneway/onewayDB.csv @Business/bizDB.csv; do
     touch "$DATA/dav/@@ZMan/$f"
   done
