@@ -1,9 +1,12 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using ClosedXML.Excel;
 using SYMELOR.Desktop;
 using SYMELOR.Desktop.SlidingMenu;
@@ -81,6 +84,15 @@ namespace SYMELOR.Tests
             return Get<string[]>("GalvonexToken");
         }
 
+        /// <summary>The diagnosis history workbook of the last 120 days, asked with the menu's conditions.</summary>
+        object History(SlidingMenuGalvonex menu, string[] tokens)
+        {
+            var cond = (string[])typeof(SlidingMenuGalvonex).GetMethod("ConditionData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, null);
+            cond[3] = DateTime.Today.AddDays(-120).ToString("yyyy-MM-dd'T'HH:mm:sszzz");
+            Call("ScreenSave", new object[] { cond });
+            return Call("GetGalvonexExl", cond, tokens);
+        }
+
         static string[] States() => File.ReadAllText(@"API/GalvonexMailList.txt").Trim().Split(new[] { "\r\n" }, StringSplitOptions.None)
             .Select(l => l.Split(',')[8]).ToArray();
 
@@ -93,10 +105,7 @@ namespace SYMELOR.Tests
             Assert.Single(tokens);
 
             var menu = new SlidingMenuGalvonex();
-            var cond = (string[])typeof(SlidingMenuGalvonex).GetMethod("ConditionData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, null);
-            cond[3] = DateTime.Today.AddDays(-120).ToString("yyyy-MM-dd'T'HH:mm:sszzz");
-            Call("ScreenSave", new object[] { cond });
-            object exl = Call("GetGalvonexExl", cond, tokens);
+            object exl = History(menu, tokens);
             Assert.Equal(0, (int)Prop(Prop(exl, "Status"), "Code"));
             for (int i = 0; i < 2; i++)
                 new WebClient().DownloadFile((string)Prop(exl, "Url"), "マージ前_レイミー連携_" + i + ".xlsx");
@@ -109,6 +118,39 @@ namespace SYMELOR.Tests
             Assert.Equal("レイミー診断", ws.Name);
             Assert.Equal(2 * rows - 2, ws.LastRowUsed().RowNumber());
             Assert.False(File.Exists("マージ前_レイミー連携_0.xlsx"));
+        }
+
+        /// <summary>A click on a row header of the opened diagnosis sheet (the grid's own mouse click) shows that
+        /// row's image from the stand-in in the map's thumbnail.</summary>
+        [Fact]
+        public void RowHeaderClickShowsTheRowsThumbnail()
+        {
+            Request("shiro" + Guid.NewGuid().ToString("N").Substring(0, 6) + "@farm.example", true);
+            string[] tokens = CheckAndRefresh(0);
+            new WebClient().DownloadFile((string)Prop(History(new SlidingMenuGalvonex(), tokens), "Url"), "診断.xlsx");
+            var form = BatchOpenTests.MainWindow();
+            FileIO.ReadDataBaseX(Path.GetFullPath("診断.xlsx"));
+            var thumb = (PictureBox)form.galvonexThumbnail.GetType().GetField("pxThumb", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.galvonexThumbnail);
+            var server = new WebClient();
+            server.Headers["Authorization"] = "Bearer " + Get<string>("AccessToken");
+            server.Headers["Authorization-AIApp"] = tokens[0];
+            foreach (int row in new[] { 0, 1 }) {
+                form.galvonexThumbnail.Visible = false;
+                Rectangle header = form.DGV.GetRowDisplayRectangle(row, false);
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.DGV,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + header.Height / 2, 0) });
+                Assert.True(TestEnv.WaitFor(() => form.galvonexThumbnail.Visible, 10000));
+                var expected = Image.FromStream(new MemoryStream(server.DownloadData("https://api.nacfield.com/api/aiapp-link/img" + FileIO.ShpData.DtSelected.Rows[row]["middle_path"])));
+                Assert.Equal(Png(expected), Png(thumb.Image));
+            }
+        }
+
+        static byte[] Png(Image image)
+        {
+            using (var ms = new MemoryStream()) {
+                image.Save(ms, ImageFormat.Png);
+                return ms.ToArray();
+            }
         }
 
         /// <summary>An expired service token (45 minutes for num 0) is refreshed through /refresh and written back.</summary>

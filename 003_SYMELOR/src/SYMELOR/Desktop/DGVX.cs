@@ -29,6 +29,17 @@ namespace SYMELOR.Desktop
                 (Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler)?.Invoke(this, e);
         }
 
+        // A row header click (column -1), where FormMain selects the row and shows its Galvonex thumbnail, raises
+        // no click event at all under Mono, so the CellMouseClick handlers are called here as .NET calls them.
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            var key = typeof(DataGridView).GetField("CellMouseClickEvent", BindingFlags.NonPublic | BindingFlags.Static);
+            if (Type.GetType("Mono.Runtime") != null && key != null && hit.Type == DataGridViewHitTestType.RowHeader)
+                (Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler)?.Invoke(this, new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, e.X, e.Y, e));
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
