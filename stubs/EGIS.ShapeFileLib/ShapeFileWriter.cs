@@ -60,7 +60,7 @@ namespace EGIS.ShapeFileLib
             {
                 case DbfFieldType.Date: return new DbfDateField(name);
                 case DbfFieldType.Logical: return new DbfLogicalField(name);
-                case DbfFieldType.FloatingPoint: return new DbfFloatField(name, d.FieldLength, d.DecimalCount);
+                case DbfFieldType.FloatingPoint: return new FixedFloatField(name, d.FieldLength, d.DecimalCount);
                 case DbfFieldType.Number: return new DbfNumericDoubleField(name, d.FieldLength, d.DecimalCount);
                 default: return new DbfCharacterField(name, d.FieldLength);
             }
@@ -93,12 +93,9 @@ namespace EGIS.ShapeFileLib
                 case DbfFieldType.Date:
                     if (DateTime.TryParseExact(s, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out t) || DateTime.TryParse(s, out t)) return t;
                     return null;
-                case DbfFieldType.Number:
+                default:
                     if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d)
                         && d.ToString("F" + f.DecimalCount, CultureInfo.InvariantCulture).Length <= f.FieldLength) return d;
-                    return null;
-                default:
-                    if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) return d;
                     return null;
             }
         }
@@ -110,6 +107,17 @@ namespace EGIS.ShapeFileLib
             if (shx != null) shx.Dispose();
             if (dbf != null) dbf.Dispose();
             shapes = null; shp = shx = null; dbf = null;
+        }
+    }
+
+    /// <summary>An 'F' field written as fixed-point text with its decimals (NetTopologySuite's writes exponent text).</summary>
+    class FixedFloatField : DbfFloatField
+    {
+        public FixedFloatField(string name, int length, int decimals) : base(name, length, decimals) { }
+
+        protected override string NumberToString(double number)
+        {
+            return number.ToString("F" + NumericScale, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -50,10 +50,10 @@ namespace SYMELOR.Tests.SYMELOR
         }
 
         string Shapefile(string name) {
-            var descs = new[] { Field("圃場名", DbfFieldType.Character, 20, 0), Field("面積", DbfFieldType.Number, 10, 1) };
+            var descs = new[] { Field("圃場名", DbfFieldType.Character, 20, 0), Field("面積", DbfFieldType.Number, 10, 2) };
             using (var w = ShapeFileWriter.CreateWriter(dir, name, ShapeType.Polygon, descs)) {
-                w.AddRecord(Square(140.10, 36.10), 5, new[] { "北の田", "12.5" });
-                w.AddRecord(Square(140.11, 36.10), 5, new[] { "南の畑", "8.0" });
+                w.AddRecord(Square(140.10, 36.10), 5, new[] { "北の田", "20.25" });
+                w.AddRecord(Square(140.11, 36.10), 5, new[] { "南の畑", "1234.56" });
             }
             return Path.Combine(dir, name + ".shp");
         }
@@ -70,7 +70,7 @@ namespace SYMELOR.Tests.SYMELOR
             FileIO.Save(saved);
             FileIO.ReadDataBase(saved);
             Assert.Equal(new[] { "圃場名", "面積" }, FileIO.ShpData.DT.Columns.Cast<System.Data.DataColumn>().Skip(1).Select(c => c.ColumnName));
-            Assert.Equal("12.5", FileIO.ShpData.DT.Rows[0][2]);
+            Assert.Equal(new object[] { "20.25", "1234.56" }, FileIO.ShpData.DT.Rows.Cast<System.Data.DataRow>().Select(r => r[2]));
             string kml = Path.Combine(dir, "saved.kml");
             FileIO.SaveKMZ(kml);
             Assert.Equal(2, System.Xml.Linq.XDocument.Load(kml).Descendants("{http://www.opengis.net/kml/2.2}Placemark").Count());
