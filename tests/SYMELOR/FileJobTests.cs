@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using EGIS.ShapeFileLib;
 using SYMELOR.Desktop;
+using WebBrowserDialog;
 using Xunit;
 
 namespace SYMELOR.Tests.SYMELOR
@@ -74,6 +76,40 @@ namespace SYMELOR.Tests.SYMELOR
             string kml = Path.Combine(dir, "saved.kml");
             FileIO.SaveKMZ(kml);
             Assert.Equal(2, System.Xml.Linq.XDocument.Load(kml).Descendants("{http://www.opengis.net/kml/2.2}Placemark").Count());
+        }
+
+        [Fact]
+        public void CloudOpen_KeepsTheFilesLock() {
+            _ = Main;
+            string server = FormMain.SymelorServer, book = Path.Combine(dir, "cloud.xlsx");
+            bool exclusive = Options.bXOwnering;
+            FormMain.SymelorServer = "https://cloud.example";
+            string home = FormMain.SymelorServer + "/" + Options.userID;
+            FileIO.ReadDataBase(Shapefile("fields"));
+            FileIO.SaveX(book, true);
+            WebDav.Setup(FormMain.SymelorServer, new NetworkCredential(Options.userID, Options.userPW));
+            WebDav.Put(home + "/cloud.xlsx", book);
+            Options.bXOwnering = true;
+            var pick = new Timer { Interval = 300 };
+            pick.Tick += (s, e) => {
+                var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "WebBrowserDialog" && f.Visible);
+                var item = ((ListView)dlg?.Controls.Find("FileListView", true)[0])?.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "cloud.xlsx");
+                if (item == null) return;
+                pick.Stop();
+                item.Selected = true;
+                ((Button)dlg.Controls.Find("btnOpen", true)[0]).PerformClick();
+            };
+            pick.Start();
+            try {
+                FileIO.ReadDataBaseX(FileIO.ReadFromDav());
+                WebDav.List(home);
+                Assert.True(WebDav.lstDavEntry.Single(e => e.pName == "cloud.xlsx").xBit);
+            } finally {
+                pick.Dispose();
+                FileIO.ReleaseLock();
+                Options.bXOwnering = exclusive;
+                FormMain.SymelorServer = server;
+            }
         }
 
         [Fact]

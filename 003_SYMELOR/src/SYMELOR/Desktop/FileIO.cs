@@ -2073,7 +2073,7 @@ namespace SYMELOR.Desktop
 		{
 			Options.bPolygonDisplayMode = true;
 			Options.bPointDisplayMode = false;
-			string dirPath = Path.GetDirectoryName(fname) + "\\";
+			string dirPath = Path.GetDirectoryName(fname) + Path.DirectorySeparatorChar;
 			bReadingFromWeb = true;
 			if(dirPath != Path.GetTempPath())
 			{

@@ -750,7 +750,7 @@ namespace SYMELOR.Desktop
             FileIO.ShpData.bUpdated = false;
             this.Text = Options.APPNAME + " [" + System.IO.Path.GetFileName(FileIO.FilenameGIS) + "]";
             FileIO.ShpData.bUpdated = false;
-            if (System.IO.Path.GetDirectoryName(FileIO.FilenameGIS) + @"\" == System.IO.Path.GetTempPath())
+            if (System.IO.Path.GetDirectoryName(FileIO.FilenameGIS) + System.IO.Path.DirectorySeparatorChar == System.IO.Path.GetTempPath())
                 FileIO.UploadToDav(FileIO.FilenameGIS);
             FileIO.SaveBUP2Cloud(FileIO.FilenameGIS);
             this.tsslALT_MouseUp(null, null);
