@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using EGIS.ShapeFileLib;
 using SYMELOR.Desktop;
+using WebBrowserDialog;
 using Xunit;
 
 namespace SYMELOR.Tests.SYMELOR
@@ -50,10 +52,10 @@ namespace SYMELOR.Tests.SYMELOR
         }
 
         string Shapefile(string name) {
-            var descs = new[] { Field("圃場名", DbfFieldType.Character, 20, 0), Field("面積", DbfFieldType.Number, 10, 1) };
+            var descs = new[] { Field("圃場名", DbfFieldType.Character, 20, 0), Field("面積", DbfFieldType.Number, 10, 2) };
             using (var w = ShapeFileWriter.CreateWriter(dir, name, ShapeType.Polygon, descs)) {
-                w.AddRecord(Square(140.10, 36.10), 5, new[] { "北の田", "12.5" });
-                w.AddRecord(Square(140.11, 36.10), 5, new[] { "南の畑", "8.0" });
+                w.AddRecord(Square(140.10, 36.10), 5, new[] { "北の田", "20.25" });
+                w.AddRecord(Square(140.11, 36.10), 5, new[] { "南の畑", "1234.56" });
             }
             return Path.Combine(dir, name + ".shp");
         }
@@ -70,10 +72,44 @@ namespace SYMELOR.Tests.SYMELOR
             FileIO.Save(saved);
             FileIO.ReadDataBase(saved);
             Assert.Equal(new[] { "圃場名", "面積" }, FileIO.ShpData.DT.Columns.Cast<System.Data.DataColumn>().Skip(1).Select(c => c.ColumnName));
-            Assert.Equal("12.5", FileIO.ShpData.DT.Rows[0][2]);
+            Assert.Equal(new object[] { "20.25", "1234.56" }, FileIO.ShpData.DT.Rows.Cast<System.Data.DataRow>().Select(r => r[2]));
             string kml = Path.Combine(dir, "saved.kml");
             FileIO.SaveKMZ(kml);
             Assert.Equal(2, System.Xml.Linq.XDocument.Load(kml).Descendants("{http://www.opengis.net/kml/2.2}Placemark").Count());
+        }
+
+        [Fact]
+        public void CloudOpen_KeepsTheFilesLock() {
+            _ = Main;
+            string server = FormMain.SymelorServer, book = Path.Combine(dir, "cloud.xlsx");
+            bool exclusive = Options.bXOwnering;
+            FormMain.SymelorServer = "https://cloud.example";
+            string home = FormMain.SymelorServer + "/" + Options.userID;
+            FileIO.ReadDataBase(Shapefile("fields"));
+            FileIO.SaveX(book, true);
+            WebDav.Setup(FormMain.SymelorServer, new NetworkCredential(Options.userID, Options.userPW));
+            WebDav.Put(home + "/cloud.xlsx", book);
+            Options.bXOwnering = true;
+            var pick = new Timer { Interval = 300 };
+            pick.Tick += (s, e) => {
+                var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "WebBrowserDialog" && f.Visible);
+                var item = ((ListView)dlg?.Controls.Find("FileListView", true)[0])?.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "cloud.xlsx");
+                if (item == null) return;
+                pick.Stop();
+                item.Selected = true;
+                ((Button)dlg.Controls.Find("btnOpen", true)[0]).PerformClick();
+            };
+            pick.Start();
+            try {
+                FileIO.ReadDataBaseX(FileIO.ReadFromDav());
+                WebDav.List(home);
+                Assert.True(WebDav.lstDavEntry.Single(e => e.pName == "cloud.xlsx").xBit);
+            } finally {
+                pick.Dispose();
+                FileIO.ReleaseLock();
+                Options.bXOwnering = exclusive;
+                FormMain.SymelorServer = server;
+            }
         }
 
         [Fact]
