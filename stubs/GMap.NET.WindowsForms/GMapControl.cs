@@ -471,7 +471,8 @@ namespace GMap.NET.WindowsForms
         protected override void OnMouseMove(MouseEventArgs e)
         {
             UpdateMouseOver(e.Location);
-            if (dragging && CanDragMap && e.Location != dragLast)
+            // only while the button is held: its up can come before the drag begins (a handler's DoEvents) or go to a dialog
+            if (dragging && CanDragMap && (e.Button & DragButton) != 0 && e.Location != dragLast)
             {
                 Offset(e.X - dragLast.X, e.Y - dragLast.Y);
                 dragLast = e.Location;
