@@ -432,6 +432,7 @@ namespace SYMELOR.Desktop
                             ((GMapPolygon2)ptmp).Flash(75);
                             _gmap.Refresh();
                             Program.MainForm.DGV.Rows[i].DefaultCellStyle.BackColor = backColor0;
+                            Program.MainForm.DGV.InvalidateRow(i);      // Mono repaints no row for a change of its style
                             updateInfo(i);
                             Program.MainForm.DummyXClick();                // 代理の右クリックで属性登録できるようにしておく
                         }
@@ -507,6 +508,7 @@ namespace SYMELOR.Desktop
                 ptmp.Flash(125);
                 _gmap.Refresh();
                 Program.MainForm.DGV.Rows[rowIndex].DefaultCellStyle.BackColor = backColor0;
+                Program.MainForm.DGV.InvalidateRow(rowIndex);   // Mono repaints no row for a change of its style
                 updateInfo(rowIndex);
             }
         }
