@@ -326,5 +326,70 @@ namespace SYMELOR.Tests.SYMELOR
             using (var wb = new ClosedXML.Excel.XLWorkbook(book))
                 Assert.Contains(wb.Worksheets, w => w.Cell("A1").GetString() == "__overlay__");
         }
+
+        [Fact]
+        public void CropPlannerAssignsAClickedFieldAndAClickAgainUnassignsIt() {
+            var f = Main();
+            string book = System.IO.Path.Combine(TestEnv.NewTempDir(), "crops.xlsx");
+            using (var wb = new ClosedXML.Excel.XLWorkbook()) {
+                var ws = wb.AddWorksheet("fields");
+                string[] types = { "__xl$gis__", "c", "n", "c", "c" }, names = { ".", "名称", "面積", "作物1", "作物2" };
+                for (int c = 0; c < 5; c++) { ws.Cell(1, c + 1).Value = types[c]; ws.Cell(2, c + 1).Value = names[c]; }
+                for (int i = 0; i < 3; i++) {
+                    double w = 141 + i * 0.0008, e = w + 0.0006;
+                    ws.Cell(3 + i, 1).Value = FormattableString.Invariant($"Polygon(({w} 43.0004,{e} 43.0004,{e} 43,{w} 43,{w} 43.0004))");
+                    ws.Cell(3 + i, 2).Value = "畑" + (i + 1);
+                    ws.Cell(3 + i, 3).Value = (i + 1) * 1000;
+                }
+                wb.SaveAs(book);
+            }
+            Call(f, "転作候補地検討ToolStripMenuItem_Click");
+            var cp = f.CropPlannerMenu;
+            CropPlanner.ReadXL(book);                              // as 読み込み reads it
+            cp.cbxColumnArea.SelectedIndex = 2;
+            ((ComboBox)Field(cp, "cbx1stCrop")).SelectedIndex = 3;
+            ((ComboBox)Field(cp, "cbx2ndCrop")).SelectedIndex = 4;
+            Call(cp, "btnSetOption_Click");                        // 反映
+            var rows = FileIO.ShpData.DtSelected.Rows;
+            var fields = rows.Cast<System.Data.DataRow>().Select(r => (GMapPolygon2)r[0]).ToList();
+            f.gmap.Position = fields[1].Position;
+            f.gmap.Zoom = 18;
+            FormMain.bCursorInGMap = true;
+            var px = fields.Select(p => f.gmap.FromLatLngToLocal(p.Position)).ToList();   // where the user clicks
+            Func<int, MouseEventArgs> at = i => new MouseEventArgs(MouseButtons.Left, 1, (int)px[i].X, (int)px[i].Y, 0);
+            var answer = new Timer { Interval = 100 };           // picks 水稲 in the crop dialog
+            answer.Tick += (s, e) => {
+                foreach (CropPlannerDialog d in Application.OpenForms.OfType<CropPlannerDialog>().ToList()) {
+                    ((ListBox)Field(d, "lbxCrop1")).SelectedIndex = 1;
+                    Call(d, "btnOK_Click");
+                }
+            };
+            answer.Start();
+            Action<int> ctrlClick = i => {
+                Raise(f.gmap, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, at(i).X, at(i).Y, 0));
+                f.tsslCtrl_MouseUp(f, null);                       // the status bar's Ctrl
+                Raise(f.gmap, "OnMouseDown", at(i));
+                cp.TimerTask50(null, EventArgs.Empty);             // the planner's tick opens the dialog, which takes the button up
+            };
+            // A plain click shows field 1; its flash (DoEvents) hands the button up to the map within the click.
+            MouseEventHandler upWhileFlashing = (s, e) => Raise(f.gmap, "OnMouseUp", e);
+            f.gmap.MouseDown += upWhileFlashing;
+            Raise(f.gmap, "OnMouseDown", at(0));
+            f.gmap.MouseDown -= upWhileFlashing;
+            ctrlClick(1);
+            ctrlClick(2);
+            Assert.Equal(new object[] { "畑2", "水稲", "畑3", "水稲", "畑1", "" }, rows.Cast<System.Data.DataRow>().SelectMany(r => new[] { r[1], r[3] }));
+            var total = (Label)Field(cp, "lblTotalArea");
+            Assert.Equal("合計面積：5,000.0", total.Text);
+            Assert.Equal("5,000.0", ((Label)Field(cp, "lblArea_00")).Text);   // 水稲
+            ctrlClick(1);                                          // again: unassigned
+            answer.Dispose();
+            Assert.Equal(new object[] { "畑3", "水稲", "畑2", "", "畑1", "" }, rows.Cast<System.Data.DataRow>().SelectMany(r => new[] { r[1], r[3] }));
+            Assert.Equal("合計面積：3,000.0", total.Text);
+            FormMain.bCursorInGMap = false;
+            CropPlanner.bUpdated = false;
+            cp.onHide();
+            cp.Close();
+        }
     }
 }
