@@ -80,6 +80,35 @@ namespace SYMELOR.Tests
             } finally { Program.MainForm = savedMain; }
         }
 
+        [Fact]
+        public async Task FieldWithoutCropSeason_GoesToTheVoidList_AndTheDBHoldsTheOthers()
+        {
+            var saved = Tuple.Create(Options.xarvioID, Options.xarvioPW, XarvioMan.FARMNAME);
+            try {
+                string id = NewXarvioUser("pw-3"), rice = XarvioMan.dicCropName2Uuid[XarvioMan.RICE_NAME];
+                Options.xarvioID = id; Options.xarvioPW = "pw-3";
+                Assert.True(new TokenRetriever().InitialRetrieve(3));
+                var man = new XarvioMan();
+                XarvioMan.FARMNAME = "テスト農場";
+                await man.xarAPI.CreateFarm("テスト農場");
+                await man.xarAPI.RetrieveAccessibleFarms();
+                string[] names = { "北の田", "空き地", "南の田" };   // the void field between two with a season
+                for (int i = 0; i < names.Length; i++) {
+                    string y0 = "36.1" + i, y1 = y0 + "01";
+                    XarFieldInfo field = await man.xarAPI.CreateField(names[i], "[[[[140.1," + y0 + "],[140.102," + y0 + "],[140.102," + y1 + "],[140.1," + y1 + "],[140.1," + y0 + "]]]]");
+                    if (i != 1)
+                        await man.xarAPI.CreateCropSeason(field.Uuid, rice, XarvioMan.dicRiceVariety2Uuid["コシヒカリ"], new DateTime(2026, 5, 1), 5, "", "", "", "");
+                }
+
+                Assert.True(await man.PrepareDB());
+
+                Assert.Equal(new[] { "北の田", "南の田" }, man.xarAPI.XarFieldList.Select(f => f.Name));
+                Assert.Equal("空き地", man.xarAPI.XarVoidFieldList.Single().Name);
+                Assert.Equal(new[] { "北の田", "南の田" }, man.jarvioDB.FieldList.Select(f => f.FieldName));
+                Assert.Equal(3, man.xarAPI.XarFieldListALL.Count);
+            } finally { Options.xarvioID = saved.Item1; Options.xarvioPW = saved.Item2; XarvioMan.FARMNAME = saved.Item3; }
+        }
+
         [Theory]
         [InlineData("xarvio", true)]
         [InlineData("XARVIO圃場", true)]

@@ -210,7 +210,7 @@ namespace Xarvio
         }
 
         /// <summary>
-        /// XarFieldList の圃場ごとに最新の作期を XarCropSeasonList へ（圃場の順）、作期の無い圃場を XarVoidFieldList へ。
+        /// XarFieldList の圃場ごとに最新の作期を XarCropSeasonList へ（圃場の順）、作期の無い圃場は XarFieldList から XarVoidFieldList へ移す。
         /// </summary>
         internal async Task ReadAccessibleCropSeasons()
         {
@@ -229,6 +229,7 @@ namespace Xarvio
                     XarCropSeasonList.Add(latest);
                 }
             }
+            XarFieldList.RemoveAll(XarVoidFieldList.Contains);
         }
 
         /// <summary>

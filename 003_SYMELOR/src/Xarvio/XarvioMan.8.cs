@@ -250,8 +250,8 @@ namespace Xarvio {
                 foreach (var xarfield in xarAPI.XarFieldList) {
                     FieldInfo fi = new FieldInfo();
                     fi.xarFieldInfo = xarfield;
-                    // Indexes the season list with the field counter, so it assumes at least as
-                    // many crop seasons as fields; a shorter list throws here.
+                    // Indexes the season list with the field counter: ReadAccessibleCropSeasons
+                    // leaves in XarFieldList only the fields that have a season.
                     fi.xarCropSeason = xarAPI.XarCropSeasonList[c];
 
                     fi.FieldName = xarfield.Name;
