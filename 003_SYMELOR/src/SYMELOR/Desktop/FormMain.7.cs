@@ -256,6 +256,10 @@ namespace SYMELOR.Desktop
                 return;
             }
 
+            // Mono: a panel left to the finaliser lays itself out there to let go of the message
+            // boxes it owns (shown while it was modal), with fonts already finalised.
+            if (smXarvio != null)
+                smXarvio.Dispose();
             smXarvio = new SlidingMenuXarvio(splitContainerL.Panel1, this, true);
             try
             {
