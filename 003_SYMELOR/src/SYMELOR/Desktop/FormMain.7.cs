@@ -325,6 +325,8 @@ namespace SYMELOR.Desktop
                 return;
             }
 
+            if (smGalvonex != null)
+                smGalvonex.Dispose();   // as smXarvio above
             smGalvonex = new SlidingMenuGalvonex();
             try
             {
