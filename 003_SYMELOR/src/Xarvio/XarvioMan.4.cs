@@ -923,8 +923,9 @@ namespace Xarvio
                     {
                         XarFieldInfo xarfield = xarAPI.XarFieldList[i];
                         XarCropSeason xarCropSeason = xarAPI.GetCropSeason(xarfield.Uuid);
-                        // Fields with no crop season are skipped without taking an index; none
-                        // are left here, as ReadAccessibleCropSeasons moves them to XarVoidFieldList.
+                        // Fields with no crop season are skipped without taking an index, so
+                        // trailing slots in lstFieldInfo stay null and the sort at the end throws.
+                        // Quick mode passes every season on, including null ones.
                         if (xarCropSeason != null)
                         {
                             lstTask.Add(GetFieldInfo_Task(xarfield, xarCropSeason, xind));
