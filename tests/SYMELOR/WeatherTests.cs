@@ -77,48 +77,71 @@ namespace SYMELOR.Tests
             Assert.NotEqual(0f, float.Parse((string)last.Rows[364][6]));
         }
 
+        /// <summary>Answers one request of the program with 404 (the weather key is then kept as it was).</summary>
+        static void NotFound(System.Net.Sockets.TcpClient c)
+        {
+            using (c) {
+                var s = c.GetStream();
+                s.Read(new byte[8192], 0, 8192);
+                byte[] r = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                s.Write(r, 0, r.Length);
+            }
+        }
+
         [Fact]
         public void StopDuringTheFirstWorkbookEndsTheAreaLoad()
         {
             _ = server.Value;
+            string serverBefore = FormMain.SymelorServer;
             FormMain.SymelorServer = "https://cloud.example";
             WebDav.Setup(FormMain.SymelorServer, new NetworkCredential("wxtest", "wxpass123"));
+            Assert.True(Wagri.Check());    // the key and the token, kept while the server below does not give the key
             FormMain old = Program.MainForm, f = new FormMain();
             Program.MainForm = f;
             string cwd = Environment.CurrentDirectory, dir = TestEnv.NewTempDir();
             bool fixedBefore = Options.WxbMetCenterFixed;
             int modeBefore = Options.xWxMode;
             var meshesBefore = WxController.lstMesh3rd;
-            var msgs = (Queue<string>)typeof(FormMain).GetField("msgQue", Any).GetValue(f);
             var context = System.Threading.SynchronizationContext.Current;
             var t = new Timer { Interval = 10 };   // OK to 中止's question, then its notice is closed
             t.Tick += (s, e) => {
                 foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.GetType().Name == "MessageBoxForm").ToList())
                     if (TestEnv.MessageText(m).Contains("中断しますか")) m.DialogResult = DialogResult.OK; else m.Close();
             };
+            // The key is asked of the SYMELOR server by Wagri.Check and again before each series is fetched: here a
+            // server that holds the second ask, so that 中止 comes while the first workbook is made, past the
+            // worker's own look at the stop, and answers every ask with 404.
+            var keyServer = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            keyServer.Start();
             try {
                 Environment.CurrentDirectory = dir;      // the workbooks are written in the working folder
                 // the workers report to this thread's message loop, as to the program's UI thread
                 System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                FormMain.SymelorServer = "http://127.0.0.1:" + ((IPEndPoint)keyServer.LocalEndpoint).Port;
                 Options.WxbMetCenterFixed = true;
                 Options.xWxMode = 2;
                 Options.WxLatestAreaUpdate = DateTime.Now;
                 WxController.lstMesh3rd = new List<int> { Mesh };
                 f.initHalex0();
-                // 中止 while the first workbook's series are fetched (past the worker's own check of the stop)
-                Assert.True(TestEnv.WaitFor(() => { lock (msgs) return msgs.Contains("現在、今年分のデータを取得中です。取得には少々時間がかかります..."); }, 20000));
+                NotFound(keyServer.AcceptTcpClient());
+                var held = keyServer.AcceptTcpClient();
                 t.Start();
                 typeof(FormMain).GetMethod("中止ToolStripMenuItem_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
-                for (int i = 0; i < 40 && f.bDoingInitHalex; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                NotFound(held);
+                System.Threading.Tasks.Task.Run(() => { try { while (true) NotFound(keyServer.AcceptTcpClient()); } catch (System.Net.Sockets.SocketException) { } });
+                for (int i = 0; i < 200 && f.bDoingInitHalex; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
                 Assert.False(f.bDoingInitHalex);
                 Assert.Equal(1, Options.xWxMode);
+                Assert.True(File.Exists(Path.Combine(dir, WxSingleForm.ThisYear + "MetData.xlsx")));
                 for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
                 Assert.False(File.Exists(Path.Combine(dir, (WxSingleForm.ThisYear - 1) + "MetData.xlsx")));
                 Assert.False(File.Exists(Path.Combine(dir, "AvrMetData.xlsx")));
             } finally {
+                keyServer.Stop();
                 t.Dispose();
                 System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 Environment.CurrentDirectory = cwd;
+                FormMain.SymelorServer = serverBefore;
                 Options.WxbMetCenterFixed = fixedBefore;
                 Options.xWxMode = modeBefore;
                 WxController.lstMesh3rd = meshesBefore;
