@@ -77,14 +77,24 @@ namespace SYMELOR.Tests
             Assert.NotEqual(0f, float.Parse((string)last.Rows[364][6]));
         }
 
-        /// <summary>Answers one request of the program with 404 (the weather key is then kept as it was).</summary>
+        /// <summary>Answers the asks that reach this server with 404 (the weather key is then kept as it was), until the
+        /// n-th ask for the weather key, which it returns unanswered; with n = 0 it answers them all.</summary>
+        static System.Net.Sockets.TcpClient KeyAsk(System.Net.Sockets.TcpListener server, int n)
+        {
+            while (true) {
+                var c = server.AcceptTcpClient();
+                var buf = new byte[8192];
+                int len = c.GetStream().Read(buf, 0, buf.Length);
+                if (System.Text.Encoding.ASCII.GetString(buf, 0, len).Contains("authenticationKey") && --n == 0) return c;
+                NotFound(c);
+            }
+        }
+
         static void NotFound(System.Net.Sockets.TcpClient c)
         {
             using (c) {
-                var s = c.GetStream();
-                s.Read(new byte[8192], 0, 8192);
                 byte[] r = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
-                s.Write(r, 0, r.Length);
+                c.GetStream().Write(r, 0, r.Length);
             }
         }
 
@@ -110,25 +120,25 @@ namespace SYMELOR.Tests
             };
             // The key is asked of the SYMELOR server by Wagri.Check and again before each series is fetched: here a
             // server that holds the second ask, so that 中止 comes while the first workbook is made, past the
-            // worker's own look at the stop, and answers every ask with 404.
+            // worker's own look at the stop.
             var keyServer = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
             keyServer.Start();
             try {
                 Environment.CurrentDirectory = dir;      // the workbooks are written in the working folder
-                // the workers report to this thread's message loop, as to the program's UI thread
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                // the workers report on pool threads: Mono's WinForms context posts to the thread that first made one,
+                // which can be another test's
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
                 FormMain.SymelorServer = "http://127.0.0.1:" + ((IPEndPoint)keyServer.LocalEndpoint).Port;
                 Options.WxbMetCenterFixed = true;
                 Options.xWxMode = 2;
                 Options.WxLatestAreaUpdate = DateTime.Now;
                 WxController.lstMesh3rd = new List<int> { Mesh };
                 f.initHalex0();
-                NotFound(keyServer.AcceptTcpClient());
-                var held = keyServer.AcceptTcpClient();
+                var held = KeyAsk(keyServer, 2);
+                System.Threading.Tasks.Task.Run(() => { try { KeyAsk(keyServer, 0); } catch (System.Net.Sockets.SocketException) { } });
                 t.Start();
                 typeof(FormMain).GetMethod("中止ToolStripMenuItem_Click", Any).Invoke(f, new object[] { null, EventArgs.Empty });
                 NotFound(held);
-                System.Threading.Tasks.Task.Run(() => { try { while (true) NotFound(keyServer.AcceptTcpClient()); } catch (System.Net.Sockets.SocketException) { } });
                 for (int i = 0; i < 200 && f.bDoingInitHalex; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
                 Assert.False(f.bDoingInitHalex);
                 Assert.Equal(1, Options.xWxMode);
