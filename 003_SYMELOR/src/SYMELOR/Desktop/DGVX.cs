@@ -24,9 +24,7 @@ namespace SYMELOR.Desktop
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnColumnHeaderMouseClick(e);
-            var key = typeof(DataGridView).GetField("CellMouseClickEvent", BindingFlags.NonPublic | BindingFlags.Static);
-            if (Type.GetType("Mono.Runtime") != null && key != null)
-                (Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler)?.Invoke(this, e);
+            MonoCellMouseClick(e);
         }
 
         // A row header click (column -1), where FormMain selects the row and shows its Galvonex thumbnail, raises
@@ -35,9 +33,16 @@ namespace SYMELOR.Desktop
         {
             base.OnMouseClick(e);
             HitTestInfo hit = HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader)
+                MonoCellMouseClick(new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, e.X, e.Y, e));
+        }
+
+        // Under Mono only: the CellMouseClick handlers, called for a header click that Mono raises no CellMouseClick for.
+        private void MonoCellMouseClick(DataGridViewCellMouseEventArgs e)
+        {
             var key = typeof(DataGridView).GetField("CellMouseClickEvent", BindingFlags.NonPublic | BindingFlags.Static);
-            if (Type.GetType("Mono.Runtime") != null && key != null && hit.Type == DataGridViewHitTestType.RowHeader)
-                (Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler)?.Invoke(this, new DataGridViewCellMouseEventArgs(-1, hit.RowIndex, e.X, e.Y, e));
+            if (Type.GetType("Mono.Runtime") != null && key != null)
+                (Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler)?.Invoke(this, e);
         }
 
         protected override void OnPaint(PaintEventArgs e)
