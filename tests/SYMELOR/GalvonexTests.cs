@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using SYMELOR.Desktop;
 using SYMELOR.Desktop.SlidingMenu;
+using SYMELOR.Desktop.SubForm;
 using Xunit;
 
 namespace SYMELOR.Tests
@@ -24,7 +25,7 @@ namespace SYMELOR.Tests
 
         public GalvonexTests()
         {
-            TestEnv.Run("bash", Path.Combine(TestEnv.Root, "stubs", "servers", "webapi-server.sh") + " start");
+            TestEnv.Run("bash", Path.Combine(TestEnv.Root, "stubs", "servers", "symelor-server.sh") + " start");
             System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;  // the menu's form would post awaits to this blocked thread
             Environment.CurrentDirectory = TestEnv.NewTempDir();
             Directory.CreateDirectory("API");
@@ -183,6 +184,24 @@ namespace SYMELOR.Tests
             Assert.Equal(new[] { "" }, CheckAndRefresh(1));
             Assert.Equal(new[] { "9", "9" }, States());
             Assert.Equal("", Options.GalvonexSendMailAdd);
+
+            // 連携解除 through the dialog drops that farmer's line; a farmer sent to afterwards gets a line of its own.
+            Request("shiro" + Guid.NewGuid().ToString("N").Substring(0, 6) + "@farm.example", true);
+            Request("goro" + Guid.NewGuid().ToString("N").Substring(0, 6) + "@farm.example", true);
+            CheckAndRefresh(1);
+            var del = new GalvonexMailDel();
+            del.Show();
+            ((System.Windows.Forms.ListView)del.Controls["MailListView"]).Items[0].Checked = true;
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()
+                .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.OK);
+            t.Start();
+            typeof(GalvonexMailDel).GetMethod("btnDel_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(del, new object[] { null, EventArgs.Empty });
+            Assert.True(TestEnv.WaitFor(() => { System.Windows.Forms.Application.DoEvents(); return States().Length == 3; }, 15000));
+            Request("rokuro" + Guid.NewGuid().ToString("N").Substring(0, 6) + "@farm.example", true);
+            CheckAndRefresh(1);
+            t.Stop();
+            Assert.Equal(new[] { "9", "9", "1", "1" }, States());
         }
 
         /// <summary>The purchase check of the Galvonex button: a user missing from the server's account list gets

@@ -82,7 +82,7 @@ namespace SYMELOR.Desktop.SubForm
                 if (x >= 0 && lstRemoved.Contains(MailListView.Items[x].Text)) continue;
                 lstKeep.Add(line);
             }
-            File.WriteAllText(GalvonexAPI.GalvonexTokenPath, string.Join("\r\n", lstKeep));
+            File.WriteAllText(GalvonexAPI.GalvonexTokenPath, string.Concat(lstKeep.Select(l => l + "\r\n")));
             Options.GalvonexMailAdd = string.Join(",", Options.GalvonexMailAdd.Split(',').Where(m => m != "" && !lstRemoved.Contains(m)));
             Options.Save();
             GalvonexAPI.UploadMailList();
