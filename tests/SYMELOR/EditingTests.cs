@@ -393,6 +393,8 @@ namespace SYMELOR.Tests.SYMELOR
             var total = (Label)Field(cp, "lblTotalArea");
             Assert.Equal("合計面積：5,000.0", total.Text);
             Assert.Equal("5,000.0", ((Label)Field(cp, "lblArea_00")).Text);   // 水稲
+            var v = (Label)Field(cp, "lblArea_00");                // shown: inside its panel and one line high
+            Assert.True(v.Right <= v.Parent.ClientSize.Width && v.Height >= v.PreferredHeight, v.Bounds + " in " + v.Parent.ClientSize);
             ctrlClick(1);                                          // again: unassigned
             answer.Dispose();
             Assert.Equal(new object[] { "畑3", "水稲", "畑2", "", "畑1", "" }, rows.Cast<System.Data.DataRow>().SelectMany(r => new[] { r[1], r[3] }));

@@ -33,9 +33,15 @@ namespace SYMELOR.Desktop
         public static CropPlannerForm thisForm;
         private static int baseHeight = 290;        // フォーム初期値
         private static int exHeight = 640;          // オプション設定表示時
-        private static int baseWidth = 480;         // 面積表示領域：１行表示
-        private static int exWidth0 = 675;          // 面積表示領域：２行表示
-        private static int exWidth1 = 870;          // 面積表示領域：３行表示
+        private int baseWidth { get { return (int)(480 * sx); } }    // 面積表示領域：１行表示
+        private int exWidth0 { get { return (int)(675 * sx); } }     // 面積表示領域：２行表示
+        private int exWidth1 { get { return (int)(870 * sx); } }     // 面積表示領域：３行表示
+        private float sx = 1F;                      // 幅の拡大率（フォームの自動スケーリング分）
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            if ((specified & BoundsSpecified.Width) != 0) sx *= factor.Width;
+            base.ScaleControl(factor, specified);
+        }
         /// <summary>
         /// Height step for the option panel: 640 - 290 = 350, shown in two halves of 175.
         /// </summary>
@@ -78,6 +84,7 @@ namespace SYMELOR.Desktop
                                                lblArea_15, lblArea_16, lblArea_17, lblArea_18, lblArea_19,
                                                lblArea_20, lblArea_21, lblArea_22, lblArea_23, lblArea_24,
                                                lblArea_25, lblArea_26, lblArea_27, lblArea_28, lblArea_29};
+            foreach (Label lbl in lstAreaValue) lbl.Height = Math.Max(lbl.Height, lbl.PreferredHeight);   // 1行に満たない高さだと文字が表示されない環境がある
         }
 
         public void init()
