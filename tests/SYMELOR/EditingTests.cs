@@ -402,5 +402,44 @@ namespace SYMELOR.Tests.SYMELOR
             cp.onHide();
             cp.Close();
         }
+
+        [Fact]
+        public void HoverDropDownsOfTheXarvioSheetLeaveTheChosenValuesInTheTable() {
+            var f = Main();
+            string book = System.IO.Path.Combine(TestEnv.NewTempDir(), "xar.xlsx");
+            using (var wb = new ClosedXML.Excel.XLWorkbook()) {
+                var ws = wb.AddWorksheet("xarvio圃場");
+                string[] head = { "__xl$gis__", ".", "c", "圃場名", "c", "作物", "c", "品種" }, crops = { "稲", "キャベツ", "" };
+                for (int c = 0; c < 4; c++) { ws.Cell(1, c + 1).Value = head[2 * c]; ws.Cell(2, c + 1).Value = head[2 * c + 1]; }
+                for (int i = 0; i < 3; i++) {
+                    double w = 141 + i * 0.0008, e = w + 0.0006;
+                    ws.Cell(3 + i, 1).Value = FormattableString.Invariant($"Polygon(({w} 43.0004,{e} 43.0004,{e} 43,{w} 43,{w} 43.0004))");
+                    ws.Cell(3 + i, 2).Value = "畑" + i;
+                    ws.Cell(3 + i, 3).Value = crops[i];
+                    ws.Cell(3 + i, 4).Value = "-";
+                }
+                wb.SaveAs(book);
+            }
+            FileIO.ReadDataBaseX(book);
+            Assert.True(TestEnv.WaitFor(() => { Application.DoEvents(); return FileIO.CheckDDL("xarvio圃場", 1, 0) != null; }, 10000));
+            // 圃場名 given a template from its header menu; Options.bUseDDL is on by default
+            typeof(FormMain).GetField("Column2Template", Any).SetValue(f, new List<InputTemplate> { new InputTemplate { Templates = new List<string> { "北の田" } }, null, null, null });
+            Action<int, int, string> restAndLeave = (c, r, choice) => {
+                Call(f, "DGV_CellMouseEnter", new DataGridViewCellEventArgs(c, r));
+                Call(f, "DGV_CellMouseMove", new DataGridViewCellMouseEventArgs(c, r, 1, 1, new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0)));
+                Call(f, "OnTick_hoverTimer");
+                Assert.IsType<DGVX_CBC2>(f.DGV[c, r]);
+                if (choice != null) f.DGV[c, r].Value = choice;
+                Call(f, "DGV_CellMouseLeave", new DataGridViewCellEventArgs(c, r));
+                f.DGV.Refresh();
+            };
+            restAndLeave(1, 0, "キャベツ");    // 作物 of the rice field
+            restAndLeave(2, 2, null);          // 品種 of the field with no crop
+            restAndLeave(0, 1, "北の田");      // the template column
+            restAndLeave(2, 1, null);
+            Assert.Equal(new object[] { "畑0", "キャベツ", "-", "北の田", "キャベツ", "-", "畑2", "", "-" },
+                FileIO.ShpData.DtSelected.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray.Skip(1)));
+            Assert.All(f.DGV.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(3, r.Cells.Count));
+        }
     }
 }

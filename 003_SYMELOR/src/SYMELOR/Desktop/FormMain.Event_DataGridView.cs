@@ -512,6 +512,7 @@ namespace SYMELOR.Desktop
                 // back with the chosen value. dgvcc is cleared so the next hover can create a new
                 // one.
                 DGV.Rows[e.RowIndex].Cells[e.ColumnIndex].Dispose();
+                if (Type.GetType("Mono.Runtime") != null) DGV.Rows[e.RowIndex].Cells.RemoveAt(e.ColumnIndex);     // Mono's Cells[i] = inserts, leaving the old cell after it
                 DGV.Rows[e.RowIndex].Cells[e.ColumnIndex] = dgvcSave;
                 dgvcc = null;
                 if (DGV.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected == false)
@@ -596,6 +597,7 @@ namespace SYMELOR.Desktop
                     // restore it.
                     dgvcSave = DGV.Rows[hoveringRowX].Cells[hoveringColumnX];
                     DGV.Rows[hoveringRowX].Cells[hoveringColumnX].Dispose();
+                    if (Type.GetType("Mono.Runtime") != null) DGV.Rows[hoveringRowX].Cells.RemoveAt(hoveringColumnX);     // Mono's Cells[i] = inserts, leaving the old cell after it
                     DGV.Rows[hoveringRowX].Cells[hoveringColumnX] = dgvcc;
                     DGV.Refresh();
                     return;
@@ -685,6 +687,7 @@ namespace SYMELOR.Desktop
 
                     dgvcSave = dgvCell;
                     DGV.Rows[hoveringRowX].Cells[hoveringColumnX].Dispose();
+                    if (Type.GetType("Mono.Runtime") != null) DGV.Rows[hoveringRowX].Cells.RemoveAt(hoveringColumnX);     // Mono's Cells[i] = inserts, leaving the old cell after it
                     DGV.Rows[hoveringRowX].Cells[hoveringColumnX] = dgvcc;
                 }
             }
@@ -711,6 +714,7 @@ namespace SYMELOR.Desktop
                 int rowIndex = dgvcc.RowIndex;
 
                 DGV.Rows[rowIndex].Cells[columnIndex].Dispose();
+                if (Type.GetType("Mono.Runtime") != null) DGV.Rows[rowIndex].Cells.RemoveAt(columnIndex);     // Mono's Cells[i] = inserts, leaving the old cell after it
                 DGV.Rows[rowIndex].Cells[columnIndex] = dgvcSave;
                 dgvcc = null;
             }
