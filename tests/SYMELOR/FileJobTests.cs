@@ -132,6 +132,12 @@ namespace SYMELOR.Tests.SYMELOR
             FileIO.ReadDataBaseX(book);
             Assert.Empty(messages);
             Assert.Equal(new[] { System.Drawing.Color.Red.ToArgb(), System.Drawing.Color.Blue.ToArgb() }, PhotoImageIO.DicImage.OrderBy(p => p.Key).Select(p => p.Value.GetPixel(0, 0).ToArgb()));
+            // And again over the photo sheet that save wrote, with one photo fewer: only the one left comes back.
+            PhotoImageIO.DicImage.Remove(0);
+            FileIO.SaveX(book, true);
+            FileIO.ReadDataBaseX(book);
+            Assert.Empty(messages);
+            Assert.Equal(new[] { "1:" + System.Drawing.Color.Blue.ToArgb() }, PhotoImageIO.DicImage.Select(p => p.Key + ":" + p.Value.GetPixel(0, 0).ToArgb()));
             PhotoImageIO.DicImage = photos;
         }
     
