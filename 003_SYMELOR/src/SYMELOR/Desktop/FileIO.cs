@@ -4819,7 +4819,7 @@ namespace SYMELOR.Desktop
 				opt.GenerateCalculationChain = true;
 				opt.EvaluateFormulasBeforeSaving = true;
 				if(FilenameGIS == fname0)
-					WB.Save(opt);
+					WB.SaveAs(fname0, opt);	// not Save: after PhotoImageIO.SavePhotoImage it would write to that copy
 				else
 				{
 					if(bMacroRead)

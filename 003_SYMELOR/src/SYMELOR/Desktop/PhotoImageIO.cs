@@ -45,10 +45,14 @@ namespace SYMELOR.Desktop
         /// </summary>
         public static void SavePhotoImage(XLWorkbook WB, IXLWorksheet sw)
         {
-            // ClosedXML 0.95.4 keeps deleted pictures' anchors in a loaded drawing: a fresh sheet takes this one's place
+            // ClosedXML 0.95.4 keeps deleted pictures' anchors in a loaded drawing: a fresh sheet takes this one's place.
+            // Its parts get the names of the old sheet's, which the same save deletes, and Mono's packaging hands a part
+            // made at a deleted part's name that part's bytes (old rows and anchors): so the book is first saved without
+            // the old sheet, and the save that follows (SaveAs) starts from that copy.
             string name = sw.Name;
             int pos = sw.Position;
             sw.Delete();
+            WB.SaveAs(new MemoryStream());
             sw = WB.AddWorksheet(name, pos);
             sw.Cell(1, 1).Value = "row";
             sw.Cell(1, 2).Value = "photo";
