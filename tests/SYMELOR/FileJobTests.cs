@@ -136,6 +136,29 @@ namespace SYMELOR.Tests.SYMELOR
         }
     
         [Fact]
+        public void BookThatFailsToRead_WithTheTableFocused_LeavesTheProgramForTheNextBook() {
+            _ = Main;
+            string book = Path.Combine(dir, "fields.xlsx"), bad = Path.Combine(dir, "bad.xlsx");
+            FileIO.ReadDataBase(Shapefile("fields"));
+            FileIO.SaveX(book, true);
+            using (var wb = new ClosedXML.Excel.XLWorkbook(book)) {
+                wb.Worksheet(1).Cell(3, 3).Hyperlink = new ClosedXML.Excel.XLHyperlink("https://example.com/north");
+                wb.Save();
+            }
+            File.WriteAllText(bad, "not a workbook");
+            FileIO.ReadDataBaseX(book);
+            Main.DGV.Focus();
+            AnswerMessageBoxes();
+            FileIO.ReadDataBaseX(bad);      // the failed read erases the table: under Mono the grid's focus went to the emptied tab control
+            FileIO.ReadDataBaseX(book);
+            Main.DGV.Refresh();
+            Assert.Contains(messages, m => m.Contains("エクセル読み込み中のエラー"));
+            Assert.Equal(new[] { "sheet1" }, Main.tabDGV.TabPages.Cast<TabPage>().Select(p => p.Text.ToLower()));
+            Assert.Equal(2, Main.DGV.Rows.Count);
+            Assert.EndsWith("https://example.com/north", (string)Main.DGV[1, 0].Tag);
+        }
+
+        [Fact]
         public void BookWithoutTheMarker_IsRefused() {
             _ = Main;
             string book = Path.Combine(dir, "plain.xlsx");

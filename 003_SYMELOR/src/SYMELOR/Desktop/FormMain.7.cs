@@ -366,6 +366,7 @@ namespace SYMELOR.Desktop
             // The handler is detached while tabs are removed, so it does not fire for every
             // removal against data that is being torn down.
             tabDGV.SelectedIndexChanged -= tabDGV_SelectedIndexChanged;
+            ActiveControl = tabDGV;     // as in prepare_tabDGV: with the table focused, Mono moves focus to the emptied tab control and throws
 
             while (tabDGV.TabPages.Count > 0)        // タブ数０になるまで　delete　を繰り返す
                 tabDGV.TabPages.RemoveAt(0);
