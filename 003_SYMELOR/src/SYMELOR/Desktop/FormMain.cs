@@ -670,7 +670,7 @@ namespace SYMELOR.Desktop
         return;
       if (DGV.Rows.Count == 0)
         return;
-      if (tabDGV == null || tabDGV.SelectedTab == null)
+      if (tabDGV == null || tabDGV.TabCount == 0 || tabDGV.SelectedTab == null)
         return;
 
       string sheetName = Program.MainForm.tabDGV.SelectedTab.Text;
