@@ -191,13 +191,14 @@ namespace SYMELOR.Tests
             CheckAndRefresh(1);
             var del = new GalvonexMailDel();
             del.Show();
-            ((System.Windows.Forms.ListView)del.Controls["MailListView"]).Items[0].Checked = true;
+            var list = (System.Windows.Forms.ListView)del.Controls["MailListView"];
+            list.Items[0].Checked = true;
             var t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()
                 .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.OK);
             t.Start();
             typeof(GalvonexMailDel).GetMethod("btnDel_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(del, new object[] { null, EventArgs.Empty });
-            Assert.True(TestEnv.WaitFor(() => { System.Windows.Forms.Application.DoEvents(); return States().Length == 3; }, 15000));
+            Assert.True(TestEnv.WaitFor(() => { System.Windows.Forms.Application.DoEvents(); return list.Items.Count == 1; }, 15000));   // its last box closed, the list read again
             Request("rokuro" + Guid.NewGuid().ToString("N").Substring(0, 6) + "@farm.example", true);
             CheckAndRefresh(1);
             t.Stop();
