@@ -795,9 +795,9 @@ namespace Xarvio
                     Program.MainForm.ShowStatusMsg("圃場情報の更新失敗： " + error[errCode], 5);
                     return false;
                 }
-                // For void fields cropSeason holds the newly created season, so this only catches
-                // names that were never found.
-                if (cropSeason == null) {
+                // For void fields cropSeason holds the newly created season, and a field kept void
+                // is updated with none, so this only catches names that were never found.
+                if (cropSeason == null && !bUpdated) {
                     Program.MainForm.EraseProgress();
                     Program.MainForm.ShowStatusMsg("xarvio圃場「" + _fieldName + "」が見つかりません。", 4);
                     return false;
