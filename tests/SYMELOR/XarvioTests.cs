@@ -110,6 +110,62 @@ namespace SYMELOR.Tests
         }
 
         [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public async Task UpdateCropSeason_KeepsAVoidRowVoid_AndUpdatesTheChangedRowWithIt(bool voidSelectedLast)
+        {
+            var saved = Tuple.Create(Options.xarvioID, Options.xarvioPW, XarvioMan.FARMNAME, FileIO.ShpData, Program.MainForm);
+            try {
+                await Task.Run(async () => {  // off the runner's context, as in OfflineSync_... above
+                    string id = NewXarvioUser("pw-4"), cabbage = XarvioMan.dicCropName2Uuid[XarvioMan.CABBAGE_NAME];
+                    Options.xarvioID = id; Options.xarvioPW = "pw-4";
+                    Assert.True(new TokenRetriever().InitialRetrieve(3));
+                    var man = new XarvioMan();
+                    XarvioMan.FARMNAME = "テスト農場";
+                    await man.xarAPI.CreateFarm("テスト農場");
+                    await man.xarAPI.RetrieveAccessibleFarms();
+                    XarFieldInfo field = await man.xarAPI.CreateField("キャベツ畑", "[[[[140.1,36.1],[140.102,36.1],[140.102,36.101],[140.1,36.101],[140.1,36.1]]]]");
+                    await man.xarAPI.CreateCropSeason(field.Uuid, cabbage, XarvioMan.dicCabbageVariety2Uuid["CTみかさ"], new DateTime(2026, 4, 12), 5, "", "", "", "");
+                    await man.xarAPI.CreateField("空き地", "[[[[140.1,36.11],[140.102,36.11],[140.102,36.111],[140.1,36.111],[140.1,36.11]]]]");
+                    Assert.True(await man.PrepareDB());
+
+                    // the xarvio sheet: the void field kept void and the cabbage field with a new variety and sowing date
+                    var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
+                    form.statusLabel = new ToolStripStatusLabel(); form.statusStrip = new StatusStrip();
+                    typeof(FormMain).GetField("ProgressBar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, new ToolStripProgressBar());
+                    form.DGV = new DGVX();
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);  // as OfflineSync_... above
+                    Program.MainForm = form;
+                    FileIO.ShpData = new ShapeData();
+                    foreach (var c in new[] { XarvioMan.FIELD_NAME, XarvioMan.CROP, XarvioMan.VARIETY, XarvioMan.SEEDED }) {
+                        FileIO.ShpData.DT.Columns.Add(c);
+                        form.DGV.Columns.Add(c, c);
+                    }
+                    form.DGV.Rows.Add("キャベツ畑", XarvioMan.CABBAGE_NAME, "BCR龍月", "2026/04/14");
+                    form.DGV.Rows.Add("空き地", "", "", "");
+                    form.DGV.Rows[voidSelectedLast ? 0 : 1].Selected = true;
+                    form.DGV.Rows[voidSelectedLast ? 1 : 0].Selected = true;
+
+                    Assert.True(await man.UpdateCropSeason(), form.statusLabel.Text);
+                    Assert.Equal("2個の圃場情報を更新しました。", form.statusLabel.Text);
+                    Assert.True(await man.PrepareDB());
+                    XarCropSeason season = man.jarvioDB.FieldList.Single().xarCropSeason;
+                    Assert.Equal(XarvioMan.dicCabbageVariety2Uuid["BCR龍月"], season.VarietyUuid);
+                    Assert.Equal(new DateTime(2026, 4, 14).ToUniversalTime(), DateTime.Parse(season.StartDate).ToUniversalTime());
+                    Assert.Equal("空き地", man.xarAPI.XarVoidFieldList.Single().Name);
+
+                    form.DGV.ClearSelection();   // a name in neither list is still not found
+                    form.DGV.Rows[form.DGV.Rows.Add("どこにもない畑", "", "", "")].Selected = true;
+                    Assert.False(await man.UpdateCropSeason());
+                    Assert.Equal("xarvio圃場「どこにもない畑」が見つかりません。", form.statusLabel.Text);
+                });
+            } finally {
+                Options.xarvioID = saved.Item1; Options.xarvioPW = saved.Item2; XarvioMan.FARMNAME = saved.Item3;
+                FileIO.ShpData = saved.Item4; Program.MainForm = saved.Item5;
+            }
+        }
+
+        [Theory]
         [InlineData("xarvio", true)]
         [InlineData("XARVIO圃場", true)]
         [InlineData("圃場xarvio", false)]
