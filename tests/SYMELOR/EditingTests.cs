@@ -338,22 +338,29 @@ namespace SYMELOR.Tests.SYMELOR
                 Assert.Contains(wb.Worksheets, w => w.Cell("A1").GetString() == "__overlay__");
         }
 
-        [Fact]
-        public void CropPlannerAssignsAClickedFieldAndAClickAgainUnassignsIt() {
-            var f = Main();
-            string book = System.IO.Path.Combine(TestEnv.NewTempDir(), "crops.xlsx");
+        /// <summary>A GIS workbook of three square fields side by side: the column types and names in rows 1-2, then
+        /// each field's polygon followed by the values that cells(i) gives it.</summary>
+        static string ThreeFieldsBook(string sheet, string[] types, string[] names, Func<int, object[]> cells) {
+            string book = System.IO.Path.Combine(TestEnv.NewTempDir(), sheet + ".xlsx");
             using (var wb = new ClosedXML.Excel.XLWorkbook()) {
-                var ws = wb.AddWorksheet("fields");
-                string[] types = { "__xl$gis__", "c", "n", "c", "c" }, names = { ".", "名称", "面積", "作物1", "作物2" };
-                for (int c = 0; c < 5; c++) { ws.Cell(1, c + 1).Value = types[c]; ws.Cell(2, c + 1).Value = names[c]; }
+                var ws = wb.AddWorksheet(sheet);
+                for (int c = 0; c < types.Length; c++) { ws.Cell(1, c + 1).Value = types[c]; ws.Cell(2, c + 1).Value = names[c]; }
                 for (int i = 0; i < 3; i++) {
                     double w = 141 + i * 0.0008, e = w + 0.0006;
                     ws.Cell(3 + i, 1).Value = FormattableString.Invariant($"Polygon(({w} 43.0004,{e} 43.0004,{e} 43,{w} 43,{w} 43.0004))");
-                    ws.Cell(3 + i, 2).Value = "畑" + (i + 1);
-                    ws.Cell(3 + i, 3).Value = (i + 1) * 1000;
+                    object[] values = cells(i);
+                    for (int c = 0; c < values.Length; c++) ws.Cell(3 + i, c + 2).Value = values[c];
                 }
                 wb.SaveAs(book);
             }
+            return book;
+        }
+
+        [Fact]
+        public void CropPlannerAssignsAClickedFieldAndAClickAgainUnassignsIt() {
+            var f = Main();
+            string book = ThreeFieldsBook("fields", new[] { "__xl$gis__", "c", "n", "c", "c" }, new[] { ".", "名称", "面積", "作物1", "作物2" },
+                i => new object[] { "畑" + (i + 1), (i + 1) * 1000 });
             Call(f, "転作候補地検討ToolStripMenuItem_Click");
             var cp = f.CropPlannerMenu;
             CropPlanner.ReadXL(book);                              // as 読み込み reads it
@@ -392,8 +399,8 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Equal(new object[] { "畑2", "水稲", "畑3", "水稲", "畑1", "" }, rows.Cast<System.Data.DataRow>().SelectMany(r => new[] { r[1], r[3] }));
             var total = (Label)Field(cp, "lblTotalArea");
             Assert.Equal("合計面積：5,000.0", total.Text);
-            Assert.Equal("5,000.0", ((Label)Field(cp, "lblArea_00")).Text);   // 水稲
-            var v = (Label)Field(cp, "lblArea_00");                // shown: inside its panel and one line high
+            var v = (Label)Field(cp, "lblArea_00");
+            Assert.Equal("5,000.0", v.Text);                       // 水稲, shown: inside its panel and one line high
             Assert.True(v.Right <= v.Parent.ClientSize.Width && v.Height >= v.PreferredHeight, v.Bounds + " in " + v.Parent.ClientSize);
             ctrlClick(1);                                          // again: unassigned
             answer.Dispose();
@@ -408,20 +415,8 @@ namespace SYMELOR.Tests.SYMELOR
         [Fact]
         public void HoverDropDownsOfTheXarvioSheetLeaveTheChosenValuesInTheTable() {
             var f = Main();
-            string book = System.IO.Path.Combine(TestEnv.NewTempDir(), "xar.xlsx");
-            using (var wb = new ClosedXML.Excel.XLWorkbook()) {
-                var ws = wb.AddWorksheet("xarvio圃場");
-                string[] head = { "__xl$gis__", ".", "c", "圃場名", "c", "作物", "c", "品種" }, crops = { "稲", "キャベツ", "" };
-                for (int c = 0; c < 4; c++) { ws.Cell(1, c + 1).Value = head[2 * c]; ws.Cell(2, c + 1).Value = head[2 * c + 1]; }
-                for (int i = 0; i < 3; i++) {
-                    double w = 141 + i * 0.0008, e = w + 0.0006;
-                    ws.Cell(3 + i, 1).Value = FormattableString.Invariant($"Polygon(({w} 43.0004,{e} 43.0004,{e} 43,{w} 43,{w} 43.0004))");
-                    ws.Cell(3 + i, 2).Value = "畑" + i;
-                    ws.Cell(3 + i, 3).Value = crops[i];
-                    ws.Cell(3 + i, 4).Value = "-";
-                }
-                wb.SaveAs(book);
-            }
+            string book = ThreeFieldsBook("xarvio圃場", new[] { "__xl$gis__", "c", "c", "c" }, new[] { ".", "圃場名", "作物", "品種" },
+                i => new object[] { "畑" + i, new[] { "稲", "キャベツ", "" }[i], "-" });
             FileIO.ReadDataBaseX(book);
             Assert.True(TestEnv.WaitFor(() => { Application.DoEvents(); return FileIO.CheckDDL("xarvio圃場", 1, 0) != null; }, 10000));
             // 圃場名 given a template from its header menu; Options.bUseDDL is on by default

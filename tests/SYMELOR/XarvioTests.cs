@@ -45,6 +45,18 @@ namespace SYMELOR.Tests
             return id;
         }
 
+        /// <summary>A new stand-in user signed in as Options' xarvio user, with its farm テスト農場 made and chosen.</summary>
+        static async Task<XarvioMan> NewFarm(string pw)
+        {
+            Options.xarvioID = NewXarvioUser(pw); Options.xarvioPW = pw;
+            Assert.True(new TokenRetriever().InitialRetrieve(3));
+            var man = new XarvioMan();
+            XarvioMan.FARMNAME = "テスト農場";
+            await man.xarAPI.CreateFarm("テスト農場");
+            await man.xarAPI.RetrieveAccessibleFarms();
+            return man;
+        }
+
         [Fact]
         public async Task OfflineSync_OfOneUser_WritesTheFarmsFieldsToItsFile()
         {
@@ -85,13 +97,8 @@ namespace SYMELOR.Tests
         {
             var saved = Tuple.Create(Options.xarvioID, Options.xarvioPW, XarvioMan.FARMNAME);
             try {
-                string id = NewXarvioUser("pw-3"), rice = XarvioMan.dicCropName2Uuid[XarvioMan.RICE_NAME];
-                Options.xarvioID = id; Options.xarvioPW = "pw-3";
-                Assert.True(new TokenRetriever().InitialRetrieve(3));
-                var man = new XarvioMan();
-                XarvioMan.FARMNAME = "テスト農場";
-                await man.xarAPI.CreateFarm("テスト農場");
-                await man.xarAPI.RetrieveAccessibleFarms();
+                string rice = XarvioMan.dicCropName2Uuid[XarvioMan.RICE_NAME];
+                XarvioMan man = await NewFarm("pw-3");
                 string[] names = { "北の田", "空き地", "南の田" };   // the void field between two with a season
                 for (int i = 0; i < names.Length; i++) {
                     string y0 = "36.1" + i, y1 = y0 + "01";
@@ -117,13 +124,8 @@ namespace SYMELOR.Tests
             var saved = Tuple.Create(Options.xarvioID, Options.xarvioPW, XarvioMan.FARMNAME, FileIO.ShpData, Program.MainForm);
             try {
                 await Task.Run(async () => {  // off the runner's context, as in OfflineSync_... above
-                    string id = NewXarvioUser("pw-4"), cabbage = XarvioMan.dicCropName2Uuid[XarvioMan.CABBAGE_NAME];
-                    Options.xarvioID = id; Options.xarvioPW = "pw-4";
-                    Assert.True(new TokenRetriever().InitialRetrieve(3));
-                    var man = new XarvioMan();
-                    XarvioMan.FARMNAME = "テスト農場";
-                    await man.xarAPI.CreateFarm("テスト農場");
-                    await man.xarAPI.RetrieveAccessibleFarms();
+                    string cabbage = XarvioMan.dicCropName2Uuid[XarvioMan.CABBAGE_NAME];
+                    XarvioMan man = await NewFarm("pw-4");
                     XarFieldInfo field = await man.xarAPI.CreateField("キャベツ畑", "[[[[140.1,36.1],[140.102,36.1],[140.102,36.101],[140.1,36.101],[140.1,36.1]]]]");
                     await man.xarAPI.CreateCropSeason(field.Uuid, cabbage, XarvioMan.dicCabbageVariety2Uuid["CTみかさ"], new DateTime(2026, 4, 12), 5, "", "", "", "");
                     await man.xarAPI.CreateField("空き地", "[[[[140.1,36.11],[140.102,36.11],[140.102,36.111],[140.1,36.111],[140.1,36.11]]]]");
