@@ -45,6 +45,14 @@ namespace SYMELOR.Desktop
                 (Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler)?.Invoke(this, e);
         }
 
+        // Puts cell in the place of the row's cell at column. Mono's Cells[i] = inserts, leaving the old cell after it
+        // (still pointing at the grid), so there the old one is taken out first.
+        public void PutCell(int row, int column, DataGridViewCell cell)
+        {
+            if (Type.GetType("Mono.Runtime") != null) Rows[row].Cells.RemoveAt(column);
+            Rows[row].Cells[column] = cell;
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

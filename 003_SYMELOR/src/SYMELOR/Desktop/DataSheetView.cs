@@ -98,8 +98,7 @@ namespace SYMELOR.Desktop
                 string valAFTER_cellvalueChanged = dgvcc.FormattedValue.ToString();
                 dgvcSave.Value = dgvcc.Value;
                 DGV_DATA.Rows[e.RowIndex].Cells[e.ColumnIndex].Dispose();
-                if (Type.GetType("Mono.Runtime") != null) DGV_DATA.Rows[e.RowIndex].Cells.RemoveAt(e.ColumnIndex);     // Mono's Cells[i] = inserts, leaving the old cell after it
-                DGV_DATA.Rows[e.RowIndex].Cells[e.ColumnIndex] = dgvcSave;
+                DGV_DATA.PutCell(e.RowIndex, e.ColumnIndex, dgvcSave);
                 dgvcc = null;
                 // For an unselected cell no key is sent, and only a repaint follows.
                 if (!DGV_DATA.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected)
@@ -175,8 +174,7 @@ namespace SYMELOR.Desktop
                 // back. Until then the grid holds the combo cell here.
                 dgvcSave = dgvc;
                 DGV_DATA.Rows[hoveringRowX].Cells[hoveringColumnX].Dispose();
-                if (Type.GetType("Mono.Runtime") != null) DGV_DATA.Rows[hoveringRowX].Cells.RemoveAt(hoveringColumnX);     // Mono's Cells[i] = inserts, leaving the old cell after it
-                DGV_DATA.Rows[hoveringRowX].Cells[hoveringColumnX] = dgvcc;
+                DGV_DATA.PutCell(hoveringRowX, hoveringColumnX, dgvcc);
             }
         }
 
@@ -222,8 +220,7 @@ namespace SYMELOR.Desktop
                 int xCol = dgvcc.ColumnIndex;
                 int xRow = dgvcc.RowIndex;
                 DGV_DATA.Rows[xRow].Cells[xCol].Dispose();
-                if (Type.GetType("Mono.Runtime") != null) DGV_DATA.Rows[xRow].Cells.RemoveAt(xCol);     // Mono's Cells[i] = inserts, leaving the old cell after it
-                DGV_DATA.Rows[xRow].Cells[xCol] = dgvcSave;
+                DGV_DATA.PutCell(xRow, xCol, dgvcSave);
                 dgvcc = null;
             }
             if (lstDtData != null)

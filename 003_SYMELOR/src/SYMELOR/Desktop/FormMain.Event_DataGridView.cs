@@ -512,8 +512,7 @@ namespace SYMELOR.Desktop
                 // back with the chosen value. dgvcc is cleared so the next hover can create a new
                 // one.
                 DGV.Rows[e.RowIndex].Cells[e.ColumnIndex].Dispose();
-                if (Type.GetType("Mono.Runtime") != null) DGV.Rows[e.RowIndex].Cells.RemoveAt(e.ColumnIndex);     // Mono's Cells[i] = inserts, leaving the old cell after it
-                DGV.Rows[e.RowIndex].Cells[e.ColumnIndex] = dgvcSave;
+                DGV.PutCell(e.RowIndex, e.ColumnIndex, dgvcSave);
                 dgvcc = null;
                 if (DGV.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected == false)
                 {
@@ -597,8 +596,7 @@ namespace SYMELOR.Desktop
                     // restore it.
                     dgvcSave = DGV.Rows[hoveringRowX].Cells[hoveringColumnX];
                     DGV.Rows[hoveringRowX].Cells[hoveringColumnX].Dispose();
-                    if (Type.GetType("Mono.Runtime") != null) DGV.Rows[hoveringRowX].Cells.RemoveAt(hoveringColumnX);     // Mono's Cells[i] = inserts, leaving the old cell after it
-                    DGV.Rows[hoveringRowX].Cells[hoveringColumnX] = dgvcc;
+                    DGV.PutCell(hoveringRowX, hoveringColumnX, dgvcc);
                     DGV.Refresh();
                     return;
                 }
@@ -687,8 +685,7 @@ namespace SYMELOR.Desktop
 
                     dgvcSave = dgvCell;
                     DGV.Rows[hoveringRowX].Cells[hoveringColumnX].Dispose();
-                    if (Type.GetType("Mono.Runtime") != null) DGV.Rows[hoveringRowX].Cells.RemoveAt(hoveringColumnX);     // Mono's Cells[i] = inserts, leaving the old cell after it
-                    DGV.Rows[hoveringRowX].Cells[hoveringColumnX] = dgvcc;
+                    DGV.PutCell(hoveringRowX, hoveringColumnX, dgvcc);
                 }
             }
         }
@@ -714,8 +711,7 @@ namespace SYMELOR.Desktop
                 int rowIndex = dgvcc.RowIndex;
 
                 DGV.Rows[rowIndex].Cells[columnIndex].Dispose();
-                if (Type.GetType("Mono.Runtime") != null) DGV.Rows[rowIndex].Cells.RemoveAt(columnIndex);     // Mono's Cells[i] = inserts, leaving the old cell after it
-                DGV.Rows[rowIndex].Cells[columnIndex] = dgvcSave;
+                DGV.PutCell(rowIndex, columnIndex, dgvcSave);
                 dgvcc = null;
             }
             // With exactly one cell selected, CurrentCell is reset to it because moving over the
