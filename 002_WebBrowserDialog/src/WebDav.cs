@@ -510,7 +510,7 @@ namespace WebBrowserDialog
 
                 // binary copy
 
-                FileStream ss = new FileStream(sourcePath, FileMode.Open);
+                FileStream ss = new FileStream(sourcePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 // Content length is set before the body is written because HttpWebRequest needs it
                 // to send the body without chunking.
                 reqDav.ContentLength = ss.Length;
