@@ -172,12 +172,13 @@ namespace SYMELOR.Desktop
             foreach (FuncCell ffcc in lstReferedCell)
             {
                 string addr = ffcc.strA1;
-                // Skips cells with no sheet or no address; duplicates are removed by address only,
-                // so the first sheet seen wins for an address.
+                // Skips cells with no sheet or no address; duplicates are removed by sheet and
+                // address.
                 if (ffcc.xSheetID != -1 && addr.Length > 0)
                 {
-                    if (!dicFormulaRef.ContainsKey(addr))
-                        dicFormulaRef.Add(addr, ffcc);
+                    string key = ffcc.xSheetID.ToString() + "!" + addr;
+                    if (!dicFormulaRef.ContainsKey(key))
+                        dicFormulaRef.Add(key, ffcc);
                 }
             }
 
@@ -235,7 +236,7 @@ namespace SYMELOR.Desktop
             return true;
         }
         /// <summary>
-        /// Matches by address only, ignoring the sheet, like isEqualA1.
+        /// Matches by address and sheet.
         /// </summary>
         static void removeCaller(FuncCell cellToRemove)
         {
@@ -245,7 +246,7 @@ namespace SYMELOR.Desktop
                 List<FuncCell> newCallees = new List<FuncCell>();
                 foreach (FuncCell fc in thisCallRel.Callee)
                 {
-                    if (!fc.isEqualA1(cellToRemove))
+                    if (!(fc.isEqualA1(cellToRemove) && fc.xSheetID == cellToRemove.xSheetID))
                         newCallees.Add(fc);
                 }
                 thisCallRel.Callee = newCallees;
