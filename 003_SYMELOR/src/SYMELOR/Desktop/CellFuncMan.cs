@@ -104,8 +104,11 @@ namespace SYMELOR.Desktop {
       switch (strVal2) {
         case "y": {
             double st = Start.Year; double ed = End.Year;
-            // Only the year fields are compared, so 2020-12-31 to 2021-01-01 gives 1.
+            // Only complete years are counted, so 2020-12-31 to 2021-01-01 gives 0.
             rslt = ed - st;
+            if ((End.Month < Start.Month) || ((End.Month == Start.Month) && (End.Day < Start.Day))) {
+              rslt--;
+            }
             break;
           }
         case "m": {
@@ -1101,6 +1104,9 @@ namespace SYMELOR.Desktop {
       string input = (string)CharTokens[0].objVal;
       int len = input.Length;
       // The length is clipped to the end of the string. For example, MID("abcde",4,10) gives "de".
+      if (first > len) {
+        return new FcRange().MakeSingleton("");
+      }
       if ((first - 1 + length) > len) {
         length = len - first + 1;
       }
@@ -1624,7 +1630,7 @@ namespace SYMELOR.Desktop {
       if (!evalAsDouble(index1, out dblIndex1)) {
         return new FcRange().MakeError("#VALUE!", "数値が必要:#2:<Index>");
       }
-      Object index2 = args[2].objVal;
+      Object index2 = (args.Count > 2) ? args[2].objVal : (Object)1.0;
       double dblIndex2 = 0;
       if (!evalAsDouble(index2, out dblIndex2)) {
         return new FcRange().MakeError("#VALUE!", "数値が必要:#3:<Index>");
@@ -1784,15 +1790,15 @@ namespace SYMELOR.Desktop {
       iy = (int)dblDy;
       dbliH = 0;
       dbliW = 0;
-      // When a fourth argument is present, a fifth is read as well. Without them the result is a
-      // single cell.
+      // When a fourth argument is present, a fifth is read as well if given, else the width is 1.
+      // Without them the result is a single cell.
       if (args.Count > 3) {
         Object index3 = args[3].objVal;
         dbliH = 0;
         if (!evalAsDouble(index3, out dbliH)) {
           return new FcRange().MakeError("#VALUE!", "数値が必要:#4:<Offset>");
         }
-        Object index4 = args[4].objVal;
+        Object index4 = (args.Count > 4) ? args[4].objVal : (Object)1.0;
         dbliW = 0;
         if (!evalAsDouble(index4, out dbliW)) {
           return new FcRange().MakeError("#VALUE!", "数値が必要:#5:<Offset>");
@@ -2607,7 +2613,7 @@ namespace SYMELOR.Desktop {
         }
         floats.Add(fl);
       }
-      FuncCell xargs = args[2];
+      FuncCell xargs = (args.Count > 2) ? args[2] : new FuncCell(0.0);
       // An omitted or empty order means descending.
       if (xargs.objVal == null || xargs.objVal.ToString().Length == 0) {
         xargs.objVal = 0.0;
@@ -2763,10 +2769,11 @@ namespace SYMELOR.Desktop {
       if (arg1 == 0) {
         return new FcRange().MakeSingleton(0.0);
       }
-      // The quotient is truncated toward zero and then moved one step up. For example, 7 and 3
-      // give 9, while -7 and 3 give -6.
+      // The quotient is truncated toward zero and then moved one step away from zero unless it is
+      // exact; a negative number with a positive step keeps the truncated quotient. For example, 7
+      // and 3 give 9, while -7 and 3 give -6.
       int iTemp = (int)(arg0 /arg1) ;
-      double dtemp = arg1 * (iTemp + 1);
+      double dtemp = ((arg0 / arg1) == iTemp) ? arg0 : arg1 * (iTemp + 1);
       if ((arg0 < 0) && (arg1 > 0)) {
         dtemp = arg1 * iTemp;
       }
@@ -2795,10 +2802,11 @@ namespace SYMELOR.Desktop {
         return new FcRange().MakeError("#NUM!", "正負？: #2: (Floor)");
       }
       // The quotient is truncated toward zero. For negatives with a positive step the result is
-      // moved one step down. For example, 7 and 3 give 6, while -7 and 3 give -9.
+      // moved one step down unless the division is exact. For example, 7 and 3 give 6, while -7
+      // and 3 give -9.
       int iTemp = (int)(arg0 / arg1);
       double dtemp = arg1 * iTemp;
-      if ((arg0 < 0) && (arg1 > 0)) {
+      if ((arg0 < 0) && (arg1 > 0) && ((arg0 / arg1) != iTemp)) {
         dtemp = arg1 * (iTemp - 1);
       }
       return new FcRange().MakeSingleton(dtemp);
@@ -3268,9 +3276,11 @@ namespace SYMELOR.Desktop {
       if (!args[2].isRange) {
         return new FcRange().MakeError("#SYMELOR!", "引数#3が非レンジ (SumIf)");
       }
-      // This call is made only for its side effect of filling hshCountedCellAdr. Its return value,
-      // including an error, is discarded.
-      func_CountIf(args);
+      // This call fills hshCountedCellAdr. An error it returns is passed on.
+      FcRange fcrCount = func_CountIf(args);
+      if (fcrCount[0].isError) {
+        return fcrCount;
+      }
       double dSum = 0;
       if (hshCountedCellAdr == null) {
         return new FcRange().MakeSingleton(dSum);
@@ -3313,7 +3323,10 @@ namespace SYMELOR.Desktop {
       FcRange fcrSumRange = (FcRange)args[0].objVal;
       //先頭の引数を削除する
       args.RemoveAt(0); 
-      func_CountIfS(args);
+      FcRange fcrCount = func_CountIfS(args);
+      if (fcrCount[0].isError) {
+        return fcrCount;
+      }
       double dSum = 0;
       if (hshCountedCellAdr == null) {
         return new FcRange().MakeSingleton(dSum);
