@@ -328,6 +328,8 @@ namespace SYMELOR.Desktop
 
             
             gp0.DrawImage(src, rect);
+            src.Dispose();
+            Chart1.Dispose();
             drawLabel(gp0, chartCenter, chartSize, title);
 
         }
@@ -399,6 +401,8 @@ namespace SYMELOR.Desktop
 
 
             gp0.DrawImage(src, rect);
+            src.Dispose();
+            Chart1.Dispose();
             drawLabel(gp0, chartCenter, chartSize, title);
         }
 
@@ -488,6 +492,8 @@ namespace SYMELOR.Desktop
             
 
             gp0.DrawImage(src, rect);
+            src.Dispose();
+            Chart1.Dispose();
 
             drawLabel(gp0, chartCenter, chartSize, title);
 
