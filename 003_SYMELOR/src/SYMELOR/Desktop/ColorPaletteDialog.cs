@@ -68,6 +68,7 @@ namespace SYMELOR.Desktop {
 			this.CenterToScreen();
 			// Setting Location after CenterToScreen makes the caller's x, y the final position.
 			this.Location = new Point(x, y);
+			this.StartPosition = FormStartPosition.Manual;
 			xColor = _xColor;
 
 			///Palette topping color
