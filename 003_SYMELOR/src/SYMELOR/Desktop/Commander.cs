@@ -152,7 +152,9 @@ namespace SYMELOR.Desktop
                                 //ここから次の試行で高さが足らぬ現象を回避してみる。
                                 while (Program.MainForm.gmap.Height < y)
                                 {
+                                    int prevHgt = Program.MainForm.Height;
                                     Program.MainForm.Height += 2;
+                                    if (Program.MainForm.Height == prevHgt) break;
                                 }
                             }
                        }));
