@@ -108,7 +108,7 @@ namespace SYMELOR.Desktop
                 {
                     message = svrMsg[5];
                 }
-                if (!(serverID == "symelor")) break;
+                if (!(serverID == "symelor")) continue;
 
                 // このアカウントへの返答
                 if (Options.userID == msgID)
