@@ -92,7 +92,7 @@ namespace SYMELOR.Desktop
                 dtVal = lstDT.Find(dt => dt.TableName.ToLower() == sheetName.ToLower());
             }
             // A sheet with no matching table adds no values.
-            if (dtVal == null) return;
+            if (dtVal == null || dtVal.Rows.Count == 0) return;
 
             int iRow1 = p1[0] - 1;
             int iRow2 = p2[0] - 1;
