@@ -624,6 +624,7 @@ namespace SYMELOR.Desktop
                             }
                         }
                     }
+                    if (drClicked.RowState == DataRowState.Detached) FileIO.ShpData.DtSelected.Rows.Add(drClicked);
                 }
                 Program.MainForm.DGV.DataSource = FileIO.ShpData.DtSelected;
                 updateInfo(-1);
@@ -921,15 +922,15 @@ namespace SYMELOR.Desktop
             {
                 DataRow drx = lstCotinued[0];
                 lstCotinued.RemoveAt(0);
-                // Rows whose polygons share a Position are one field: their crop texts are joined,
-                // the second row is dropped and its polygon removed from the overlay. Only one
-                // partner is merged per row.
+                // Rows whose polygons share a Position are one field: an empty crop text is taken
+                // from the second row, the second row is dropped and its polygon removed from the
+                // overlay. Only one partner is merged per row.
                 var v0 = lstCotinued.Where(elem => ((GMapPolygon2)elem.ItemArray[0]).Position == ((GMapPolygon2)drx.ItemArray[0]).Position);
                 if (v0.Count() > 0)
                 {
                     DataRow dry = v0.ToList()[0];
-                    drx[xColumnCrop1] = drx.ItemArray[xColumnCrop1].ToString() + dry.ItemArray[xColumnCrop1].ToString();
-                    drx[xColumnCrop2] = drx.ItemArray[xColumnCrop2].ToString() + dry.ItemArray[xColumnCrop2].ToString();
+                    if (drx.ItemArray[xColumnCrop1].ToString() == "") drx[xColumnCrop1] = dry.ItemArray[xColumnCrop1].ToString();
+                    if (drx.ItemArray[xColumnCrop2].ToString() == "") drx[xColumnCrop2] = dry.ItemArray[xColumnCrop2].ToString();
                     lstCotinued.Remove(dry);
                     GMapPolygon2 ptxRemove = (GMapPolygon2)dry.ItemArray[0];
                     Program.MainForm.PolyOverlay.Polygons.Remove(ptxRemove);
@@ -982,6 +983,7 @@ namespace SYMELOR.Desktop
                 Program.MainForm.gmap.Refresh();
                 lstClickedPoly.Clear();
                 lstClickedRow.Clear();
+                lstCotinued.Clear();
 
                 string strAscDesc = " ASC";
                 if (!chxSortDir.Checked) { strAscDesc = " DESC"; }
