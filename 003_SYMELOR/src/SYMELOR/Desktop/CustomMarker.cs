@@ -230,14 +230,14 @@ namespace SYMELOR.Desktop
                     {
                         path.AddString(Polygon.strLabel1, new System.Drawing.FontFamily(vstrFontFaimly),
                             (int)fontstyle, fszChartLabel,
-                            new System.Drawing.Point((int)label_x, (int)label_y + (int)(fszLabel * 1.25)),
+                            new System.Drawing.Point((int)label_x, (int)label_y + (int)(fszChartLabel * 1.25)),
                             System.Drawing.StringFormat.GenericDefault);
                     }
                     if (len2 > 0)
                     {
                         path.AddString(Polygon.strLabel2, new System.Drawing.FontFamily(vstrFontFaimly),
                             (int)fontstyle, fszChartLabel,
-                            new System.Drawing.Point((int)label_x, (int)label_y + (int)(fszLabel * 2.5)),
+                            new System.Drawing.Point((int)label_x, (int)label_y + (int)(fszChartLabel * 2.5)),
                             System.Drawing.StringFormat.GenericDefault);
                     }
                     System.Drawing.Pen pen = new System.Drawing.Pen(
