@@ -669,9 +669,8 @@ namespace SYMELOR.Desktop
         private List<string> makeColName(int colCount)
         {
             List<string> colNm = new List<string>();
-            // There are always 200 names whatever colCount is, so at most 200 columns can be
-            // renamed.
-            foreach (string name in generate().Take(200))
+            // There is one name for each of the colCount columns.
+            foreach (string name in generate().Take(colCount))
                 colNm.Add(name);
             
             return colNm;
