@@ -241,6 +241,7 @@ namespace SYMELOR.Desktop
                     fPolygon pol = histPolygon[index];
                     fPolygon pol2 = pol.DeepCopy();
                     xHit = histIndex[index];
+                    index++;
                     return pol2;
                 }
 
@@ -337,9 +338,9 @@ namespace SYMELOR.Desktop
                 return;
 
             double area = 0, j;
-            for (int i = 0; i < mapPolyLine.Points.Count - 1; i++)
+            for (int i = 0; i < mapPolyLine.Points.Count; i++)
             {
-                j = i + 1;
+                j = (i + 1) % mapPolyLine.Points.Count;
                 area += (double)mapPolyLine.Points[i].X * (double)mapPolyLine.Points[(int)j].Y - (double)mapPolyLine.Points[(int)j].X * (double)mapPolyLine.Points[i].Y;
             }
             if (area <= 0)
