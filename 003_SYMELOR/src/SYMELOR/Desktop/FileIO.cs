@@ -2381,8 +2381,8 @@ namespace SYMELOR.Desktop
                 foreach(DataRow row in dt.Rows)
                 {
                     string polyStr = row.ItemArray[0].ToString().ToLower().Trim();
-                    // Values shorter than 9 characters make Substring throw.
-                    if(polyStr.Substring(0, 9) != "polygon((" || polyStr.Substring(polyStr.Length-2, 2) != "))")
+                    // Values shorter than 9 characters are rejected as unsuitable.
+                    if(polyStr.Length < 9 || polyStr.Substring(0, 9) != "polygon((" || polyStr.Substring(polyStr.Length-2, 2) != "))")
                     {
                         MessageBox.Show("1列目'polygon'の内容が不適切です", "エラー",
                              MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -2655,7 +2655,7 @@ namespace SYMELOR.Desktop
 			catch(Exception e1)
 			{
 				// A missing file is reported as-is; other load failures try removing custom
-				// properties and then cell comments before giving up.
+				// properties or cell comments before giving up.
 				if(e1.Message.Contains("was not found"))
 				{
 					throw new Exception(e1.Message);
@@ -2672,14 +2672,17 @@ namespace SYMELOR.Desktop
 						throw new Exception("\ncustom.xml削除失敗⇒Z-GIS管理部へ連絡してください");
 					}
 				}
-				removeCellComment(filePath);
-				try
+				else
 				{
-					XLWorkBook = new XLWorkbook(filePath);
-				}
-				catch
-				{
-					throw new Exception("セルコメント削除失敗⇒再試行");
+					removeCellComment(filePath);
+					try
+					{
+						XLWorkBook = new XLWorkbook(filePath);
+					}
+					catch
+					{
+						throw new Exception("セルコメント削除失敗⇒再試行");
+					}
 				}
 			}
 
@@ -3428,7 +3431,7 @@ namespace SYMELOR.Desktop
 			Program.MainForm.Text = Options.APPNAME + " [" + Path.GetFileName(FilenameGIS) + "]";
 
 			ShpData.DT.Columns.Add("polygon", typeof(object));
-			int i = 0;
+			int i = 1;
 			foreach(string title  in lstTytle)
 			{
 				ShpData.DT.Columns.Add(title);
@@ -3770,7 +3773,7 @@ namespace SYMELOR.Desktop
 			while(true)
 			{
 				string tp = dtRef.Rows[cntRow-1].ItemArray[0].ToString().ToLower();
-				if(tp.Length >= 5 && (tp.Substring(0,5) == "<?xml" || tp.Substring(0, 7) == "polygon" ))
+				if(tp.Length >= 5 && (tp.Substring(0,5) == "<?xml" || (tp.Length >= 7 && tp.Substring(0, 7) == "polygon") ))
 					break;
 				--cntRow;
 				dtRef.Rows.RemoveAt(cntRow);
@@ -4293,11 +4296,11 @@ namespace SYMELOR.Desktop
                         if(o as string == "C")
                             dr0[c] = "c";
                     }
-                    // The saved sheet marks encrypted columns from the active sheet's list, while
-                    // the marks written below come from this sheet's own list.
+                    // The saved sheet marks encrypted columns from this sheet's own list, the
+                    // same list the marks written below come from.
                     for(int c = 1; c < colCount; c++)
                     {
-                        if(FileIO.ShpData.lst2CryptedColumn[ShpData.xActive].Contains(c))
+                        if(FileIO.ShpData.lst2CryptedColumn[dtIdx].Contains(c))
                             dr0[c] = "C";
                     }
 
