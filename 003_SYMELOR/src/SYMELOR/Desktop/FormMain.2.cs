@@ -389,7 +389,7 @@ namespace SYMELOR.Desktop {
                                         bIsScroll = false;
                                         lstClickedPoly.Add(poly);
                                     } 
-                                    else if(bFrameDraggingPolygonEnter && !(bCtrl)) {
+                                    else if(bFrameDraggingPolygonEnter && !(bCtrl) && (Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left) {
                                         // ポリゴンドラッグ開始
                                         {
                                             // Deselect all polygons 
