@@ -106,6 +106,7 @@ namespace SYMELOR.Desktop
             pg.FillNormal();
             pg.SetIndex();
             pg.Marker.AllocImage();
+            dg[0] = pg;
             return dg;
         }
         #endregion
