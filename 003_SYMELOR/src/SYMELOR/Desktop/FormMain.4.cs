@@ -784,8 +784,8 @@ namespace SYMELOR.Desktop
             GMapPolygon2.LastPressed.FillRevert();
             GMapPolygon2 newGMP = GMapPolygon2.LastPressed.Dup();
             newGMP.SetIndex();
-            // The copy is offset by 10 degrees in both latitude and longitude.
-            newGMP.MoveBy(10.0, 10.0);
+            // The copy is offset by 10 pixels on screen in both directions.
+            newGMP.MoveBy(10, 10);
             Program.MainForm.PolyOverlay.Polygons.Add(newGMP);
             newGMP.FillNormal();
             // Toggling IsVisible forces GMap.NET to redraw the polygon.
@@ -952,14 +952,22 @@ namespace SYMELOR.Desktop
                         XarAssignFieldDiaolg.FarmName = FileIO.ShpData.DtSelected.TableName;
                         XarAssignFieldDiaolg assignFieldDialog = new XarAssignFieldDiaolg();
                         // If the field-name dialog is cancelled, the method returns before the row
-                        // is added. In point mode, however, the polygon has already been put into
-                        // lstSavedPoly.
+                        // is added, and the polygon is taken off the overlay or out of
+                        // lstSavedPoly again.
                         if (assignFieldDialog.ShowDialog() == DialogResult.OK)
                         {
                             r[iFieldIndex] = XarAssignFieldDiaolg.FieldName;
                         }
                         else
                         {
+                            if (Options.bPolygonDisplayMode == true)
+                            {
+                                Program.MainForm.PolyOverlay.Polygons.Remove(newPoly);
+                            }
+                            else
+                            {
+                                lstSavedPoly.Remove(newPoly);
+                            }
                             return;
                         }
                     }
