@@ -408,7 +408,9 @@ namespace SYMELOR.Desktop
                         ClickDGVCell(_DGV_xColumn, _DGV_xRow);
 
                         string sheetName = FileIO.ShpData.DT.TableName;
-                        Task t = Task.Run(() => ShowFormula(_DGV_xRow, _DGV_xColumn, sheetName));
+                        int xRowFormula = _DGV_xRow;
+                        int xColFormula = _DGV_xColumn;
+                        Task t = Task.Run(() => ShowFormula(xRowFormula, xColFormula, sheetName));
                     }
                 }
                 #endregion
@@ -422,9 +424,9 @@ namespace SYMELOR.Desktop
             // Grid cell (0, 0) looks up sheet row 2, column 1.
             string fomura = CellFuncMan.FindFormula(xRow + 2, xCol + 1, sheetName);
             if (fomura.Length > 0)
-                tsslFuncName.Text = @" =" + fomura;
+                BeginInvoke((Action)(() => tsslFuncName.Text = @" =" + fomura));
             else
-                tsslFuncName.Text = @"";
+                BeginInvoke((Action)(() => tsslFuncName.Text = @""));
         }
 
         private void DGV_SelectionChanged(object sender, EventArgs e)
