@@ -618,13 +618,19 @@ namespace SYMELOR.Desktop
             this.tbnGalvonex.ToolTipText = "データ更新中です。\n少々お待ちください。";
 
             // The three calls run strictly one after another, each awaited before the next starts.
-            await GalvonexAPI.OpenGalvonex();
-            await GalvonexAPI.GetApprovalDate();
-            await GalvonexAPI.ForcedUpdateGalvonexUser();
-
-            // The button is enabled again only after all three calls have completed.
-            this.tbnGalvonex.Enabled = true;
-            this.tbnGalvonex.ToolTipText = "レイミー";
+            try
+            {
+                await GalvonexAPI.OpenGalvonex();
+                await GalvonexAPI.GetApprovalDate();
+                await GalvonexAPI.ForcedUpdateGalvonexUser();
+            }
+            catch (Exception) { }
+            finally
+            {
+                // The button is enabled again once the calls have completed or one of them has failed.
+                this.tbnGalvonex.Enabled = true;
+                this.tbnGalvonex.ToolTipText = "レイミー";
+            }
         }
 
         /// <summary>
