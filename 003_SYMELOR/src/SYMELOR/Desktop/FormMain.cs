@@ -496,9 +496,8 @@ namespace SYMELOR.Desktop
           sb.Append("\n");
           row++;
         }
-        // Cell.Value is dereferenced directly, so a null value here throws instead of copying as
-        // empty text.
-        sb.Append(cell.Value.ToString());
+        // A null value is copied as empty text.
+        sb.Append(cell.Value);
         sb.Append("\t");
       }
       // This drops the last tab. With an empty selection, cells[0] above already throws, so the
@@ -528,7 +527,7 @@ namespace SYMELOR.Desktop
           sb.Append("\n");
           row++;
         }
-        sb.Append(cell.Value.ToString());
+        sb.Append(cell.Value);
         // The old value is read before it is cleared, so the clipboard holds the text as it was
         // before the cut.
         cell.Value = "";
@@ -563,8 +562,8 @@ namespace SYMELOR.Desktop
         return;
 
       string text = System.Windows.Forms.Clipboard.GetText();
-      int rowIndex = DGV.CurrentCell.RowIndex;
-      int columnIndex = DGV.CurrentCell.ColumnIndex;
+      int rowIndex = DGV.SelectedCells.Count > 1 ? DGV.SelectedCells[DGV.SelectedCells.Count - 1].RowIndex : DGV.CurrentCell.RowIndex;
+      int columnIndex = DGV.SelectedCells.Count > 1 ? DGV.SelectedCells[DGV.SelectedCells.Count - 1].ColumnIndex : DGV.CurrentCell.ColumnIndex;
       // CRLF and lone CR are both turned into LF, so text from any source splits the same way.
       // Trailing newlines are trimmed first, so a copy that ends with a line break does not add an
       // empty last row.
@@ -611,8 +610,8 @@ namespace SYMELOR.Desktop
         if (DGV.SelectedCells.Count > 1)
         {
           // In the pasted block the top-left cell is taken from the last entry of SelectedCells,
-          // not from the current cell. This makes the write area differ from the cells saved to
-          // EditHistory above, which were counted from CurrentCell.
+          // not from the current cell. The cells saved to EditHistory above were counted from the
+          // same cell.
           int last = DGV.SelectedCells.Count - 1;
           rowIndex = DGV.SelectedCells[last].RowIndex;
           columnIndex = DGV.SelectedCells[last].ColumnIndex;
