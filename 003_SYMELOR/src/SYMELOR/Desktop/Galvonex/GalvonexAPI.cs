@@ -225,6 +225,8 @@ namespace SYMELOR.Desktop.Galvonex
                     streamWriter.WriteLine(AuthNRefreshAPI.Data.Token);
                     streamWriter.WriteLine(AccessRefresh);
                 }
+                RefreshDate = _tokenDate;
+                AccessToken = AuthNRefreshAPI.Data.Token;
             }
         }
 
@@ -511,6 +513,7 @@ namespace SYMELOR.Desktop.Galvonex
                                 if (_Aes.Decrypt(UserToken[0]) != ChkUser[j].Results[k].Mail_address_current)
                                 {
                                     UserToken[0] = _Aes.Encrypt(ChkUser[j].Results[k].Mail_address_current);
+                                    UserTokenList_Save[i] = string.Join(",", UserToken);
                                     miss = true;
                                     break;
                                 }
@@ -1361,7 +1364,7 @@ namespace SYMELOR.Desktop.Galvonex
                                     // and the user's own token in Authorization-AIApp.
                                     request.Headers.Add("Authorization-AIApp", userTokenList[0].userToken);
                                     request.Headers.Add("Accept", "image/jpeg");
-                                    using (var ms = new MemoryStream(await (await client.SendAsync(request)).Content.ReadAsByteArrayAsync()))
+                                    var ms = new MemoryStream(await (await client.SendAsync(request)).Content.ReadAsByteArrayAsync());
                                     {
                                         Image img = Image.FromStream(ms);
                                         var imgWidth = img.Width;
@@ -1387,7 +1390,7 @@ namespace SYMELOR.Desktop.Galvonex
                                     Cursor.Current = Cursors.WaitCursor;
                                     var response = await client.SendAsync(request);
                                     Cursor.Current = Cursors.WaitCursor;
-                                    using (var ms = new MemoryStream(await response.Content.ReadAsByteArrayAsync()))
+                                    var ms = new MemoryStream(await response.Content.ReadAsByteArrayAsync());
                                     {
                                         Image img = Image.FromStream(ms);
                                         return img;
@@ -1424,7 +1427,7 @@ namespace SYMELOR.Desktop.Galvonex
                                     request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", AccessToken);
                                     request.Headers.Add("Authorization-AIApp", userTokenList[0].userToken);
                                     request.Headers.Add("Accept", "image/jpeg");
-                                    using (var ms = new MemoryStream(await (await client.SendAsync(request)).Content.ReadAsByteArrayAsync()))
+                                    var ms = new MemoryStream(await (await client.SendAsync(request)).Content.ReadAsByteArrayAsync());
                                     {
                                         Image img = Image.FromStream(ms);
                                         var imgWidth = img.Width;
@@ -1450,7 +1453,7 @@ namespace SYMELOR.Desktop.Galvonex
                                     Cursor.Current = Cursors.WaitCursor;
                                     var response = await client.SendAsync(request);
                                     Cursor.Current = Cursors.WaitCursor;
-                                    using (var ms = new MemoryStream(await response.Content.ReadAsByteArrayAsync()))
+                                    var ms = new MemoryStream(await response.Content.ReadAsByteArrayAsync());
                                     {
                                         Image img = Image.FromStream(ms);
                                         return img;
