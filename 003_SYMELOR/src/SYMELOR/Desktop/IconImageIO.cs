@@ -103,8 +103,8 @@ namespace SYMELOR.Desktop
                 lstIconImage.Add(bmpIconSizeXXXL);
 
 
-                // A repeated icon name throws here, because Dictionary.Add does not overwrite.
-                DicIcon.Add(IconName, lstIconImage);
+                // A repeated icon name replaces the entry stored earlier under that name.
+                DicIcon[IconName] = lstIconImage;
                 xlPic.Dispose();
                 // The count is checked after adding, so at most 30 icons are kept.
                 if (DicIcon.Count == 30)
