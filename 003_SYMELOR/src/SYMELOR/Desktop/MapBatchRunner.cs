@@ -7,6 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using EGIS.ShapeFileLib;
 using System.Security.Cryptography;
+using System.Globalization;
 
 namespace SYMELOR.Desktop
 {
@@ -54,11 +55,11 @@ namespace SYMELOR.Desktop
 					MapParam param = new MapParam();
 
 
-					param.PtCenter.Lat = Double.Parse(ends[0]);
-					param.PtCenter.Lng = Double.Parse(ends[1]);
+					param.PtCenter.Lat = Double.Parse(ends[0], CultureInfo.InvariantCulture);
+					param.PtCenter.Lng = Double.Parse(ends[1], CultureInfo.InvariantCulture);
 
-					param.Zoom0 = Double.Parse(ends[2]);
-					param.ZoomX = Double.Parse(ends[3]);
+					param.Zoom0 = Double.Parse(ends[2], CultureInfo.InvariantCulture);
+					param.ZoomX = Double.Parse(ends[3], CultureInfo.InvariantCulture);
 					param.xMap = Int32.Parse(ends[4]);
 					param.bGrayscale = Boolean.Parse(ends[5]);
 					param.Blur = Int32.Parse(ends[6]);
@@ -101,13 +102,12 @@ namespace SYMELOR.Desktop
 				{
 					foreach (MapParam param in LstMapParam)
 					{
-						// Numbers are written with the current culture, and Load parses with it
-						// too, so a file moved between cultures with a different decimal mark
-						// fails to load.
-						text += param.PtCenter.Lat.ToString() + ",";
-						text += param.PtCenter.Lng.ToString() + ",";
-						text += param.Zoom0.ToString() + ",";
-						text += param.ZoomX.ToString() + ",";
+						// Decimal values are written with the invariant culture, and Load parses
+						// them with it too, so the decimal mark never collides with the separator.
+						text += param.PtCenter.Lat.ToString(CultureInfo.InvariantCulture) + ",";
+						text += param.PtCenter.Lng.ToString(CultureInfo.InvariantCulture) + ",";
+						text += param.Zoom0.ToString(CultureInfo.InvariantCulture) + ",";
+						text += param.ZoomX.ToString(CultureInfo.InvariantCulture) + ",";
 						text += param.xMap.ToString() + ",";
 						text += param.bGrayscale.ToString() + ",";
 						text += param.Blur.ToString() + ",";
