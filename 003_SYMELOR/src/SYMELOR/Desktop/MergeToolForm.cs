@@ -390,6 +390,10 @@ namespace SYMELOR.Desktop
                     lstCbxSource[idx].SelectedIndex = 0;
                 }
             }
+            else
+            {
+                lstCbxSource[idx].Items.Clear();
+            }
         }
 
         /// <summary>
