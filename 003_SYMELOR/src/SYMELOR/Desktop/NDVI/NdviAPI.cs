@@ -141,6 +141,10 @@ namespace SYMELOR.Desktop.NDVI
                         {
                             baseNdviStatsURL = baseNdviStatsURL_st;
                         }
+                        else
+                        {
+                            baseNdviStatsURL = baseNdviStatsURL_cdse;
+                        }
                         var request = new System.Net.Http.HttpRequestMessage(
                             System.Net.Http.HttpMethod.Post,
                             baseNdviStatsURL
