@@ -170,6 +170,8 @@ namespace SYMELOR.Desktop
                     SolidBrush brush = new SolidBrush(Options.ColorList[Options.xLabelingColor]);
                     g.DrawString(comment, labelFont, brush, rectText);
                     brush.Dispose();
+                    labelFont.Dispose();
+                    font.Dispose();
                 }
             }
         }
