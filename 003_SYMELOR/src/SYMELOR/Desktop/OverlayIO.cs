@@ -161,13 +161,12 @@ namespace SYMELOR.Desktop {
             while (true) {
                 // Rows are trimmed from the bottom until the last row's first cell starts with
                 // "polygon", "linestring" or "balloon"; trailing blank or note rows are dropped.
-                // Only polygon or balloon rows are safe here, since Substring(0, 10) needs at
-                // least 10 characters and a 7 to 9 character value throws.
+                // Each prefix is tested with StartsWith, so short values are compared safely.
                 string stype = DtOverlay.Rows[nRow - 1].ItemArray[0].ToString().ToLower();
                 if (stype.Length >= 7 &&
-                    (stype.Substring(0, 7) == "polygon" ||
-                     stype.Substring(0, 10) == "linestring" ||
-                     stype.Substring(0, 7) == "balloon")) break;
+                    (stype.StartsWith("polygon", StringComparison.Ordinal) ||
+                     stype.StartsWith("linestring", StringComparison.Ordinal) ||
+                     stype.StartsWith("balloon", StringComparison.Ordinal))) break;
                 nRow--;
                 DtOverlay.Rows.RemoveAt(nRow);
                 // The two header rows are never removed here; at least the signature row and the
@@ -304,7 +303,7 @@ namespace SYMELOR.Desktop {
                     route.Attribute = iAttr;
 
                     route.IsHitTestVisible = true;
-                    route.Comment = DtOverlay.Rows[i].ItemArray[5].ToString();
+                    if (nCol >= 5) route.Comment = DtOverlay.Rows[i].ItemArray[5].ToString();
 
                     DtOverlay.Rows[i][0] = route;
                     Program.MainForm.FigOverlay.Routes.Add(route); 
@@ -400,8 +399,6 @@ namespace SYMELOR.Desktop {
                         try {
                             Bitmap bmp = IconImageIO.DicIcon[sIconName][iLv];
                             IconMarker dot = new IconMarker(figure.Position, bmp, sIconName);
-                            dot.Comment = DtOverlay.Rows[i].ItemArray[5].ToString();
-
                             if (nCol >= 5) dot.Comment = DtOverlay.Rows[i].ItemArray[5].ToString();
 
                             DtOverlay.Rows[i][0] = dot;
@@ -419,8 +416,9 @@ namespace SYMELOR.Desktop {
             // Column 1, the shape text, is dropped once every row has its object in column 0.
             DtOverlay.Columns.RemoveAt(1);                          // 使わないカラムを削除
 
-            // Old sheets without a comment column get one, so Dt2Save can always write five
+            // Old sheets without a fill or comment column get them, so Dt2Save can always write five
             // columns.
+            if(DtOverlay.Columns.Count<4) DtOverlay.Columns.Add();
             if(DtOverlay.Columns.Count<5) DtOverlay.Columns.Add("comment");
             return true;
         }
@@ -459,9 +457,8 @@ namespace SYMELOR.Desktop {
             int nRow = DtUnderlay.Rows.Count;
             while (true) {
                 string stype = DtUnderlay.Rows[nRow - 1].ItemArray[0].ToString().ToLower();
-                // The test needs a length of 5, but Substring(0, 7) and Substring(0, 10) need
-                // longer text. Short type cells throw here.
-                if (stype.Length >= 5 && (stype.Substring(0, 7) == "polygon" || stype.Substring(0, 10) == "linestring")) break;         // *** Polygon r polyline
+                // Each prefix is tested with StartsWith, so short type cells are simply dropped.
+                if (stype.Length >= 5 && (stype.StartsWith("polygon", StringComparison.Ordinal) || stype.StartsWith("linestring", StringComparison.Ordinal))) break;         // *** Polygon r polyline
                 nRow--;
                 DtUnderlay.Rows.RemoveAt(nRow);
                 if (nRow <= 2) break;
@@ -493,7 +490,7 @@ namespace SYMELOR.Desktop {
                 List<PointLatLng> points = new List<PointLatLng>();
                 // A row that is neither a linestring nor a polygon falls through and becomes an
                 // empty polygon.
-                if (stype.Substring(0, 11).ToLower() == "linestring(") {
+                if (stype.ToLower().StartsWith("linestring(", StringComparison.Ordinal)) {
                     foreach (string shp in new List<string>(stype.Substring(11, stype.Length - 11 - 1).Split(','))) {
                         string[] ss = shp.Trim().Split(' ');
                         double lng = double.Parse(ss[0]);
@@ -506,7 +503,7 @@ namespace SYMELOR.Desktop {
                     }
                     bPolyLine = true;
                 }
-                else if (stype.Substring(0, 9).ToLower() == "polygon((") {
+                else if (stype.ToLower().StartsWith("polygon((", StringComparison.Ordinal)) {
                     foreach (string shp in new List<string>(stype.Substring(9, stype.Length - 9 - 2).Split(','))) {
                         string[] ss = shp.Trim().Split(' ');
                         double lng = double.Parse(ss[0]);
