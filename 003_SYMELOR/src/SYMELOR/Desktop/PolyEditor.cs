@@ -560,7 +560,7 @@ namespace SYMELOR.Desktop
 			}
 			foreach (GMapPolygon2 gp in lstSelectedPoly)
 			{
-				int i = FileIO.ShpData.FindIndexDtSelected(gp.Index);
+				int i = FileIO.ShpData.FindIndexDT(gp.Index);
 				Program.MainForm.PolyOverlay.Polygons.RemoveAt(i);
 				i = FileIO.ShpData.FindIndexDtSelected(gp.Index);
 				FileIO.ShpData.DtSelected.Rows.RemoveAt(i);
