@@ -56,23 +56,34 @@ namespace SYMELOR.Desktop
                         ZipFile.ExtractToDirectory(name + ".zip", name);
                         //いまのフォルダのフルパスを取得
                         var currentDir = Directory.GetCurrentDirectory();
-                        //解凍したフォルダ内のxlフォルダに移動する
-                        Directory.SetCurrentDirectory(name + @"\xl");
-                        var xdoc = new XmlDocument();
-                        // The file is resolved against the current directory set just above, so
-                        // the load and save must stay between the two SetCurrentDirectory calls.
-                        xdoc.Load("sharedStrings.xml");
-                        //rPh要素を消す
-                        var xlist = xdoc.DocumentElement.GetElementsByTagName("rPh");
-                        // GetElementsByTagName returns a live list that shrinks as each node is
-                        // detached, so the loop always takes index 0 and stops when the count
-                        // reaches zero; an indexed for loop would skip every second rPh element.
-                        while (xlist.Count > 0)
+                        try
                         {
-                            var node = xlist[0];
-                            node.ParentNode.RemoveChild(node);
+                            //解凍したフォルダ内のxlフォルダに移動する
+                            Directory.SetCurrentDirectory(name + @"\xl");
+                            var xdoc = new XmlDocument();
+                            // The file is resolved against the current directory set just above, so
+                            // the load and save must stay between the two SetCurrentDirectory calls.
+                            xdoc.Load("sharedStrings.xml");
+                            //rPh要素を消す
+                            var xlist = xdoc.DocumentElement.GetElementsByTagName("rPh");
+                            // GetElementsByTagName returns a live list that shrinks as each node is
+                            // detached, so the loop always takes index 0 and stops when the count
+                            // reaches zero; an indexed for loop would skip every second rPh element.
+                            while (xlist.Count > 0)
+                            {
+                                var node = xlist[0];
+                                node.ParentNode.RemoveChild(node);
+                            }
+                            xdoc.Save("sharedStrings.xml");
                         }
-                        xdoc.Save("sharedStrings.xml");
+                        catch
+                        {
+                            // 以前のフォルダに戻り、作業用のファイルを消す
+                            Directory.SetCurrentDirectory(currentDir);
+                            File.Delete(name + ".zip");
+                            Directory.Delete(name, true);
+                            throw;
+                        }
                         // 以前のフォルダに戻る
                         Directory.SetCurrentDirectory(currentDir);
                         //最初にコピーしたファイルを削除する
