@@ -388,10 +388,14 @@ namespace SYMELOR.Desktop
         {
             if (gmmSelected == null)
             {
+                if (!e.Shift)
+                {
+                    bEditMode = false;
+                }
                 return;
             }
             // Releasing Shift mid-drag puts back the marker's normal icon at its current position.
-            // Only mouse-up writes that position into lstWayPoint.
+            // That position is also written into lstWayPoint here, as mouse-up will not see a drag.
             if (!e.Shift)
             {
                 bEditMode = false;
@@ -412,6 +416,7 @@ namespace SYMELOR.Desktop
                             gmmSelected = new GMarker2(gmmSelected.Position, MarkerType.SubPoint, GMap.NET.WindowsForms.Markers.GMarkerGoogleType.yellow_small);
                         }
                         Program.MainForm.WPMarkersOverlay.Markers[xSelected] = gmmSelected;
+                        RoutePlanner.lstWayPoint[xSelected].PointLL = gmmSelected.Position;
                     }
                     bDragging = false;
                 }
@@ -450,6 +455,7 @@ namespace SYMELOR.Desktop
                 }
                 // A press away from every marker still counts as a drag, and ptStart records where
                 // it began.
+                gmmSelected = null;
                 bDragging = true;
                 ptStart = new Point(e.X, e.Y);
             }
