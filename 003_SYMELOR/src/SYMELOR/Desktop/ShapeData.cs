@@ -121,7 +121,7 @@ namespace SYMELOR.Desktop
             {
                 // With no table given, the selection is rebuilt as a full copy of DT; the previous
                 // selection's table name is put back afterwards.
-                DtSelected = DT.Select().CopyToDataTable();
+                DtSelected = DT.Rows.Count > 0 ? DT.Select().CopyToDataTable() : DT.Clone();
 
 
                 if (lstDtSelected.Count == 0)
