@@ -462,7 +462,7 @@ namespace SYMELOR.Desktop
 			_gmap.Position = mParam.PtCenter;
 			_gmap.Zoom = mParam.Zoom0;
 
-			// -1 means the border width was left untouched. Both the early return and the end of
+			// -1 means the border width was left untouched. Each early return and the end of
 			// the method restore it only when it is 0 or more.
 			float borderWidth = -1f;
 			if (Options.LabelingBorderAlpha < 100)
@@ -554,6 +554,25 @@ namespace SYMELOR.Desktop
 					bmpPolygon.Dispose();
 				if (bmpLabel != null)
 					bmpLabel.Dispose();
+				if (Program.MainForm.splitContainerL.Orientation == Orientation.Horizontal)
+				{
+					if (extMap == 1)
+					{
+						_gmap.Offset(0, 13);
+						Program.MainForm.splitContainerL.SplitterDistance -= 25;
+					}
+					else if (extMap == 2)
+					{
+						_gmap.Offset(0, 15);
+						Program.MainForm.splitContainerL.Panel2Collapsed = false;
+					}
+				}
+				else
+				{
+					Program.MainForm.statusStrip.Height += 25;
+				}
+				if (borderWidth >= 0f)
+					Options.fLabelingBorderWidth = borderWidth;
 				MessageBox.Show("作成する画像ファイルが大き過ぎます", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
