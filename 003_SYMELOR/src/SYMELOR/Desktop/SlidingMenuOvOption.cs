@@ -286,8 +286,15 @@ namespace SYMELOR.Desktop
             Rectangle rect = new Rectangle(p0.X - w / 2 + fMarker.Width / 2, p0.Y - h / 2 + fMarker.Height / 2, w, h);
             Bitmap partImg = new Bitmap(rect.Width, rect.Height);
             Bitmap bmp = OverlayEditor.gmapBGImg;
-            partImg = bmp.Clone(rect, bmp.PixelFormat);
-            this.pxIconImage.BackgroundImage = partImg;
+            try
+            {
+                partImg = bmp.Clone(rect, bmp.PixelFormat);
+                this.pxIconImage.BackgroundImage = partImg;
+            }
+            catch
+            {
+                this.pxIconImage.BackgroundImage = null;
+            }
             this.txIconComment.Text = fMarker.Comment;
             Options.xOverlayTab = 1;
             string iconname = this.ModMarker.IconName;
@@ -474,6 +481,7 @@ namespace SYMELOR.Desktop
                 // written back to tbrIconIndex, whose range is 0–5.
                 xIconSize = this.ModMarker.BMPImg.Width / 20 - 1;
                 tbrIconIndex.Value = this.xIconSize;
+                this.bFeedback = true;
             }
             else
             {
