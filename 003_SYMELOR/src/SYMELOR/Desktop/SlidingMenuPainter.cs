@@ -1420,7 +1420,7 @@ namespace SYMELOR.Desktop
                     }
 
                     string ss = "";
-                    if (DivIndex == lstDiv.Count - 1)
+                    if (DivIndex == lstDiv.Count - 1 && tbColorSelect.SelectedIndex != 2)
                     {
                         // Range texts are read in reverse because rows are drawn bottom-up. With
                         // 16 legends, legends[0] (bottom) shows range 16 and legends[15] (top)
