@@ -331,6 +331,7 @@ namespace SYMELOR.Desktop
             if (xCondA00 == 0)
             {
                 cbxCondA02.Items.Clear(); cbxCondA02.Text = CONDVAL; cbxCondA02.SelectedIndex = -1;
+                xxCondA00 = 0;
                 return;
             }
             // The xx fields remember the column whose value list was last built, so reselecting
@@ -366,7 +367,7 @@ namespace SYMELOR.Desktop
             xCondA10 = cb.SelectedIndex;
             if (xCondA10 == 0)
             {
-                cbxCondA12.Items.Clear(); cbxCondA12.Text = CONDVAL; cbxCondA12.SelectedIndex = -1; return;
+                cbxCondA12.Items.Clear(); cbxCondA12.Text = CONDVAL; cbxCondA12.SelectedIndex = -1; xxCondA10 = 0; return;
             }
             if (xCondA10 == xxCondA10) { return; }
             xxCondA10 = xCondA10;
@@ -394,7 +395,7 @@ namespace SYMELOR.Desktop
             xCondA20 = cb.SelectedIndex;
             if (xCondA20 == 0)
             {
-                cbxCondA22.Items.Clear(); cbxCondA22.Text = CONDVAL; cbxCondA22.SelectedIndex = -1; return;
+                cbxCondA22.Items.Clear(); cbxCondA22.Text = CONDVAL; cbxCondA22.SelectedIndex = -1; xxCondA20 = 0; return;
             }
             if (xCondA20 == xxCondA20) { return; }
             xxCondA20 = xCondA20;
@@ -424,6 +425,7 @@ namespace SYMELOR.Desktop
             if (xCondB00 == 0)
             {
                 cbxCondB02.Items.Clear(); cbxCondB02.Text = CONDVAL; cbxCondB02.SelectedIndex = -1;
+                xxCondB00 = 0;
                 return;
             }
             if (xCondB00 == xxCondB00) { return; }
@@ -452,7 +454,7 @@ namespace SYMELOR.Desktop
             xCondB10 = cb.SelectedIndex;
             if (xCondB10 == 0)
             {
-                cbxCondB12.Items.Clear(); cbxCondB12.Text = CONDVAL; cbxCondB12.SelectedIndex = -1; return;
+                cbxCondB12.Items.Clear(); cbxCondB12.Text = CONDVAL; cbxCondB12.SelectedIndex = -1; xxCondB10 = 0; return;
             }
             if (xCondB10 == xxCondB10) { return; }
             xxCondB10 = xCondB10;
@@ -480,7 +482,7 @@ namespace SYMELOR.Desktop
             xCondB20 = cb.SelectedIndex;
             if (xCondB20 == 0)
             {
-                cbxCondB22.Items.Clear(); cbxCondB22.Text = CONDVAL; cbxCondB22.SelectedIndex = -1; return;
+                cbxCondB22.Items.Clear(); cbxCondB22.Text = CONDVAL; cbxCondB22.SelectedIndex = -1; xxCondB20 = 0; return;
             }
             if (xCondB20 == xxCondB20) { return; }
             xxCondB20 = xCondB20;
