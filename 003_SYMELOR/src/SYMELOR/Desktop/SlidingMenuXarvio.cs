@@ -101,6 +101,7 @@ namespace SYMELOR.Desktop
                 MessageBox.Show(message, "xarvio連携", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DialogResult = DialogResult.Cancel;
                 this.Hide();
+                return;
             }
 
             lblSelectedFieldName.Text = "";
@@ -822,12 +823,12 @@ namespace SYMELOR.Desktop
                 await xarMan.UpdateField(currentFieldName, newFieldName, newPoly);
 
                 int ndxDT = FileIO.ShpData.FindIndexDT(GMapPolygon2.xLastPressed);
+                int ndxSelected = FileIO.ShpData.FindIndexDtSelected(GMapPolygon2.xLastPressed);
                 if (newPoly != null)
                 {
                     // Column 0 of DT and DtSelected holds the polygon. The overlay is indexed with
                     // the same ndxDT, which assumes the overlay polygons are in DT row order.
                     FileIO.ShpData.DT.Rows[ndxDT][0] = newPoly;
-                    int ndxSelected = FileIO.ShpData.FindIndexDtSelected(GMapPolygon2.xLastPressed);
                     FileIO.ShpData.DtSelected.Rows[ndxSelected][0] = newPoly;
 
                     //マップ上
@@ -846,7 +847,7 @@ namespace SYMELOR.Desktop
                 if (colNo > 0)
                 {
                     FileIO.ShpData.DT.Rows[ndxDT][colNo] = newFieldName;
-                    FileIO.ShpData.DtSelected.Rows[ndxDT][colNo] = newFieldName;
+                    FileIO.ShpData.DtSelected.Rows[ndxSelected][colNo] = newFieldName;
                 }
 
                 Program.MainForm.RevertAllClicked();
