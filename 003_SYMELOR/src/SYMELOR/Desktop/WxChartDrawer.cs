@@ -1336,7 +1336,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i)).ToString("yyyy/M/d");
                     }
                 }
                 //1年以内で完結
@@ -1369,7 +1369,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(startyear, 1, 1).AddDays(i)).ToString("yyyy/M/d");
                     }
 
                 }
@@ -1440,7 +1440,7 @@ namespace SYMELOR.Desktop
             //今年に入らなかった場合
             if (hitokoop < chgSekisanTgt)
             {
-                while (hitokoop < chgSekisanTgt)
+                while (hitokoop < chgSekisanTgt && endday < 364)
                 {
                     string strDateMonth = dtL3.Rows[endday + 1][0].ToString();
                     // The average table's date column has the month in characters 0–1 and the day
@@ -1893,7 +1893,7 @@ namespace SYMELOR.Desktop
                         DR[3] = (int)hitokoop;
                         // The reach-date label is updated here on the form, instead of being
                         // returned.
-                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("M月d日");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i)).ToString("M月d日");
                     }
                 }
                 //1年以内で完結
@@ -3384,9 +3384,9 @@ namespace SYMELOR.Desktop
                 string dtTmp = DT.ToString("d日(ddd)");
                 DT = DT.AddDays(1.0);
                 DataRow toujitu = dtA.NewRow();
-                // The minimum goes into the first temperature column, even though that column
-                // carries the maximum-temperature label.
-                toujitu.ItemArray = new object[] { dtTmp, MinT, MaxT };
+                // The maximum goes into the first temperature column, matching that column's
+                // maximum-temperature label.
+                toujitu.ItemArray = new object[] { dtTmp, MaxT, MinT };
                 dtA.Rows.Add(toujitu);
                 lblDates[z].Text = dtTmp;
             }
