@@ -112,6 +112,9 @@ namespace SYMELOR.Desktop
 				WxController.lstMesh3rd.Clear();
 				Options.WxdateMetCenterFixed= WxController.dateMetCenterFixed = new DateTime(2001,1,1);
 				Options.Save();
+			} else {
+				// 保存済みの中央メッシュからメッシュリストを再構築する
+				WxController.MakeMeshList(new PointLatLng(Options.WxMetCenterLat, Options.WxMetCenterLng), out WxController.lstMesh3Poly, out WxController.lstMesh3rd);
 			}
 
 			resume();
