@@ -269,6 +269,7 @@ public partial class WxSingleForm : Form
 
         bw = new BackgroundWorker();
         bw.DoWork += (s, e1) => btnOutputSekisan_Main(bw, e1);
+        bw.RunWorkerCompleted += (s, e1) => bStarting = false;
 
         // The result message is shown only when the dialog reports no cancellation.
         using (StopStatusForm frm = new StopStatusForm(bw))
@@ -558,6 +559,7 @@ public partial class WxSingleForm : Form
 
         bw = new BackgroundWorker();
         bw.DoWork += (s, e1) => btnOutputSekisanArrival_Main(bw, e1);
+        bw.RunWorkerCompleted += (s, e1) => bStarting = false;
 
         using (StopStatusForm frm = new StopStatusForm(bw))
         {
