@@ -458,8 +458,11 @@ namespace SYMELOR.Desktop
                 RegisterNewPoly(latPoly);
             }
 
-            FileIO.ShpData.InitDGV(null);
-            FileIO.ShpData.bUpdated = true;
+            if (FileIO.ShpData != null)
+            {
+                FileIO.ShpData.InitDGV(null);
+                FileIO.ShpData.bUpdated = true;
+            }
             Program.MainForm.lstClickedPoly.Clear();
             Program.MainForm.DGV.Refresh();
             Program.MainForm.gmap.Refresh();
@@ -504,7 +507,7 @@ namespace SYMELOR.Desktop
             poly.FillColor = Options.ColorNormalPolyFill;
 
             //  属性情報
-            string address = latPoly.Address;
+            string address = latPoly.Address ?? "";
             if(address.Length > 0)
                 poly.FillColor = Options.ColorNormalPolyFill;
             int area = latPoly.Area;
