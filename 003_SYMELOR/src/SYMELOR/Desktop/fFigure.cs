@@ -91,6 +91,8 @@ namespace SYMELOR.Desktop
             plg.FillColor = FillColor;
             plg.BorderColor = BorderColor;
             plg.BorderWidth = BorderWidth;
+            plg.Attribute = Attribute;
+            plg.RootPoint = RootPoint;
             // Comment must not be null, since string.Copy throws on null.
             plg.Comment = string.Copy(Comment);            
             plg.Center = Center;
