@@ -52,9 +52,9 @@ namespace Xarvio
             }
             // This runs after the crop column is filled and replaces it, so it must stay below
             // that step. A finished season shows VoidCropName followed by the crop in full-width
-            // brackets, for example VoidCropName + "（大豆）". Unlike the other steps, it does not
-            // check that the CROP column exists.
-            if (fi.LifecycleSate == "終了")
+            // brackets, for example VoidCropName + "（大豆）". Like the other steps, it skips a
+            // missing CROP column.
+            if (fi.LifecycleSate == "終了" && dt.Columns.Contains(CROP))
             {
                 dr[CROP] = VoidCropName + "（" + fi.Crop + "）";
             }
@@ -408,9 +408,9 @@ namespace Xarvio
                 dr[LIFECYCLE_STATE] = fi.LifecycleSate;
             }
             // This must follow the crop assignment above so that it replaces it. A finished season
-            // shows VoidCropName with the crop in full-width brackets. It does not check that the
-            // CROP column exists.
-            if (fi.LifecycleSate == "終了")
+            // shows VoidCropName with the crop in full-width brackets. It skips a missing CROP
+            // column.
+            if (fi.LifecycleSate == "終了" && dt.Columns.Contains(CROP))
             {
                 dr[CROP] = VoidCropName + "（" + fi.Crop + "）";
             }
