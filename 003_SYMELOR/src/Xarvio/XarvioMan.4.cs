@@ -601,10 +601,13 @@ namespace Xarvio
             List<XarWaterStatus> lst = xarAPI.XarWaterStatusListList[index];
             if (lst != null && lst.Count > 0)
             {
-                // Not capped at five like the nutrient list; a sixth water status throws
-                // ArgumentOutOfRangeException.
+                // Capped at five like the nutrient list.
                 for (int n = 0; n < lst.Count; n++)
                 {
+                    if (n == 5)
+                    {
+                        break;
+                    }
                     string str = lst[n].Status.ToLower();
                     string str2 = XarvioMan.dicWaterStatus.GetX(str);
                     fieldInfo.lstWaterStatus[n] = str2;
@@ -631,10 +634,14 @@ namespace Xarvio
                     XarWaterManagementTask xarTask = fieldInfo.xarWaterManagementTaskList[n];
                     DateTime dtx = DateTime.Parse(xarTask.PlannedDate);
                     string strDate = dtx.ToString("yyyy/M/d");
-                    // ExecutionDate is parsed even for tasks that have not run; an empty value
-                    // throws here.
-                    dtx = DateTime.Parse(xarTask.ExecutionDate);
-                    string strEDate = dtx.ToString("yyyy/M/d");
+                    // ExecutionDate is parsed only when present; tasks that have not run leave it
+                    // empty.
+                    string strEDate = "";
+                    if (!string.IsNullOrEmpty(xarTask.ExecutionDate))
+                    {
+                        dtx = DateTime.Parse(xarTask.ExecutionDate);
+                        strEDate = dtx.ToString("yyyy/M/d");
+                    }
 
                     string strType = xarTask.Type.ToLower();
                     string strState = xarTask.State.ToLower();
