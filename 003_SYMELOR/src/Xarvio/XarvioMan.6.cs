@@ -131,6 +131,7 @@ namespace Xarvio
 
             foreach (string cropName in dicCropName2Uuid.Keys)
             {
+                if (jarvioDB == null && cropName != VOID_NAME) continue;
                 bool bExpand = false;
                 if (cropName == "稲")
                 {
@@ -152,7 +153,7 @@ namespace Xarvio
             string others = "";
             if (bAllHistory) others = "【＋過去作期】";
             if (smXar.bSaveInOneSheet) others = "inOne";
-            string fn = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\" + jarvioDB.userID + "-" + FARMNAME + "農場"+ others + ".xlsx";
+            string fn = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\" + (jarvioDB != null ? jarvioDB.userID : Options.xarvioID) + "-" + FARMNAME + "農場"+ others + ".xlsx";
             wb2Save.SaveAs(fn);
             Program.MainForm.ShowStatusMsg(FARMNAME + "農場内の全圃場情報をデスクトップに保存しました。", 4);
 
