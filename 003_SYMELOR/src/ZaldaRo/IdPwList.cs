@@ -48,6 +48,10 @@ namespace ZaldaRo
                 // Trimming here also drops a trailing '\r', so CRLF text loads the same as LF
                 // text. Only the first two comma-separated fields are used.
                 string[] cols = line.Trim().Split(',');
+                if (cols.Length < 2)
+                {
+                    continue;
+                }
                 // This overload skips the duplicate-ID check, so repeated IDs in the source are
                 // all kept.
                 lst.Add(cols[0], cols[1]);
@@ -57,8 +61,9 @@ namespace ZaldaRo
 
         public System.Collections.IEnumerator GetEnumerator()
         {
-            // The list is its own enumerator and shares one position. Nothing here resets it, so
-            // Reset must be called before walking the list again.
+            // The list is its own enumerator and shares one position, which is reset here so
+            // each walk starts from the beginning.
+            Reset();
             return (System.Collections.IEnumerator)this;
         }
 
