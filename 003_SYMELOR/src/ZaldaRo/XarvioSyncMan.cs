@@ -330,8 +330,8 @@ namespace ZaldaRo
             {
                 Logger.AddLog(@"タイマー起動");
             }
-            // The flag is read and set without a lock, and is cleared only at the end of the async
-            // delegate, so a run that throws before then keeps it set and blocks every later run.
+            // The flag is read and set without a lock, and is cleared when the run ends, whether it
+            // completes or throws.
             if (bWorking)
             {
                 return;
@@ -342,12 +342,20 @@ namespace ZaldaRo
             // Both lists must be loaded before readSyncUser, which edits XarOptions.lstIDPW and
             // lstIDPW2 in place; the lists are then saved so the server's add and remove requests
             // persist.
-            XarOptions.Load();
-            XarOptions.Load2();
+            try
+            {
+                XarOptions.Load();
+                XarOptions.Load2();
 
-            zaldaRo.readSyncUser();
-            XarOptions.Save();
-            XarOptions.Save2();
+                zaldaRo.readSyncUser();
+                XarOptions.Save();
+                XarOptions.Save2();
+            }
+            catch
+            {
+                bWorking = false;
+                throw;
+            }
 
             var lstIDPW = XarOptions.lstIDPW;
             if (bUseALL)
@@ -366,6 +374,8 @@ namespace ZaldaRo
             // before the users are processed.
             thisform.Invoke((MethodInvoker)async delegate ()
             {
+              try
+              {
                 Logger.AddLog(@"処理ユーザー数：" + lstIDPW.Count().ToString());
                 foreach (IDPW user in lstIDPW)
                 {
@@ -428,9 +438,17 @@ namespace ZaldaRo
                 // 43200 is passed as the display time of the summary message.
                 thisform.ShowStatusMsg(DateTime.Now.ToString("M/d HH:mm") + ": Processed " + doneCount.ToString() + " ID(s)", 43200);
                 Logger.AddLog(@"全ユーザーの処理完了");
+              }
+              catch (Exception ex)
+              {
+                Logger.AddLog(@"同期処理で例外", ex.Message);
+              }
+              finally
+              {
                 bWorking = false;
                 SYMELOR.Desktop.Options.xarvioID = saveXarID;
                 SYMELOR.Desktop.Options.xarvioPW = savexarPW;
+              }
             });
         }
     }
