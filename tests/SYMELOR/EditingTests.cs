@@ -227,6 +227,41 @@ namespace SYMELOR.Tests.SYMELOR
         }
 
         [Fact]
+        public void FormulasWithAnOmittedArgumentOrAStartPastTheTextAreEvaluated() {
+            var f = Main();
+            NewRect(f, 400, 300);
+            var dt = new System.Data.DataTable("calc");
+            for (int c = 0; c < 5; c++) dt.Columns.Add("c" + c, typeof(object));
+            for (int r = 0; r < 4; r++) dt.Rows.Add(dt.NewRow());
+            dt.Rows[3][0] = 2.0;
+            var wb = new ClosedXML.Excel.XLWorkbook();
+            var ws = wb.AddWorksheet("calc");
+            ws.Cell("A4").Value = 2;
+            ws.Cell("B4").FormulaA1 = "OFFSET(A4,0,0,1)";    // height given, width omitted
+            ws.Cell("C4").FormulaA1 = "INDEX(A4:A4,1)";      // row only
+            ws.Cell("D4").FormulaA1 = "MID(\"abc\",5,1)";  // start past the end
+            ws.Cell("E4").FormulaA1 = "RANK(A4,A4:A4)";      // order omitted
+            FileIO.ShpData.lstDT_DATA.Add(dt);
+            var names = new Dictionary<int, string> { { 9, "calc" } };
+            foreach (var t in FileIO.ShpData.lstDtSelected) names[names.Count + 10] = t.TableName;
+            SetFileIO("dicIdSheetName", names);
+            var cc = typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.CalcChain");
+            var chain = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(cc));
+            foreach (var a in new[] { "b4", "c4", "d4", "e4" }) chain.Add(Activator.CreateInstance(cc, "9", a));
+            SetFileIO("lstCalcChain", chain);
+            SetFileIO("lstDDLSource", Activator.CreateInstance(typeof(List<>).MakeGenericType(typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.DdlSource"))));
+            SetFileIO("bCalcChainFound", true);
+            FileIO.bReadDDL_Cmpleted = true;
+            var cfm = typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.CellFuncMan");
+            Assert.True((bool)cfm.GetMethod("Init", Any).Invoke(null, new object[] { new List<System.Data.DataTable> { dt }, wb }));
+            Assert.True((bool)cfm.GetMethod("EvalApply", Any).Invoke(null, null));
+            Assert.Equal(new object[] { 2.0, 2.0, "", 1.0 }, dt.Rows[3].ItemArray.Skip(1));
+            foreach (var n in new[] { "dicIdSheetName", "lstCalcChain", "lstDDLSource" }) SetFileIO(n, null);
+            SetFileIO("bCalcChainFound", false);
+            FileIO.bReadDDL_Cmpleted = false;
+        }
+
+        [Fact]
         public void VertexDrawingIsRefusedBelowTheOverlayZoom() {
             var f = Main();
             f.gmap.Zoom = Options.zoomDrawOverlay - 1;
