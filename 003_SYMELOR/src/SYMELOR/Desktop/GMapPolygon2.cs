@@ -300,15 +300,14 @@ namespace SYMELOR.Desktop
                             if (strLabel0.Length > 0)
                                 path.AddString(strLabel0, new FontFamily(LabelFontFamily), (int)fsty,
                                     fontsizeFloat96, new Point(x, y), StringFormat.GenericDefault);
-                            // Lower lines are spaced by the point size times 1.25 and 2.5, not by
-                            // the 96-DPI pixel size used for the glyphs, so line spacing is in
-                            // points while text is in pixels.
+                            // Lower lines are spaced by the 96-DPI pixel size of the glyphs times
+                            // 1.25 and 2.5.
                             if (strLabel1.Length > 0)
                                 path.AddString(strLabel1, new FontFamily(LabelFontFamily), (int)fsty,
-                                    fontsizeFloat96, new Point(x, y + (int)(fontsizeFloat * 1.25)), StringFormat.GenericDefault);
+                                    fontsizeFloat96, new Point(x, y + (int)(fontsizeFloat96 * 1.25)), StringFormat.GenericDefault);
                             if (strLabel2.Length > 0)
                                 path.AddString(strLabel2, new FontFamily(LabelFontFamily), (int)fsty,
-                                    fontsizeFloat96, new Point(x, y + (int)(fontsizeFloat * 2.5)), StringFormat.GenericDefault);
+                                    fontsizeFloat96, new Point(x, y + (int)(fontsizeFloat96 * 2.5)), StringFormat.GenericDefault);
                             if(dxdyLine>0)
                             {
                                 Pen penaLine = new Pen(Color.DimGray, 1);
@@ -501,10 +500,10 @@ namespace SYMELOR.Desktop
                                 fontsizeFloat96, new Point(x2, y2), StringFormat.GenericDefault);
                         if (strLabel1.Length > 0)
                             path.AddString(strLabel1, new FontFamily(LabelFontFamily), (int)fsty,
-                                fontsizeFloat96, new Point(x2, y2 + (int)(fontsizeFloat * 1.25)), StringFormat.GenericDefault);
+                                fontsizeFloat96, new Point(x2, y2 + (int)(fontsizeFloat96 * 1.25)), StringFormat.GenericDefault);
                         if (strLabel2.Length > 0)
                             path.AddString(strLabel2, new FontFamily(LabelFontFamily), (int)fsty,
-                                fontsizeFloat96, new Point(x2, y2 + (int)(fontsizeFloat * 2.5)), StringFormat.GenericDefault);
+                                fontsizeFloat96, new Point(x2, y2 + (int)(fontsizeFloat96 * 2.5)), StringFormat.GenericDefault);
                         if (dxdyLine > 0)
                         {
                             Pen penaLine = new Pen(Color.DimGray, 1);
