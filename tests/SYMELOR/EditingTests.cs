@@ -473,5 +473,57 @@ namespace SYMELOR.Tests.SYMELOR
                 FileIO.ShpData.DtSelected.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray.Skip(1)));
             Assert.All(f.DGV.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(3, r.Cells.Count));
         }
+
+        [Fact]
+        public void ADuplicatedFieldIsPutTenPixelsFromTheOriginal() {
+            var f = Main();
+            var a = NewRect(f, 400, 300);
+            a.LeftClicked(false);                          // pressed on the map
+            Call(f, "ポリゴンの複製ToolStripMenuItem_Click");
+            var b = (GMapPolygon2)FileIO.ShpData.DT.Rows[1][0];
+            GPoint pa = f.gmap.FromLatLngToLocal(a.Position), pb = f.gmap.FromLatLngToLocal(b.Position);
+            Assert.InRange(pb.X - pa.X, 9, 11);
+            Assert.InRange(pb.Y - pa.Y, 9, 11);
+        }
+
+        [Fact]
+        public void AnOldOverlaySheetWithoutACommentColumnIsRead() {
+            var f = Main();
+            string book = ThreeFieldsBook("fields", new[] { "__xl$gis__", "c" }, new[] { ".", "名称" }, i => new object[] { "畑" + i });
+            using (var wb = new ClosedXML.Excel.XLWorkbook(book)) {
+                var ws = wb.AddWorksheet("ov");                 // shape, borderColor, lineWidth, attribute
+                ws.Cell("A1").Value = "__overlay__"; ws.Cell("B1").Value = ws.Cell("C1").Value = ws.Cell("D1").Value = "c";
+                ws.Cell("A3").Value = "linestring(141 43,141.0006 43.0004)"; ws.Cell("B3").Value = "#FF0000"; ws.Cell("C3").Value = 2; ws.Cell("D3").Value = 0;
+                wb.Save();
+            }
+            var t = AnswerMessages();
+            FileIO.ReadDataBaseX(book);
+            t.Dispose();
+            Assert.Single(f.FigOverlay.Routes);
+        }
+
+        [Fact]
+        public void AFieldUnassignedUnderASortColumnGoesBackAfterTheSmallerOnes() {
+            var f = Main();
+            string book = ThreeFieldsBook("fields", new[] { "__xl$gis__", "c", "n", "c", "c" }, new[] { ".", "名称", "面積", "作物1", "作物2" },
+                i => new object[] { "畑" + (i + 1), (i + 1) * 1000 });
+            Call(f, "転作候補地検討ToolStripMenuItem_Click");
+            var cp = f.CropPlannerMenu;
+            CropPlanner.ReadXL(book);
+            cp.cbxColumnArea.SelectedIndex = 2;
+            ((ComboBox)Field(cp, "cbx1stCrop")).SelectedIndex = 3;
+            ((ComboBox)Field(cp, "cbx2ndCrop")).SelectedIndex = 4;
+            var t = AnswerMessages(DialogResult.OK);       // yes, sort by 面積 (ascending)
+            cp.cbxColumnSort.SelectedIndex = 2;
+            t.Dispose();
+            Call(cp, "btnSetOption_Click");
+            var toggle = cp.GetType().GetMethod("updateDGV", Any);
+            toggle.Invoke(cp, new object[] { 2 });         // 畑3, the largest, is clicked
+            toggle.Invoke(cp, new object[] { 0 });         // and clicked again
+            Assert.Equal(new object[] { "畑1", "畑2", "畑3" }, FileIO.ShpData.DtSelected.Rows.Cast<System.Data.DataRow>().Select(r => r[1]));
+            CropPlanner.bUpdated = false;
+            cp.onHide();
+            cp.Close();
+        }
     }
 }
