@@ -137,6 +137,16 @@ namespace SYMELOR.Tests
             Assert.Equal(expected, Names());
         }
 
+        /// <summary>A column chosen again after N/A offers its values again.</summary>
+        [Fact]
+        public void ColumnChosenAgainAfterNAOffersItsValues()
+        {
+            var sms = Selecter(Open());
+            sms.GetType().GetMethod("SlidingMenuSelectItem_Load", Any).Invoke(sms, new object[] { null, null });
+            foreach (int i in new[] { 2, 0, 2 }) ((ComboBox)Field(sms, "cbxCondA00")).SelectedIndex = i;   // 品種, N/A, 品種
+            Assert.Contains("ゆめぴりか", ((ComboBox)Field(sms, "cbxCondA02")).Items.Cast<string>());
+        }
+
         [Fact]
         public void PaintInFourRangesGivesOneLegendEntryPerRange()
         {
@@ -233,6 +243,23 @@ namespace SYMELOR.Tests
             Assert.Equal(43.01, points[4].PointLL.Lat);
             Assert.Equal(4, m.WPMarkersOverlay.Routes.Count);
             Assert.True(m.WPMarkersOverlay.IsVisibile);
+        }
+
+        /// <summary>Shift let go before the mouse button while a marker is dragged: the waypoint takes the marker's new place.</summary>
+        [Fact]
+        public void ShiftReleasedMidDragMovesTheWaypoint()
+        {
+            var m = Open();
+            if (m.RoutePlanerMenu == null) m.RoutePlanerMenu = new RoutePlannerForm();
+            Route.GetMethod("Init").Invoke(null, null);
+            var points = (List<RoutePoint>)Route.GetField("lstWayPoint").GetValue(null);
+            points.Add(new RoutePoint(new PointLatLng(43.0, 141.30), MarkerType.WayPoint));
+            var dragged = new GMarker2(new PointLatLng(43.0, 141.31), MarkerType.WayPoint, GMap.NET.WindowsForms.Markers.GMarkerGoogleType.blue_pushpin);
+            m.WPMarkersOverlay.Markers.Add(dragged);
+            foreach (var (name, value) in new (string, object)[] { ("gmmSelected", dragged), ("xSelected", 0), ("bDragging", true) })
+                typeof(RoutePlannerForm).GetField(name, Any).SetValue(m.RoutePlanerMenu, value);
+            typeof(RoutePlannerForm).GetMethod("gmap_KeyUp2", Any).Invoke(m.RoutePlanerMenu, new object[] { null, new KeyEventArgs(Keys.None) });
+            Assert.Equal(141.31, points[0].PointLL.Lng);
         }
 
         /// <summary>Without the bit the route is not saved (an allowed save of an empty route clears bUpdated).</summary>
