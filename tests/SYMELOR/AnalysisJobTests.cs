@@ -187,6 +187,19 @@ namespace SYMELOR.Tests
             Assert.Equal(perRange, m.Legends.Select(l => l.Items.Count).ToArray());
         }
 
+        /// <summary>Paint by names after manual ranges were chosen on the custom tab: each legend keeps its name.</summary>
+        [Fact]
+        public void NameTabLegendsKeepTheirNamesAfterManualRanges()
+        {
+            var m = Open();
+            var smc = new SlidingMenuPainter(m.splitContainerL.Panel1, m, true) { KeyColumn = 1, DivIndex = 5 };
+            ((TabControl)Field(smc, "tbColorSelect")).SelectedIndex = 2;
+            smc.GetType().GetField("dicName2Color", Any).SetValue(smc, new Dictionary<string, System.Drawing.Color> {
+                { "ゆめぴりか", System.Drawing.Color.Red }, { "その他", System.Drawing.Color.Gray } });
+            smc.DoPaint(false);
+            Assert.Equal(new[] { "その他", "ゆめぴりか" }, m.Legends.Select(l => l.Description));
+        }
+
         [Fact]
         public void SortOnTwoKeysOrdersTiesByTheSecond()
         {
