@@ -7,6 +7,7 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -830,17 +831,17 @@ namespace SYMELOR.Desktop
         public int magLegend;
         /// <summary>
         /// Comma-separated, so a Name or MapCopyName containing a comma shifts every later field on
-        /// reading. Numbers use the current culture, so a decimal comma also breaks FromString.
+        /// reading. Decimal numbers use the invariant culture, so a decimal comma cannot break FromString.
         /// bGrayscale, Blur and Brightness are not written.
         /// </summary>
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(Name+",");
-            sb.Append(PtCenter.Lat.ToString() + ",");
-            sb.Append(PtCenter.Lng.ToString() + ",");
-            sb.Append(Zoom0.ToString() + ",");
-            sb.Append(ZoomX.ToString() + ",");
+            sb.Append(PtCenter.Lat.ToString(CultureInfo.InvariantCulture) + ",");
+            sb.Append(PtCenter.Lng.ToString(CultureInfo.InvariantCulture) + ",");
+            sb.Append(Zoom0.ToString(CultureInfo.InvariantCulture) + ",");
+            sb.Append(ZoomX.ToString(CultureInfo.InvariantCulture) + ",");
             sb.Append(xMap.ToString() + ",");
             sb.Append(iWait.ToString() + ",");
             sb.Append(MapCopyName + ",");
@@ -862,9 +863,9 @@ namespace SYMELOR.Desktop
         {
             string[] sp = strParams.Split(',');
             Name = sp[ 0];
-            PtCenter = new PointLatLng(Double.Parse(sp[1]), Double.Parse(sp[2]));
-            Zoom0 = Double.Parse(sp[3]);
-            ZoomX = Double.Parse(sp[4]);
+            PtCenter = new PointLatLng(Double.Parse(sp[1], CultureInfo.InvariantCulture), Double.Parse(sp[2], CultureInfo.InvariantCulture));
+            Zoom0 = Double.Parse(sp[3], CultureInfo.InvariantCulture);
+            ZoomX = Double.Parse(sp[4], CultureInfo.InvariantCulture);
             xMap = Int32.Parse(sp[5]);
             iWait = Int32.Parse(sp[6]);
             MapCopyName = sp[7];
