@@ -183,18 +183,29 @@ namespace SYMELOR.Desktop
                         ZipFile.ExtractToDirectory(name + ".zip", name);
                         //いまのフォルダのフルパスを取得
                         var currentDir = Directory.GetCurrentDirectory();
-                        //解凍したフォルダ内のxlフォルダに移動する
-                        Directory.SetCurrentDirectory(name + @"\xl");
-                        var xdoc = new XmlDocument();
-                        xdoc.Load("sharedStrings.xml");
-                        //rPh要素を消す
-                        var xlist = xdoc.DocumentElement.GetElementsByTagName("rPh");
-                        while (xlist.Count > 0)
+                        try
                         {
-                            var node = xlist[0];
-                            node.ParentNode.RemoveChild(node);
+                            //解凍したフォルダ内のxlフォルダに移動する
+                            Directory.SetCurrentDirectory(name + @"\xl");
+                            var xdoc = new XmlDocument();
+                            xdoc.Load("sharedStrings.xml");
+                            //rPh要素を消す
+                            var xlist = xdoc.DocumentElement.GetElementsByTagName("rPh");
+                            while (xlist.Count > 0)
+                            {
+                                var node = xlist[0];
+                                node.ParentNode.RemoveChild(node);
+                            }
+                            xdoc.Save("sharedStrings.xml");
                         }
-                        xdoc.Save("sharedStrings.xml");
+                        catch
+                        {
+                            // 以前のフォルダに戻り、作業用のファイルを消す
+                            Directory.SetCurrentDirectory(currentDir);
+                            File.Delete(name + ".zip");
+                            Directory.Delete(name, true);
+                            throw;
+                        }
                         // 以前のフォルダに戻る
                         Directory.SetCurrentDirectory(currentDir);
                         //最初にコピーしたファイルを削除する
