@@ -571,7 +571,7 @@ namespace WebBrowserDialog
 
                 // binary copy
 
-                FileStream ss = new FileStream(sourcePath, FileMode.Open);
+                FileStream ss = new FileStream(sourcePath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 reqDav.ContentLength = ss.Length;
 
                 using (Stream rss = reqDav.GetRequestStream())
