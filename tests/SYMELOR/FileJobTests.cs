@@ -165,6 +165,22 @@ namespace SYMELOR.Tests.SYMELOR
         }
 
         [Fact]
+        public void BookWithAShortNoteBelowTheFields_Opens() {
+            _ = Main;
+            string book = Path.Combine(dir, "note.xlsx");
+            FileIO.ReadDataBase(Shapefile("fields"));
+            FileIO.SaveX(book, true);
+            using (var wb = new ClosedXML.Excel.XLWorkbook(book)) {
+                wb.Worksheet(1).Cell(5, 1).Value = "total";
+                wb.Save();
+            }
+            AnswerMessageBoxes();
+            FileIO.ReadDataBaseX(book);
+            Assert.Empty(messages);
+            Assert.Equal(2, FileIO.ShpData.DT.Rows.Count);
+        }
+
+        [Fact]
         public void BookWithoutTheMarker_IsRefused() {
             _ = Main;
             string book = Path.Combine(dir, "plain.xlsx");

@@ -85,6 +85,19 @@ namespace SYMELOR.Tests
         }
 
         [Fact]
+        public void AMessageForAnotherServerDoesNotHoldBackTheUsersNotice()
+        {
+            string mine = Transmit("SHOW_MSG", user, " 保守です");
+            var batch = (List<List<string>>)typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.CommunicatorZ")
+                .GetField("lstServerMsg", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);   // as Receive fetches it
+            batch.Add(new List<string> { FormMain.SymelorServer + "/@@transmit/other", "SHOW_MSG", "20260101-120000", KeyProviderDLL.KeyProviderDLL.easyEncrypt(user), "zgis", "他所へ" });
+            batch.Add(new[] { FormMain.SymelorServer + "/@@transmit/" + Path.GetFileName(mine) }.Concat(File.ReadAllText(mine).Split(' ')).ToList());
+            Timer4Tick();
+            Assert.Equal(new[] { user + " 様：\n保守です " }, shown);
+            Assert.False(File.Exists(mine));
+        }
+
+        [Fact]
         public void FiredMessageClearsTheIdAndEndsTheProgram()
         {
             string file = Transmit("FIRED", user, "");

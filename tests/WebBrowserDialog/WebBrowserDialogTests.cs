@@ -184,6 +184,15 @@ namespace SYMELOR.Tests.WebBrowserDialog
         }
 
         [Fact]
+        public void Put_OfAFileOpenForReadingUploadsIt() {
+            string local = Local("R");
+            using (new FileStream(local, FileMode.Open, FileAccess.Read, FileShare.Read))
+                WebDav.Put(Home + "/r.xlsx", local);
+            Assert.True(WebDav.bStatus);
+            Assert.Equal("R", WebDav.GetAsString(Home + "/r.xlsx"));
+        }
+
+        [Fact]
         public void Delete_OfATooShortUrlIsNotSent() {
             WebDav.Delete(Base);
             Assert.True(WebDav.Check(Home + "/a.xlsx"));
