@@ -181,6 +181,23 @@ namespace SYMELOR.Tests.SYMELOR
         }
 
         [Fact]
+        public void BookOfTwoSheets_MarksTheEncryptedColumnOnTheActiveSheetOnly() {
+            _ = Main;
+            string book = Path.Combine(dir, "two.xlsx");
+            FileIO.ReadDataBase(Shapefile("fields"));
+            FileIO.SaveX(book, true);
+            using (var wb = new ClosedXML.Excel.XLWorkbook(book)) {
+                wb.Worksheet(1).CopyTo("sheet2");
+                wb.Save();
+            }
+            FileIO.ReadDataBaseX(book);
+            FileIO.lstCryptedColumn.Add(2);     // as encrypting the active sheet's 面積 column does
+            FileIO.SaveX(book, true);
+            using (var wb = new ClosedXML.Excel.XLWorkbook(book))
+                Assert.Equal(new[] { "C", "c" }, wb.Worksheets.Select(w => w.Cell("C1").GetString()).Take(2));
+        }
+
+        [Fact]
         public void BookWithoutTheMarker_IsRefused() {
             _ = Main;
             string book = Path.Combine(dir, "plain.xlsx");
