@@ -755,7 +755,7 @@ namespace Xarvio
             }
             // This check is evaluated even when the table has no LIFECYCLE_STATE column, and it
             // replaces the crop name written above, so it must follow the CROP assignment.
-            if (fi.LifecycleSate == "終了")
+            if (fi.LifecycleSate == "終了" && dt.Columns.Contains(CROP))
             {
                 dr[CROP] = VoidCropName + "（" + fi.Crop + "）"; 
             }
