@@ -1403,7 +1403,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year - 1, 1, 1).AddDays(i - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(DateTime.Now.Year - 1, 1, 1).AddDays(i)).ToString("yyyy/M/d");
                     }
                 }
                 //今年最後まで
@@ -1429,7 +1429,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i)).ToString("yyyy/M/d");
                     }
                 }
                 //2年間で完結した
@@ -1926,7 +1926,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("M月d日");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(startyear, 1, 1).AddDays(i)).ToString("M月d日");
                     }
 
                 }
@@ -1958,7 +1958,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year - 1, 1, 1).AddDays(i - 1)).ToString("M月d日");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year - 1, 1, 1).AddDays(i)).ToString("M月d日");
                     }
                 }
                 //今年最後まで
@@ -1984,7 +1984,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("M月d日");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i)).ToString("M月d日");
                     }
                 }
                 //2年間で完結した
@@ -1995,7 +1995,7 @@ namespace SYMELOR.Desktop
             //今年に入らなかった場合
             if (hitokoop < sekisan)
             {
-                while (hitokoop < sekisan)
+                while (hitokoop < sekisan && endday < 364)
                 {
                     string strDateMonth = dtL3.Rows[endday + 1][0].ToString();
                     strDateMonth = int.Parse(strDateMonth.Substring(0, 2)).ToString() + "/" + int.Parse(strDateMonth.Substring(2, 2)).ToString();
