@@ -190,8 +190,8 @@ namespace SYMELOR.Tests
             cache[Mesh] = new List<DataTable> { Year(y, i => 20), Year(y - 1, i => 0), Year(y, i => 15, true), Year(y - 2, i => 0) };
             var drawer = new WxChartDrawer();
 
-            // 10 a day over the base: past 100 on the 11th day (the code names the day before)
-            Assert.Equal(new DateTime(y, 1, 10).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
+            // 10 a day over the base: past 100 on the 11th day
+            Assert.Equal(new DateTime(y, 1, 11).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
             // 20 days of this year give 200; the average's 5 a day runs on from 21 January and reaches 250 on 30 January
             target.Value = 250;
             Assert.Equal(new DateTime(y, 1, 29).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
