@@ -1496,7 +1496,7 @@ namespace SYMELOR.Desktop
                     if (cntendday != 364)
                     {
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year + 1, 1, 1).AddDays(cntendday - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(DateTime.Now.Year + 1, 1, 1).AddDays(cntendday)).ToString("yyyy/M/d");
                     }
 
 
@@ -1505,7 +1505,7 @@ namespace SYMELOR.Desktop
                 {
                     //平均値で終わった
                     DR[3] = (int)hitokoop;
-                    retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(endday - 1)).ToString("yyyy/M/d");
+                    retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(endday)).ToString("yyyy/M/d");
                 }
             }
 
@@ -2054,7 +2054,7 @@ namespace SYMELOR.Desktop
                         DateTime chktime = DateTime.Now;
                         // A date in the following year is shown with a two-digit year to mark it
                         // as next year.
-                        wxSingleForm.lblReachDate.Text = (new DateTime(chktime.Year + 1, 1, 1).AddDays(cntendday - 1)).ToString("yy/M/d");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(chktime.Year + 1, 1, 1).AddDays(cntendday)).ToString("yy/M/d");
                     }
 
 
@@ -2064,7 +2064,7 @@ namespace SYMELOR.Desktop
                     //平均値で終わった
                     DR[3] = (int)hitokoop;
                     wxSingleForm.lblSumTargetBase.Text = "積算気温が\u3000\u3000\u3000\u3000\u3000 \u3000 ℃に達するのは、";
-                    wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(endday - 1)).ToString("M月d日");
+                    wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(endday)).ToString("M月d日");
                 }
             }
             else
