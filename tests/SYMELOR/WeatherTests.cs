@@ -194,7 +194,7 @@ namespace SYMELOR.Tests
             Assert.Equal(new DateTime(y, 1, 11).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
             // 20 days of this year give 200; the average's 5 a day runs on from 21 January and reaches 250 on 30 January
             target.Value = 250;
-            Assert.Equal(new DateTime(y, 1, 29).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
+            Assert.Equal(new DateTime(y, 1, 30).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
         }
 
         [Fact]
