@@ -1496,7 +1496,7 @@ namespace SYMELOR.Desktop
                     if (cntendday != 364)
                     {
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year + 1, 1, 1).AddDays(cntendday)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(endyear + 1, 1, 1).AddDays(cntendday)).ToString("yyyy/M/d");
                     }
 
 
@@ -1505,7 +1505,7 @@ namespace SYMELOR.Desktop
                 {
                     //平均値で終わった
                     DR[3] = (int)hitokoop;
-                    retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(endday)).ToString("yyyy/M/d");
+                    retDate = (new DateTime(endyear, 1, 1).AddDays(endday)).ToString("yyyy/M/d");
                 }
             }
 
