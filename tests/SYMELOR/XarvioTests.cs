@@ -200,6 +200,13 @@ namespace SYMELOR.Tests
         }
 
         [Fact]
+        public void SyncUserList_WithCRLFAndABlankLine_LoadsEveryUser()
+        {
+            var list = ZaldaRo.IdPwList.load("u1,p1\r\n\r\nu2,p2\r\n");
+            Assert.Equal(new[] { "u1,p1", "u2,p2" }, list.Cast<ZaldaRo.IDPW>().Select(u => u.ToString()));
+        }
+
+        [Fact]
         public void OfflineList_WrittenByThePanel_IsReadByTheSync_AsAddThenRemove()
         {
             Options.xarvioID = NewXarvioUser("pw-2"); Options.xarvioPW = "pw-2";
