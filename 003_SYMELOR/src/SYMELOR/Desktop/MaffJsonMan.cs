@@ -116,8 +116,11 @@ namespace SYMELOR.Desktop
 				RegisterNewPoly(llpp);
 			}
 
-			FileIO.ShpData.InitDGV(null);
-			FileIO.ShpData.bUpdated = true;
+			if (FileIO.ShpData != null)
+			{
+				FileIO.ShpData.InitDGV(null);
+				FileIO.ShpData.bUpdated = true;
+			}
 
 			Program.MainForm.lstClickedPoly.Clear();
 			Program.MainForm.DGV.Refresh();
