@@ -227,6 +227,41 @@ namespace SYMELOR.Tests.SYMELOR
         }
 
         [Fact]
+        public void FormulasWithAnOmittedArgumentOrAStartPastTheTextAreEvaluated() {
+            var f = Main();
+            NewRect(f, 400, 300);
+            var dt = new System.Data.DataTable("calc");
+            for (int c = 0; c < 5; c++) dt.Columns.Add("c" + c, typeof(object));
+            for (int r = 0; r < 4; r++) dt.Rows.Add(dt.NewRow());
+            dt.Rows[3][0] = 2.0;
+            var wb = new ClosedXML.Excel.XLWorkbook();
+            var ws = wb.AddWorksheet("calc");
+            ws.Cell("A4").Value = 2;
+            ws.Cell("B4").FormulaA1 = "OFFSET(A4,0,0,1)";    // height given, width omitted
+            ws.Cell("C4").FormulaA1 = "INDEX(A4:A4,1)";      // row only
+            ws.Cell("D4").FormulaA1 = "MID(\"abc\",5,1)";  // start past the end
+            ws.Cell("E4").FormulaA1 = "RANK(A4,A4:A4)";      // order omitted
+            FileIO.ShpData.lstDT_DATA.Add(dt);
+            var names = new Dictionary<int, string> { { 9, "calc" } };
+            foreach (var t in FileIO.ShpData.lstDtSelected) names[names.Count + 10] = t.TableName;
+            SetFileIO("dicIdSheetName", names);
+            var cc = typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.CalcChain");
+            var chain = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(cc));
+            foreach (var a in new[] { "b4", "c4", "d4", "e4" }) chain.Add(Activator.CreateInstance(cc, "9", a));
+            SetFileIO("lstCalcChain", chain);
+            SetFileIO("lstDDLSource", Activator.CreateInstance(typeof(List<>).MakeGenericType(typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.DdlSource"))));
+            SetFileIO("bCalcChainFound", true);
+            FileIO.bReadDDL_Cmpleted = true;
+            var cfm = typeof(FileIO).Assembly.GetType("SYMELOR.Desktop.CellFuncMan");
+            Assert.True((bool)cfm.GetMethod("Init", Any).Invoke(null, new object[] { new List<System.Data.DataTable> { dt }, wb }));
+            Assert.True((bool)cfm.GetMethod("EvalApply", Any).Invoke(null, null));
+            Assert.Equal(new object[] { 2.0, 2.0, "", 1.0 }, dt.Rows[3].ItemArray.Skip(1));
+            foreach (var n in new[] { "dicIdSheetName", "lstCalcChain", "lstDDLSource" }) SetFileIO(n, null);
+            SetFileIO("bCalcChainFound", false);
+            FileIO.bReadDDL_Cmpleted = false;
+        }
+
+        [Fact]
         public void VertexDrawingIsRefusedBelowTheOverlayZoom() {
             var f = Main();
             f.gmap.Zoom = Options.zoomDrawOverlay - 1;
@@ -437,6 +472,58 @@ namespace SYMELOR.Tests.SYMELOR
             Assert.Equal(new object[] { "畑0", "キャベツ", "-", "北の田", "キャベツ", "-", "畑2", "", "-" },
                 FileIO.ShpData.DtSelected.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray.Skip(1)));
             Assert.All(f.DGV.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(3, r.Cells.Count));
+        }
+
+        [Fact]
+        public void ADuplicatedFieldIsPutTenPixelsFromTheOriginal() {
+            var f = Main();
+            var a = NewRect(f, 400, 300);
+            a.LeftClicked(false);                          // pressed on the map
+            Call(f, "ポリゴンの複製ToolStripMenuItem_Click");
+            var b = (GMapPolygon2)FileIO.ShpData.DT.Rows[1][0];
+            GPoint pa = f.gmap.FromLatLngToLocal(a.Position), pb = f.gmap.FromLatLngToLocal(b.Position);
+            Assert.InRange(pb.X - pa.X, 9, 11);
+            Assert.InRange(pb.Y - pa.Y, 9, 11);
+        }
+
+        [Fact]
+        public void AnOldOverlaySheetWithoutACommentColumnIsRead() {
+            var f = Main();
+            string book = ThreeFieldsBook("fields", new[] { "__xl$gis__", "c" }, new[] { ".", "名称" }, i => new object[] { "畑" + i });
+            using (var wb = new ClosedXML.Excel.XLWorkbook(book)) {
+                var ws = wb.AddWorksheet("ov");                 // shape, borderColor, lineWidth, attribute
+                ws.Cell("A1").Value = "__overlay__"; ws.Cell("B1").Value = ws.Cell("C1").Value = ws.Cell("D1").Value = "c";
+                ws.Cell("A3").Value = "linestring(141 43,141.0006 43.0004)"; ws.Cell("B3").Value = "#FF0000"; ws.Cell("C3").Value = 2; ws.Cell("D3").Value = 0;
+                wb.Save();
+            }
+            var t = AnswerMessages();
+            FileIO.ReadDataBaseX(book);
+            t.Dispose();
+            Assert.Single(f.FigOverlay.Routes);
+        }
+
+        [Fact]
+        public void AFieldUnassignedUnderASortColumnGoesBackAfterTheSmallerOnes() {
+            var f = Main();
+            string book = ThreeFieldsBook("fields", new[] { "__xl$gis__", "c", "n", "c", "c" }, new[] { ".", "名称", "面積", "作物1", "作物2" },
+                i => new object[] { "畑" + (i + 1), (i + 1) * 1000 });
+            Call(f, "転作候補地検討ToolStripMenuItem_Click");
+            var cp = f.CropPlannerMenu;
+            CropPlanner.ReadXL(book);
+            cp.cbxColumnArea.SelectedIndex = 2;
+            ((ComboBox)Field(cp, "cbx1stCrop")).SelectedIndex = 3;
+            ((ComboBox)Field(cp, "cbx2ndCrop")).SelectedIndex = 4;
+            var t = AnswerMessages(DialogResult.OK);       // yes, sort by 面積 (ascending)
+            cp.cbxColumnSort.SelectedIndex = 2;
+            t.Dispose();
+            Call(cp, "btnSetOption_Click");
+            var toggle = cp.GetType().GetMethod("updateDGV", Any);
+            toggle.Invoke(cp, new object[] { 2 });         // 畑3, the largest, is clicked
+            toggle.Invoke(cp, new object[] { 0 });         // and clicked again
+            Assert.Equal(new object[] { "畑1", "畑2", "畑3" }, FileIO.ShpData.DtSelected.Rows.Cast<System.Data.DataRow>().Select(r => r[1]));
+            CropPlanner.bUpdated = false;
+            cp.onHide();
+            cp.Close();
         }
     }
 }

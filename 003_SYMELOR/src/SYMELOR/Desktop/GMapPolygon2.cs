@@ -7,6 +7,7 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -300,15 +301,14 @@ namespace SYMELOR.Desktop
                             if (strLabel0.Length > 0)
                                 path.AddString(strLabel0, new FontFamily(LabelFontFamily), (int)fsty,
                                     fontsizeFloat96, new Point(x, y), StringFormat.GenericDefault);
-                            // Lower lines are spaced by the point size times 1.25 and 2.5, not by
-                            // the 96-DPI pixel size used for the glyphs, so line spacing is in
-                            // points while text is in pixels.
+                            // Lower lines are spaced by the 96-DPI pixel size of the glyphs times
+                            // 1.25 and 2.5.
                             if (strLabel1.Length > 0)
                                 path.AddString(strLabel1, new FontFamily(LabelFontFamily), (int)fsty,
-                                    fontsizeFloat96, new Point(x, y + (int)(fontsizeFloat * 1.25)), StringFormat.GenericDefault);
+                                    fontsizeFloat96, new Point(x, y + (int)(fontsizeFloat96 * 1.25)), StringFormat.GenericDefault);
                             if (strLabel2.Length > 0)
                                 path.AddString(strLabel2, new FontFamily(LabelFontFamily), (int)fsty,
-                                    fontsizeFloat96, new Point(x, y + (int)(fontsizeFloat * 2.5)), StringFormat.GenericDefault);
+                                    fontsizeFloat96, new Point(x, y + (int)(fontsizeFloat96 * 2.5)), StringFormat.GenericDefault);
                             if(dxdyLine>0)
                             {
                                 Pen penaLine = new Pen(Color.DimGray, 1);
@@ -501,10 +501,10 @@ namespace SYMELOR.Desktop
                                 fontsizeFloat96, new Point(x2, y2), StringFormat.GenericDefault);
                         if (strLabel1.Length > 0)
                             path.AddString(strLabel1, new FontFamily(LabelFontFamily), (int)fsty,
-                                fontsizeFloat96, new Point(x2, y2 + (int)(fontsizeFloat * 1.25)), StringFormat.GenericDefault);
+                                fontsizeFloat96, new Point(x2, y2 + (int)(fontsizeFloat96 * 1.25)), StringFormat.GenericDefault);
                         if (strLabel2.Length > 0)
                             path.AddString(strLabel2, new FontFamily(LabelFontFamily), (int)fsty,
-                                fontsizeFloat96, new Point(x2, y2 + (int)(fontsizeFloat * 2.5)), StringFormat.GenericDefault);
+                                fontsizeFloat96, new Point(x2, y2 + (int)(fontsizeFloat96 * 2.5)), StringFormat.GenericDefault);
                         if (dxdyLine > 0)
                         {
                             Pen penaLine = new Pen(Color.DimGray, 1);
@@ -831,17 +831,17 @@ namespace SYMELOR.Desktop
         public int magLegend;
         /// <summary>
         /// Comma-separated, so a Name or MapCopyName containing a comma shifts every later field on
-        /// reading. Numbers use the current culture, so a decimal comma also breaks FromString.
+        /// reading. Decimal numbers use the invariant culture, so a decimal comma cannot break FromString.
         /// bGrayscale, Blur and Brightness are not written.
         /// </summary>
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(Name+",");
-            sb.Append(PtCenter.Lat.ToString() + ",");
-            sb.Append(PtCenter.Lng.ToString() + ",");
-            sb.Append(Zoom0.ToString() + ",");
-            sb.Append(ZoomX.ToString() + ",");
+            sb.Append(PtCenter.Lat.ToString(CultureInfo.InvariantCulture) + ",");
+            sb.Append(PtCenter.Lng.ToString(CultureInfo.InvariantCulture) + ",");
+            sb.Append(Zoom0.ToString(CultureInfo.InvariantCulture) + ",");
+            sb.Append(ZoomX.ToString(CultureInfo.InvariantCulture) + ",");
             sb.Append(xMap.ToString() + ",");
             sb.Append(iWait.ToString() + ",");
             sb.Append(MapCopyName + ",");
@@ -863,9 +863,9 @@ namespace SYMELOR.Desktop
         {
             string[] sp = strParams.Split(',');
             Name = sp[ 0];
-            PtCenter = new PointLatLng(Double.Parse(sp[1]), Double.Parse(sp[2]));
-            Zoom0 = Double.Parse(sp[3]);
-            ZoomX = Double.Parse(sp[4]);
+            PtCenter = new PointLatLng(Double.Parse(sp[1], CultureInfo.InvariantCulture), Double.Parse(sp[2], CultureInfo.InvariantCulture));
+            Zoom0 = Double.Parse(sp[3], CultureInfo.InvariantCulture);
+            ZoomX = Double.Parse(sp[4], CultureInfo.InvariantCulture);
             xMap = Int32.Parse(sp[5]);
             iWait = Int32.Parse(sp[6]);
             MapCopyName = sp[7];

@@ -1336,7 +1336,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i)).ToString("yyyy/M/d");
                     }
                 }
                 //1年以内で完結
@@ -1369,7 +1369,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(startyear, 1, 1).AddDays(i)).ToString("yyyy/M/d");
                     }
 
                 }
@@ -1403,7 +1403,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year - 1, 1, 1).AddDays(i - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(DateTime.Now.Year - 1, 1, 1).AddDays(i)).ToString("yyyy/M/d");
                     }
                 }
                 //今年最後まで
@@ -1429,7 +1429,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i)).ToString("yyyy/M/d");
                     }
                 }
                 //2年間で完結した
@@ -1440,7 +1440,7 @@ namespace SYMELOR.Desktop
             //今年に入らなかった場合
             if (hitokoop < chgSekisanTgt)
             {
-                while (hitokoop < chgSekisanTgt)
+                while (hitokoop < chgSekisanTgt && endday < 364)
                 {
                     string strDateMonth = dtL3.Rows[endday + 1][0].ToString();
                     // The average table's date column has the month in characters 0–1 and the day
@@ -1496,7 +1496,7 @@ namespace SYMELOR.Desktop
                     if (cntendday != 364)
                     {
                         DR[3] = (int)hitokoop;
-                        retDate = (new DateTime(DateTime.Now.Year + 1, 1, 1).AddDays(cntendday - 1)).ToString("yyyy/M/d");
+                        retDate = (new DateTime(endyear + 1, 1, 1).AddDays(cntendday)).ToString("yyyy/M/d");
                     }
 
 
@@ -1505,7 +1505,7 @@ namespace SYMELOR.Desktop
                 {
                     //平均値で終わった
                     DR[3] = (int)hitokoop;
-                    retDate = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(endday - 1)).ToString("yyyy/M/d");
+                    retDate = (new DateTime(endyear, 1, 1).AddDays(endday)).ToString("yyyy/M/d");
                 }
             }
 
@@ -1893,7 +1893,7 @@ namespace SYMELOR.Desktop
                         DR[3] = (int)hitokoop;
                         // The reach-date label is updated here on the form, instead of being
                         // returned.
-                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("M月d日");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i)).ToString("M月d日");
                     }
                 }
                 //1年以内で完結
@@ -1926,7 +1926,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("M月d日");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(startyear, 1, 1).AddDays(i)).ToString("M月d日");
                     }
 
                 }
@@ -1958,7 +1958,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year - 1, 1, 1).AddDays(i - 1)).ToString("M月d日");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year - 1, 1, 1).AddDays(i)).ToString("M月d日");
                     }
                 }
                 //今年最後まで
@@ -1984,7 +1984,7 @@ namespace SYMELOR.Desktop
                     {
                         fstOverArriveDt = dtAavgT.Rows.Count;
                         DR[3] = (int)hitokoop;
-                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i - 1)).ToString("M月d日");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(i)).ToString("M月d日");
                     }
                 }
                 //2年間で完結した
@@ -1995,7 +1995,7 @@ namespace SYMELOR.Desktop
             //今年に入らなかった場合
             if (hitokoop < sekisan)
             {
-                while (hitokoop < sekisan)
+                while (hitokoop < sekisan && endday < 364)
                 {
                     string strDateMonth = dtL3.Rows[endday + 1][0].ToString();
                     strDateMonth = int.Parse(strDateMonth.Substring(0, 2)).ToString() + "/" + int.Parse(strDateMonth.Substring(2, 2)).ToString();
@@ -2054,7 +2054,7 @@ namespace SYMELOR.Desktop
                         DateTime chktime = DateTime.Now;
                         // A date in the following year is shown with a two-digit year to mark it
                         // as next year.
-                        wxSingleForm.lblReachDate.Text = (new DateTime(chktime.Year + 1, 1, 1).AddDays(cntendday - 1)).ToString("yy/M/d");
+                        wxSingleForm.lblReachDate.Text = (new DateTime(chktime.Year + 1, 1, 1).AddDays(cntendday)).ToString("yy/M/d");
                     }
 
 
@@ -2064,7 +2064,7 @@ namespace SYMELOR.Desktop
                     //平均値で終わった
                     DR[3] = (int)hitokoop;
                     wxSingleForm.lblSumTargetBase.Text = "積算気温が\u3000\u3000\u3000\u3000\u3000 \u3000 ℃に達するのは、";
-                    wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(endday - 1)).ToString("M月d日");
+                    wxSingleForm.lblReachDate.Text = (new DateTime(DateTime.Now.Year, 1, 1).AddDays(endday)).ToString("M月d日");
                 }
             }
             else
@@ -3384,9 +3384,9 @@ namespace SYMELOR.Desktop
                 string dtTmp = DT.ToString("d日(ddd)");
                 DT = DT.AddDays(1.0);
                 DataRow toujitu = dtA.NewRow();
-                // The minimum goes into the first temperature column, even though that column
-                // carries the maximum-temperature label.
-                toujitu.ItemArray = new object[] { dtTmp, MinT, MaxT };
+                // The maximum goes into the first temperature column, matching that column's
+                // maximum-temperature label.
+                toujitu.ItemArray = new object[] { dtTmp, MaxT, MinT };
                 dtA.Rows.Add(toujitu);
                 lblDates[z].Text = dtTmp;
             }
