@@ -52,6 +52,6 @@ namespace EGIS.ShapeFileLib
 
 namespace EGIS.Controls
 {
-    /// <summary>The library's map control; FormMain.6.cs imports this namespace and uses nothing of it.</summary>
+    /// <summary>The library's map control; FormMain.ToolButtons.cs imports this namespace and uses nothing of it.</summary>
     public class SFMap { }
 }

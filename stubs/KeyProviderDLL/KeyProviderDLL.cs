@@ -53,7 +53,7 @@ namespace KeyProviderDLL
     }
 
     /// <summary>
-    /// FormMain.7.cs names this type (as kl) and uses no member of it.
+    /// FormMain.Startup.cs names this type (as kl) and uses no member of it.
     /// </summary>
     public static class keyLimit
     {
