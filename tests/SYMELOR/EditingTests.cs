@@ -13,12 +13,16 @@ namespace SYMELOR.Tests.SYMELOR
 {
     /// <summary>Map editing jobs through FormMain's own handlers and PolyEditor, on fields the tests draw.</summary>
     [Collection("FormMain")]
-    public class EditingTests
+    public class EditingTests : IDisposable
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static FormMain Main() {
-            var f = new FormMain();
+        // The program has one main form: a test's form left open would repaint its table with the next one's links.
+        FormMain shown;
+        public void Dispose() => shown?.Dispose();
+
+        FormMain Main() {
+            var f = shown = new FormMain();
             typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm").SetValue(null, f);
             // Without the sign-in and start-up of formMain_Load (its dialogs would block the test).
             f.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), f, "formMain_Load");
