@@ -2061,7 +2061,7 @@ namespace SYMELOR.Desktop
 					}
 				}
 				ReadDataBaseX(openFileDialog.FileName);
-				RemoteFullPathRead = "";	// Bug#4241
+				RemoteFullPathRead = "";
 			}
 		}
 
@@ -2959,7 +2959,7 @@ namespace SYMELOR.Desktop
 					}
 					dt.TableName = sheet.Name.ToLower();        //シート名をテーブル名に転写
 					dtsData.Tables.Add(dt);            //データテーブルをデータセットに格納
-					if(Xarvio.XarvioMan.isXarioSheetName(dt.TableName))		// Bug#4176 link from xarvio-dx
+					if(Xarvio.XarvioMan.isXarioSheetName(dt.TableName))		// link from xarvio-dx
 					{
 						lstXarDT.Add(dt);
 					}
@@ -4423,7 +4423,7 @@ namespace SYMELOR.Desktop
                         sw = wsTemp;
                         Program.MainForm.ResumeCursor();
                     }
-#region Insert Cell att2580
+#region Insert Cell
                     IXLCell cellTempt;
                     IXLCell outputComment;
 
