@@ -4437,14 +4437,14 @@ namespace SYMELOR.Desktop
                             {
                                 for(int c = 0; c < dtClmCnt; ++c)
                                 {
-                                    IXLCell tmelC = sw.Cell(3, c+1);
-                                    XLDataType xldt = tmelC.DataType;
+                                    IXLCell templateCell = sw.Cell(3, c+1);
+                                    XLDataType xldt = templateCell.DataType;
                                     outputComment = sw.Cell(r + 1, c+1);
                                     try{
                                         outputComment.DataType = xldt;
                                     } catch{
                                     }
-                                    outputComment.Style = tmelC.Style;
+                                    outputComment.Style = templateCell.Style;
                                 }
                             }
                         }
