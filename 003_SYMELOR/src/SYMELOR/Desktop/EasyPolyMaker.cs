@@ -347,7 +347,7 @@ namespace SYMELOR.Desktop
                 mapPolyLine.Points.Reverse();
 
             List<PointLatLng> gpoints = new List<PointLatLng>();
-            double xmin = -181, ymin = -91, xmax = +181, ymax = +91;
+            double xmax = -181, ymax = -91, xmin = +181, ymin = +91;
             foreach (PointF pt in mapPolyLine.Points)
             {
                 int ix = (int)Math.Round(pt.X);
@@ -355,14 +355,14 @@ namespace SYMELOR.Desktop
                 PointLatLng gpt = _gmap.FromLocalToLatLng(ix, iy);
 
                 gpoints.Add(gpt);
-                if (gpt.Lng > xmin) xmin = gpt.Lng;
-                if (gpt.Lat > ymin) ymin = gpt.Lat;
-                if (gpt.Lng < xmax) xmax = gpt.Lng;
-                if (gpt.Lat < ymax) ymax = gpt.Lat;
+                if (gpt.Lng > xmax) xmax = gpt.Lng;
+                if (gpt.Lat > ymax) ymax = gpt.Lat;
+                if (gpt.Lng < xmin) xmin = gpt.Lng;
+                if (gpt.Lat < ymin) ymin = gpt.Lat;
             }
             gpoints.Add(gpoints[0]);
 
-            GMapPolygon2 poly = new GMapPolygon2(gpoints, xmax, xmin, ymax, ymin);
+            GMapPolygon2 poly = new GMapPolygon2(gpoints, xmin, xmax, ymin, ymax);
             poly.SetIndex();
             poly.FillNormal();
             poly.HatchStyle = (HatchStyle)(-1);
