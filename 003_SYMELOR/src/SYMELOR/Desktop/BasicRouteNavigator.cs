@@ -50,17 +50,16 @@ namespace SYMELOR.Desktop
                         // Only the first route of the first resource set is used; an empty set
                         // throws and yields null.
                         RESTServicesJSONParser.Route route = (RESTServicesJSONParser.Route)jsonObject.ResourceSets[0].Resources[0];
-                        RESTServicesJSONParser.Route r3end = route;
-                        RESTServicesJSONParser.RoutePath routePath4end = r3end.RoutePath;
-                        int pointsLength = routePath4end.Line.Coordinates.Count();      //This fetched the total number of set of latitude and longitude between the start and end coordinates
+                        RESTServicesJSONParser.RoutePath routePath = route.RoutePath;
+                        int pointsLength = routePath.Line.Coordinates.Count();      //This fetched the total number of set of latitude and longitude between the start and end coordinates
                         List<PointLatLng> points = new List<PointLatLng>();
                         for (int i = 0; i < pointsLength; i++)
                         {
 
                             PointLatLng pLatLng = new PointLatLng();
                             // Each coordinate pair is ordered latitude first, then longitude.
-                            pLatLng.Lat = routePath4end.Line.Coordinates[i][0];
-                            pLatLng.Lng = routePath4end.Line.Coordinates[i][1];
+                            pLatLng.Lat = routePath.Line.Coordinates[i][0];
+                            pLatLng.Lng = routePath.Line.Coordinates[i][1];
                             points.Add(pLatLng);
                         }
                         return new MapRoute(points, "route");
