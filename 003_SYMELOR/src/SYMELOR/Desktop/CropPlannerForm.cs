@@ -401,7 +401,7 @@ namespace SYMELOR.Desktop
                     // hit tests.
                     if (ptStart.Lng < _gmap.ViewArea.Left || ptStart.Lng > _gmap.ViewArea.Right || ptStart.Lat > _gmap.ViewArea.Top || ptStart.Lat < _gmap.ViewArea.Bottom) { continue; }
                     // && stops at HitTest0, so HitTest1 runs only for polygons that pass it.
-                    if (((GMapPolygon2)ptmp).HitTest0(point) && ((GMapPolygon2)ptmp).HitTest1(point))
+                    if (ptmp.HitTest0(point) && ptmp.HitTest1(point))
                     {
                         if (e.Button == MouseButtons.Left)
                         {
@@ -436,7 +436,7 @@ namespace SYMELOR.Desktop
                             Color backColor0 = Program.MainForm.DGV.Rows[i].DefaultCellStyle.BackColor;
                             Program.MainForm.DGV.Rows[i].DefaultCellStyle.BackColor = Program.MainForm.DGV.DefaultCellStyle.SelectionBackColor;
                             Program.MainForm.DGV.Refresh();
-                            ((GMapPolygon2)ptmp).Flash(75);
+                            ptmp.Flash(75);
                             _gmap.Refresh();
                             Program.MainForm.DGV.Rows[i].DefaultCellStyle.BackColor = backColor0;
                             Program.MainForm.DGV.InvalidateRow(i);      // Mono repaints no row for a change of its style

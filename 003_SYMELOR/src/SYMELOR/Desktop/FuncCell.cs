@@ -389,7 +389,7 @@ namespace SYMELOR.Desktop
                 else if (_fc.objType == typeof(DateTime))
                 {
                     DateTime tm = (DateTime)_fc.objVal;
-                    numFcRng.Add(new FuncCell((double)tm.ToOADate()));
+                    numFcRng.Add(new FuncCell(tm.ToOADate()));
                 }
                 else if (_fc.objType == typeof(bool))
                     numFcRng.Add(new FuncCell(double.NaN));
@@ -417,7 +417,7 @@ namespace SYMELOR.Desktop
                 else if (_fc.objType == typeof(DateTime))
                 {
                     DateTime tm = (DateTime)_fc.objVal;
-                    numFcRng.Add(new FuncCell((double)tm.ToOADate()));
+                    numFcRng.Add(new FuncCell(tm.ToOADate()));
                 }
                 else if (_fc.objType == typeof(bool))
                 {
@@ -450,7 +450,7 @@ namespace SYMELOR.Desktop
                 else if (_fc.objType == typeof(DateTime))
                 {
                     DateTime tm = (DateTime)_fc.objVal;
-                    numFcRng.Add(new FuncCell((double)tm.ToOADate()));
+                    numFcRng.Add(new FuncCell(tm.ToOADate()));
                 }
                 else if (_fc.objType == typeof(bool))
                 {
