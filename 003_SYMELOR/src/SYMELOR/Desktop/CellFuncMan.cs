@@ -120,7 +120,6 @@ namespace SYMELOR.Desktop {
             break;
           }
         case "d":
-          double test = Start.ToOADate();
           rslt = End.ToOADate() - Start.ToOADate();
           break;
         default:

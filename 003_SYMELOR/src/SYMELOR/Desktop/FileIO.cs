@@ -945,7 +945,6 @@ namespace SYMELOR.Desktop
 		{
 			if(webDlg != null)
 			{
-				string aa = webDlg.LockingPath;
 				webDlg.ReleaseLock();
 			}
 		}
