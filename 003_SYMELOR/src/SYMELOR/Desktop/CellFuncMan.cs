@@ -115,7 +115,7 @@ namespace SYMELOR.Desktop {
             double y1 = Start.Year, y2 = End.Year;
             double st = Start.Month; double ed = End.Month;
             // Only calendar months are compared. For example, 2020-11-30 to 2021-02-01 gives
-            // 2023*... no: 2021*12+2 - (2020*12+11) = 3, whatever the days.
+            // 2021*12+2 - (2020*12+11) = 3, whatever the days.
             rslt = y2 * 12 + ed - (y1 * 12 + st);
             break;
           }
