@@ -335,7 +335,7 @@ namespace SYMELOR.Desktop
                     {
                         // The cell's Tag holds the link text, if any. Office files are opened from
                         // the server path in their own application.
-                        object tag = (object)DGV[_DGV_xColumn, _DGV_xRow].Tag;
+                        object tag = DGV[_DGV_xColumn, _DGV_xRow].Tag;
                         const string EXCEL_LINK = "/@link/";
                         if (tag != null)
                         {
@@ -783,7 +783,7 @@ namespace SYMELOR.Desktop
 
             foreach (InputTemplate it in FileIO.InputTemplates)
             {
-                cmsColumnHeader.Items.Add(it.GroupName, (Image)bmp, new EventHandler(columnHeader_Click_Handler));
+                cmsColumnHeader.Items.Add(it.GroupName, bmp, new EventHandler(columnHeader_Click_Handler));
             }
 
             itemClicked = null;

@@ -251,7 +251,7 @@ namespace SYMELOR.Desktop {
                             // once, so that LocalPoints match the current view before the box is
                             // measured.
                             if(Point_Gmap_flg) {
-                                PointLatLng center2 = gmap.FromLocalToLatLng((int)(gmap.Bounds.Width / 2), (int)(gmap.Bounds.Height / 2));
+                                PointLatLng center2 = gmap.FromLocalToLatLng(gmap.Bounds.Width / 2, gmap.Bounds.Height / 2);
                                 gmap.Position = center2;
                                 gmap.Refresh();
                                 Point_Gmap_flg = false;
@@ -286,8 +286,8 @@ namespace SYMELOR.Desktop {
                             ly = lc - (Options.PointSize / 2);
                             lc = (lc + Options.PointSize / 2);
                             int rx = (lf + Options.PointSize / 2);
-                            p = gmap.FromLocalToLatLng(lx + (int)(gmap.Bounds.Width / 2), ly + (int)(gmap.Bounds.Height / 2));
-                            p2 = gmap.FromLocalToLatLng(rx + (int)(gmap.Bounds.Width / 2), lc + (int)(gmap.Bounds.Height / 2));
+                            p = gmap.FromLocalToLatLng(lx + gmap.Bounds.Width / 2, ly + gmap.Bounds.Height / 2);
+                            p2 = gmap.FromLocalToLatLng(rx + gmap.Bounds.Width / 2, lc + gmap.Bounds.Height / 2);
                             pol2.Clear();
                             pol2 = new GMapPolygon2(ls, p.Lng, p2.Lng, p2.Lat, p.Lat);
                         }

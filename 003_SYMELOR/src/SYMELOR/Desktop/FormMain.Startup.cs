@@ -33,7 +33,7 @@ namespace SYMELOR.Desktop
 
         #region -- フォント・レイアウト設定 --
 
-        int VK_F1 = (int)0x70;      // F1キー
+        int VK_F1 = 0x70;      // F1キー
         string fontnameCMenu = "Yu Gothic UI";              // コンテキストメニュー・ドロップダウンメニューフォント名
         System.Windows.Forms.Padding newMargin = new System.Windows.Forms.Padding(0, 2, 0, 2);       // 拡張マージン設定
         System.Windows.Forms.Padding orgMargin = new System.Windows.Forms.Padding(0, 0, 0, 0);       // 元のマージン
