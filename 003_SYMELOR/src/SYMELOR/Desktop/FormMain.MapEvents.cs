@@ -367,7 +367,7 @@ namespace SYMELOR.Desktop {
                                 bool flgClickTwice = false;
                                 if(e.Button == MouseButtons.Left) {
                                     flgClickPolygon = true;
-                                    bool bIsScroll = true;
+                                    bool bSelectNew = true;
 
                                     // When map dragging is disabled (a modifier for move mode is
                                     // held), a click begins a drag of the shape or its label
@@ -386,7 +386,7 @@ namespace SYMELOR.Desktop {
                                             Program.MainForm.DGV.Refresh();
                                             return;
                                         }
-                                        bIsScroll = false;
+                                        bSelectNew = false;
                                         lstClickedPoly.Add(poly);
                                     } 
                                     else if(bFrameDraggingPolygonEnter && !(bCtrl) && (Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left) {
@@ -455,7 +455,7 @@ namespace SYMELOR.Desktop {
                                         GMapPolygon2.xLastPressed = -1;
                                     }
                                     poly.LeftClicked(false);
-                                    FileIO.ShpData.ScrollDGV(i, bIsScroll);
+                                    FileIO.ShpData.ScrollDGV(i, bSelectNew);
                                     Program.MainForm.DGV.Refresh();
                                     // サムネイル更新
                                     this.ThumbnailForm.updateImage();
