@@ -16,7 +16,6 @@ using SYMELOR.Desktop.Galvonex;
 using WebBrowserDialog;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using Aim = ZaldaRo.XarvioSyncMan;
 using System.Management;
 using System.Collections.Concurrent;
 using kl = KeyProviderDLL.keyLimit;
@@ -223,7 +222,7 @@ namespace SYMELOR.Desktop
                 {
                     bZaldaRoInvoked = true;
                     if (syncMan == null)
-                        syncMan = new Aim();
+                        syncMan = new ZaldaRo.XarvioSyncMan();
                     if (File.Exists("ZALDARO_ALL"))
                         syncMan.bUseALL = true;
                     syncMan.Init();
