@@ -860,7 +860,7 @@ namespace SYMELOR.Desktop
 			bwChkUpdate.DoWork += new DoWorkEventHandler(bgwChkUpdate_DoWork);
 			bwChkUpdate.RunWorkerAsync();
 
-			// 固定中心点の場合はHALEXからデータ取得	2020/12/07	#86
+			// 固定中心点の場合はHALEXからデータ取得	2020/12/07
 			if ( Options.WxbMetCenterFixed == true ) {
 				initHalex();
 			}
