@@ -225,14 +225,14 @@ namespace SYMELOR.Desktop
                             if (ymax < (int)this.LocalPoints[i].Y) ymax = (int)this.LocalPoints[i].Y;
                         }
 
-                        // Centre of the screen bounding box, not a true centroid; xoyo/yoyo keep
+                        // Centre of the screen bounding box, not a true centroid; anchorX/anchorY keep
                         // this anchor for the leader line and the chart before x and y are shifted
                         // for the label.
                         int x = (xmin + xmax) / 2;
                         int y = (ymin + ymax) / 2;
-                        int xoyo = x;
-                        int yoyo = y;
-                        Point xoyo2 = new Point(xoyo, yoyo);
+                        int anchorX = x;
+                        int anchorY = y;
+                        Point anchorPoint = new Point(anchorX, anchorY);
                         if (bLabelEnable && Options.bDrawLabel)
                         {
                             //表ポリゴンに描く属性フィールドの文字数から地物を描く座標の位置を調整する
@@ -257,35 +257,35 @@ namespace SYMELOR.Desktop
                             }
                             y -= fontsize96 * dyLabel / 2;
 
-                            int yoyoe,taneigyou;
-                            // Both branches compute the same value; yoyoe is the leader line's
+                            int leaderY,leaderX;
+                            // Both branches compute the same value; leaderY is the leader line's
                             // start, half a line below the label top plus one line per extra label
                             // row present.
                             if (dyLabel > 0)
                             {
-                                yoyoe = y + fontsize96 / 2;
+                                leaderY = y + fontsize96 / 2;
                                 if (lenCity > 0)
-                                    yoyoe += (fontsize96);
+                                    leaderY += (fontsize96);
                                 if (lenTown > 0)
-                                    yoyoe += (fontsize96/2);
+                                    leaderY += (fontsize96/2);
                             }
                             else
                             {
-                                yoyoe = y + fontsize96 / 2;
+                                leaderY = y + fontsize96 / 2;
                                 if (lenCity > 0)
-                                    yoyoe += (fontsize96);
+                                    leaderY += (fontsize96);
                                 if (lenTown > 0)
-                                    yoyoe += (fontsize96 / 2);
+                                    leaderY += (fontsize96 / 2);
                             }
                             // The leader line starts on the side of the label facing the anchor:
-                            // dxLabel > 0 pulls it back left by yono, otherwise pushes it right.
-                            int yono = fontsize96 * (lenMax) / 3;
-                            taneigyou = xoyo + fontsize96 * dxLabel / 2;
+                            // dxLabel > 0 pulls it back left by labelShift, otherwise pushes it right.
+                            int labelShift = fontsize96 * (lenMax) / 3;
+                            leaderX = anchorX + fontsize96 * dxLabel / 2;
                             if (dxLabel > 0)
-                                taneigyou -= yono;
+                                leaderX -= labelShift;
                             else
-                                taneigyou += yono;
-                            Point taketombotan = new Point(taneigyou,yoyoe);
+                                leaderX += labelShift;
+                            Point leaderStart = new Point(leaderX,leaderY);
                             GraphicsPath path = new GraphicsPath();
                             // Smoothing and compositing are switched to high quality for the text
                             // path and restored afterwards, so the shared Graphics is left as
@@ -313,7 +313,7 @@ namespace SYMELOR.Desktop
                             {
                                 Pen penaLine = new Pen(Color.DimGray, 1);
                                 penaLine.EndCap = System.Drawing.Drawing2D.LineCap.RoundAnchor;
-                                g.DrawLine(penaLine, taketombotan, xoyo2);
+                                g.DrawLine(penaLine, leaderStart, anchorPoint);
                                 penaLine.Dispose();
                             }
                             Pen penaBorder = new Pen(Color.FromArgb(Options.LabelingBorderAlpha,
@@ -338,9 +338,9 @@ namespace SYMELOR.Desktop
                         //表示した属性情報の横に棒グラフを書く
                         if (Options.bDrawChart)
                         {
-                            int dxdxdx = fontsize96 * dxLabel / 2;
-                            int dydydy = fontsize96 * dyLabel / 2;
-                            Point chartP = new Point(xoyo + dxdxdx, yoyo - dydydy);
+                            int dxChart = fontsize96 * dxLabel / 2;
+                            int dyChart = fontsize96 * dyLabel / 2;
+                            Point chartP = new Point(anchorX + dxChart, anchorY - dyChart);
                             // Requires exactly-present row: if this polygon has no row in
                             // DtSelected, ToList()[0] throws. The chart is drawn at the anchor
                             // shifted by the label offset.
@@ -443,9 +443,9 @@ namespace SYMELOR.Desktop
 
                     int x2 = (xmin2 + xmax2) / 2;
                     int y2 = (ymin2 + ymax2) / 2;
-                    int xoyo2 = x2;
-                    int yoyo2 = y2;
-                    Point xoyo3 = new Point(xoyo2, yoyo2);
+                    int anchorX2 = x2;
+                    int anchorY2 = y2;
+                    Point anchorPoint2 = new Point(anchorX2, anchorY2);
                     if (bLabelEnable && Options.bDrawLabel)
                     {
                         //表ポリゴンに描く属性フィールドの文字数から地物を描く座標の位置を調整する
@@ -463,30 +463,30 @@ namespace SYMELOR.Desktop
                         }
                         y2 -= fontsize96 * dyLabel / 2;
 
-                        int yoyoe, taneigyou;
+                        int leaderY, leaderX;
                         if (dyLabel > 0)
                         {
-                            yoyoe = y2 + fontsize96 / 2;
+                            leaderY = y2 + fontsize96 / 2;
                             if (lenCity > 0)
-                                yoyoe += (fontsize96);
+                                leaderY += (fontsize96);
                             if (lenTown > 0)
-                                yoyoe += (fontsize96 / 2);
+                                leaderY += (fontsize96 / 2);
                         }
                         else
                         {
-                            yoyoe = y2 + fontsize96 / 2;
+                            leaderY = y2 + fontsize96 / 2;
                             if (lenCity > 0)
-                                yoyoe += (fontsize96);
+                                leaderY += (fontsize96);
                             if (lenTown > 0)
-                                yoyoe += (fontsize96 / 2);
+                                leaderY += (fontsize96 / 2);
                         }
-                        int yono = fontsize96 * (lenMax) / 3;
-                        taneigyou = xoyo2 + fontsize96 * dxLabel / 2;
+                        int labelShift = fontsize96 * (lenMax) / 3;
+                        leaderX = anchorX2 + fontsize96 * dxLabel / 2;
                         if (dxLabel > 0)
-                            taneigyou -= yono;
+                            leaderX -= labelShift;
                         else
-                            taneigyou += yono;
-                        Point taketombotan = new Point(taneigyou, yoyoe);
+                            leaderX += labelShift;
+                        Point leaderStart = new Point(leaderX, leaderY);
                         GraphicsPath path = new GraphicsPath();
                         SmoothingMode smoMoto = g.SmoothingMode;
                         g.SmoothingMode = SmoothingMode.HighQuality;
@@ -509,7 +509,7 @@ namespace SYMELOR.Desktop
                         {
                             Pen penaLine = new Pen(Color.DimGray, 1);
                             penaLine.EndCap = System.Drawing.Drawing2D.LineCap.RoundAnchor;
-                            g.DrawLine(penaLine, taketombotan, xoyo3);
+                            g.DrawLine(penaLine, leaderStart, anchorPoint2);
                             penaLine.Dispose();
                         }
                         Pen penaBorder = new Pen(Color.FromArgb(Options.LabelingBorderAlpha,
@@ -529,9 +529,9 @@ namespace SYMELOR.Desktop
                     //表示した属性情報の横に棒グラフを書く
                     if (Options.bDrawChart)
                     {
-                        int dxdxdx = fontsize96 * dxLabel / 2;
-                        int dydydy = fontsize96 * dyLabel / 2;
-                        Point chartP = new Point(xoyo2 + dxdxdx, yoyo2 - dydydy);
+                        int dxChart = fontsize96 * dxLabel / 2;
+                        int dyChart = fontsize96 * dyLabel / 2;
+                        Point chartP = new Point(anchorX2 + dxChart, anchorY2 - dyChart);
                         DataRow selDr = FileIO.ShpData.DtSelected.AsEnumerable().Where(r => r.Field<GMapPolygon2>("poly2") == this).ToList()[0];
                         int selIndex = FileIO.ShpData.DtSelected.Rows.IndexOf(selDr);
                         ChartMaker.DrawChartDtSelected(g, selIndex, chartP);
