@@ -176,7 +176,7 @@ namespace SYMELOR.Desktop
                         {
                             if (Options.MapPair[Options.SelectedWebMapIndex].ProviderName == "NDVI")
                             {
-                                Stroke = new Pen(strokeColor, ((float)Options.ndviPolyLineSize) * 2);
+                                Stroke = new Pen(strokeColor, Options.ndviPolyLineSize * 2);
                             }
                             else
                             {
@@ -187,7 +187,7 @@ namespace SYMELOR.Desktop
                         {
                             if (Options.MapPair[Options.SelectedWebMapIndex].ProviderName == "NDVI")
                             {
-                                Stroke = new Pen(strokeColor, (float)Options.ndviPolyLineSize);
+                                Stroke = new Pen(strokeColor, Options.ndviPolyLineSize);
                             }
                             else
                             {
@@ -206,7 +206,7 @@ namespace SYMELOR.Desktop
                         float fontsizeFloat = Options.xLabelingFontSize;
                         // Converts the point size to pixels at 96 DPI, e.g. 12pt * 96 / 72 = 16px;
                         // integer arithmetic below uses the truncated fontsize96.
-                        float fontsizeFloat96 = (float)((float)fontsizeFloat * 96.0d / 72.0d);
+                        float fontsizeFloat96 = (float)(fontsizeFloat * 96.0d / 72.0d);
                         int fontsize96 = (int)fontsizeFloat96;
 
                         /*大体の重心を求める。更に重心を求めるというのが一般的だが、大きく外れないのでこれでもよい。*/
@@ -426,7 +426,7 @@ namespace SYMELOR.Desktop
                 {
                     // 属性をラベルとして地物に描く
                     float fontsizeFloat = Options.xLabelingFontSize;
-                    float fontsizeFloat96 = (float)((float)fontsizeFloat * 96.0d / 72.0d);
+                    float fontsizeFloat96 = (float)(fontsizeFloat * 96.0d / 72.0d);
                     int fontsize96 = (int)fontsizeFloat96;
                     /*大体の重心を求める。更に重心を求めるというのが一般的だが、大きく外れないのでこれでもよい。*/
                     int xmin2 = Int32.MaxValue;
