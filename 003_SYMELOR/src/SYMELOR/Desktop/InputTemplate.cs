@@ -52,18 +52,18 @@ namespace SYMELOR.Desktop
                 return null;
 
 
-            bool b002_022 = true;
+            bool bAscii = true;
             for (int i = 0; i < size; i++)
             {
                 code = bytes[i];
                 // ESC or any byte of 0x80 and above rules out plain 7-bit ASCII.
                 if (code == 0x1B || (0x80 <= code))
                 {
-                    b002_022 = false;
+                    bAscii = false;
                     break;
                 }
             }
-            if (b002_022)
+            if (bAscii)
                 return Encoding.ASCII;
 
             // ESC escape sequences mean ISO-2022-JP; every variant found maps to code page 50220.
