@@ -409,7 +409,7 @@ namespace SYMELOR.Desktop
             sb.Append(strSep);
             sb.Append(targetRemoteFullPath);
             sb.Append(strSep);
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < MaxRow; i++)
             {
                 sb.Append(sourceFullPath[i]);
                 sb.Append(strSep);
