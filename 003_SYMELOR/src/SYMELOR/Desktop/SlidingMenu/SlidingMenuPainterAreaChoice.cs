@@ -751,7 +751,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                     // Top is blank, so Top is red and End starts white before it is judged.
                     if (string.IsNullOrWhiteSpace(this.txArea1Top.Text))
                     {
-                        this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea1End.BackColor = SystemColors.Window;
                         decimal result1;
                         // The number test runs before the date test, so a value that is both is
@@ -765,7 +765,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             // true.
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -776,13 +776,13 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
                         // Text that is neither a number nor a date in the pattern is always red.
-                        this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     // Mirror case: End is blank and red, and Top is judged with the same
@@ -790,7 +790,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                     if (string.IsNullOrWhiteSpace(this.txArea1End.Text))
                     {
                         this.txArea1Top.BackColor = SystemColors.Window;
-                        this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         // Same order as on the End side: a value that parses as a decimal is never
                         // tried as a date.
@@ -798,7 +798,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -808,12 +808,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     // Result 1 with neither side blank, such as two spaces against a value,
@@ -840,16 +840,16 @@ namespace SYMELOR.Desktop.SlidingMenu
                             // marks both boxes, and 5 ~ 5 stays white.
                             if (result1 > result2)
                             {
-                                this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             // An ordered numeric pair is still red on both sides whenever
                             // BAllDecimalDGV is false.
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -864,16 +864,16 @@ namespace SYMELOR.Desktop.SlidingMenu
                             // the same day on both sides passes.
                             if (result3 > result4)
                             {
-                                this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             // An ordered date pair is still red on both sides whenever BAllDateDGV
                             // is false.
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -889,20 +889,20 @@ namespace SYMELOR.Desktop.SlidingMenu
                             // handled above. End is therefore the side that does not fit.
                             if (decimal.TryParse(this.txArea1Top.Text, out result1))
                             {
-                                this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             // If End is a number, Top is the side that does not fit. For example,
                             // "abc" ~ "5" marks Top red.
                             if (decimal.TryParse(this.txArea1End.Text, out result2))
                             {
-                                this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             // Neither side is a number, so both are red. For example, "abc" ~
                             // "xyz" marks both.
-                            this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         // Date counterpart, reached only when BAllDecimalDGV is false. A side in
@@ -913,21 +913,21 @@ namespace SYMELOR.Desktop.SlidingMenu
                             // above, so End is red.
                             if (DateTime.TryParseExact(this.txArea1Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea1End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         // Neither flag is set, so a mixed or unreadable pair is red on both sides.
-                        this.txArea1Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea1End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -946,14 +946,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea2Top.Text))
                     {
-                        this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea2End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea2End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -963,24 +963,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea2End.Text))
                     {
                         this.txArea2Top.BackColor = SystemColors.Window;
-                        this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea2Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -990,12 +990,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1010,14 +1010,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1028,14 +1028,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1044,36 +1044,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea2Top.Text, out result1))
                             {
-                                this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea2End.Text, out result2))
                             {
-                                this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea2Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea2End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea2Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea2End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1092,14 +1092,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea3Top.Text))
                     {
-                        this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea3End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea3End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1109,24 +1109,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea3End.Text))
                     {
                         this.txArea3Top.BackColor = SystemColors.Window;
-                        this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea3Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1136,12 +1136,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1156,14 +1156,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1174,14 +1174,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1190,36 +1190,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea3Top.Text, out result1))
                             {
-                                this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea3End.Text, out result2))
                             {
-                                this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea3Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea3End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea3Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea3End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1239,14 +1239,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea4Top.Text))
                     {
-                        this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea4End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea4End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1256,24 +1256,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea4End.Text))
                     {
                         this.txArea4Top.BackColor = SystemColors.Window;
-                        this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea4Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1283,12 +1283,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1303,14 +1303,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1321,14 +1321,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1337,36 +1337,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea4Top.Text, out result1))
                             {
-                                this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea4End.Text, out result2))
                             {
-                                this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea4Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea4End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea4Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea4End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1386,14 +1386,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea5Top.Text))
                     {
-                        this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea5End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea5End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1403,24 +1403,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea5End.Text))
                     {
                         this.txArea5Top.BackColor = SystemColors.Window;
-                        this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea5Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1430,12 +1430,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1450,14 +1450,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1468,14 +1468,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1484,36 +1484,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea5Top.Text, out result1))
                             {
-                                this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea5End.Text, out result2))
                             {
-                                this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea5Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea5End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea5Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea5End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1532,14 +1532,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea6Top.Text))
                     {
-                        this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea6End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea6End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1549,24 +1549,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea6End.Text))
                     {
                         this.txArea6Top.BackColor = SystemColors.Window;
-                        this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea6Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1576,12 +1576,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1596,14 +1596,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1614,14 +1614,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1630,36 +1630,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea6Top.Text, out result1))
                             {
-                                this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea6End.Text, out result2))
                             {
-                                this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea6Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea6End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea6Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea6End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1678,14 +1678,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea7Top.Text))
                     {
-                        this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea7End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea7End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1695,24 +1695,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea7End.Text))
                     {
                         this.txArea7Top.BackColor = SystemColors.Window;
-                        this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea7Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1722,12 +1722,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1742,14 +1742,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1760,14 +1760,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1776,36 +1776,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea7Top.Text, out result1))
                             {
-                                this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea7End.Text, out result2))
                             {
-                                this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea7Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea7End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea7Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea7End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1824,14 +1824,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea8Top.Text))
                     {
-                        this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea8End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea8End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1841,24 +1841,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea8End.Text))
                     {
                         this.txArea8Top.BackColor = SystemColors.Window;
-                        this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea8Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1868,12 +1868,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1888,14 +1888,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1906,14 +1906,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1922,36 +1922,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea8Top.Text, out result1))
                             {
-                                this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea8End.Text, out result2))
                             {
-                                this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea8Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea8End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea8Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea8End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -1970,14 +1970,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea9Top.Text))
                     {
-                        this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea9End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea9End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -1987,24 +1987,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea9End.Text))
                     {
                         this.txArea9Top.BackColor = SystemColors.Window;
-                        this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea9Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2014,12 +2014,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2034,14 +2034,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2052,14 +2052,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2068,36 +2068,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea9Top.Text, out result1))
                             {
-                                this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea9End.Text, out result2))
                             {
-                                this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea9Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea9End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea9Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea9End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2116,14 +2116,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea10Top.Text))
                     {
-                        this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea10End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea10End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2133,24 +2133,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea10End.Text))
                     {
                         this.txArea10Top.BackColor = SystemColors.Window;
-                        this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea10Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2160,12 +2160,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2180,14 +2180,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2198,14 +2198,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2214,36 +2214,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea10Top.Text, out result1))
                             {
-                                this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea10End.Text, out result2))
                             {
-                                this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea10Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea10End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea10Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea10End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2262,14 +2262,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea11Top.Text))
                     {
-                        this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea11End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea11End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2279,24 +2279,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea11End.Text))
                     {
                         this.txArea11Top.BackColor = SystemColors.Window;
-                        this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea11Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2306,12 +2306,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2326,14 +2326,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2344,14 +2344,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2360,36 +2360,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea11Top.Text, out result1))
                             {
-                                this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea11End.Text, out result2))
                             {
-                                this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea11Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea11End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea11Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea11End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2408,14 +2408,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea12Top.Text))
                     {
-                        this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea12End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea12End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2425,24 +2425,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea12End.Text))
                     {
                         this.txArea12Top.BackColor = SystemColors.Window;
-                        this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea12Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2452,12 +2452,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2472,14 +2472,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2490,14 +2490,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2506,36 +2506,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea12Top.Text, out result1))
                             {
-                                this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea12End.Text, out result2))
                             {
-                                this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea12Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea12End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea12Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea12End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2554,14 +2554,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea13Top.Text))
                     {
-                        this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea13End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea13End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2571,24 +2571,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea13End.Text))
                     {
                         this.txArea13Top.BackColor = SystemColors.Window;
-                        this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea13Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2598,12 +2598,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2618,14 +2618,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2636,14 +2636,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2652,36 +2652,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea13Top.Text, out result1))
                             {
-                                this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea13End.Text, out result2))
                             {
-                                this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea13Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea13End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea13Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea13End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2700,14 +2700,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea14Top.Text))
                     {
-                        this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea14End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea14End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2717,24 +2717,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea14End.Text))
                     {
                         this.txArea14Top.BackColor = SystemColors.Window;
-                        this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea14Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2744,12 +2744,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2764,14 +2764,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2782,14 +2782,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2798,36 +2798,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea14Top.Text, out result1))
                             {
-                                this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea14End.Text, out result2))
                             {
-                                this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea14Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea14End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea14Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea14End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2846,14 +2846,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea15Top.Text))
                     {
-                        this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea15End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea15End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2863,24 +2863,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea15End.Text))
                     {
                         this.txArea15Top.BackColor = SystemColors.Window;
-                        this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea15Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2890,12 +2890,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2910,14 +2910,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2928,14 +2928,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -2944,36 +2944,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea15Top.Text, out result1))
                             {
-                                this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea15End.Text, out result2))
                             {
-                                this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea15Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea15End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea15Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea15End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -2992,14 +2992,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                 case 1:
                     if (string.IsNullOrWhiteSpace(this.txArea16Top.Text))
                     {
-                        this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         this.txArea16End.BackColor = SystemColors.Window;
                         decimal result1;
                         if (decimal.TryParse(this.txArea16End.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -3009,24 +3009,24 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     if (string.IsNullOrWhiteSpace(this.txArea16End.Text))
                     {
                         this.txArea16Top.BackColor = SystemColors.Window;
-                        this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         decimal result1;
                         if (decimal.TryParse(this.txArea16Top.Text, out result1))
                         {
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -3036,12 +3036,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
                         }
-                        this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
@@ -3056,14 +3056,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result1 > result2)
                             {
-                                this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDecimalDGV)
                             {
-                                this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -3074,14 +3074,14 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (result3 > result4)
                             {
-                                this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (!this.validator.BAllDateDGV)
                             {
-                                this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                                this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                                this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             break;
@@ -3090,36 +3090,36 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             if (decimal.TryParse(this.txArea16Top.Text, out result1))
                             {
-                                this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (decimal.TryParse(this.txArea16End.Text, out result2))
                             {
-                                this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
                         if (this.validator.BAllDateDGV)
                         {
                             if (DateTime.TryParseExact(this.txArea16Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
                             if (DateTime.TryParseExact(this.txArea16End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
                             {
-                                this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                                this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                            this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                            this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                            this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                             break;
                         }
-                        this.txArea16Top.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
-                        this.txArea16End.BackColor = Color.FromArgb((int)byte.MaxValue, (int)byte.MaxValue, 192, 192);
+                        this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
+                        this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                         break;
                     }
                     break;
