@@ -269,7 +269,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         // slot 1 and the message names textbox 2. That still points at the right
                         // row, because the boxes are refilled in packed order before the messages
                         // appear.
-                        this.errorManager.AddErrorMessage(string.Format("{0}番目のテキストボックスに開始または終了のみ入力があります。", (object)(cnt + 1)));
+                        this.errorManager.AddErrorMessage(string.Format("{0}番目のテキストボックスに開始または終了のみ入力があります。", cnt + 1));
                         // The location is also the 1-based packed position. The focus switch below
                         // reads it as a row number.
                         this.errorManager.AddErrorLocations(cnt + 1);
@@ -772,7 +772,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result2;
                         // A value in the date pattern stays white only while BAllDateDGV is true.
-                        if (DateTime.TryParseExact(this.txArea1End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea1End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -804,7 +804,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea1Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea1Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -858,7 +858,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         DateTime result4;
                         // Reached only when the pair is not two numbers. Both sides must match the
                         // date pattern to be compared as dates.
-                        if (DateTime.TryParseExact(this.txArea1Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea1End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea1Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea1End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             // DateTime comparison, so 2024/12/31 ~ 2024/01/01 marks both red, and
                             // the same day on both sides passes.
@@ -911,12 +911,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         {
                             // Top is a date and End cannot be one, because two dates were handled
                             // above, so End is red.
-                            if (DateTime.TryParseExact(this.txArea1Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea1Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea1End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea1End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea1End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea1Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -959,7 +959,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea2End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea2End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -986,7 +986,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea2Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea2Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1024,7 +1024,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea2Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea2End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea2Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea2End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -1058,12 +1058,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea2Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea2Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea2End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea2End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea2End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea2Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -1105,7 +1105,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea3End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea3End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1132,7 +1132,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea3Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea3Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1170,7 +1170,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea3Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea3End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea3Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea3End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -1204,12 +1204,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea3Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea3Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea3End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea3End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea3End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea3Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -1252,7 +1252,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea4End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea4End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1279,7 +1279,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea4Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea4Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1317,7 +1317,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea4Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea4End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea4Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea4End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -1351,12 +1351,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea4Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea4Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea4End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea4End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea4End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea4Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -1399,7 +1399,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea5End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea5End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1426,7 +1426,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea5Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea5Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1464,7 +1464,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea5Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea5End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea5Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea5End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -1498,12 +1498,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea5Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea5Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea5End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea5End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea5End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea5Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -1545,7 +1545,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea6End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea6End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1572,7 +1572,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea6Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea6Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1610,7 +1610,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea6Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea6End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea6Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea6End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -1644,12 +1644,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea6Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea6Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea6End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea6End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea6End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea6Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -1691,7 +1691,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea7End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea7End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1718,7 +1718,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea7Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea7Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1756,7 +1756,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea7Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea7End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea7Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea7End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -1790,12 +1790,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea7Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea7Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea7End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea7End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea7End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea7Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -1837,7 +1837,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea8End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea8End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1864,7 +1864,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea8Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea8Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -1902,7 +1902,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea8Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea8End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea8Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea8End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -1936,12 +1936,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea8Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea8Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea8End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea8End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea8End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea8Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -1983,7 +1983,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea9End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea9End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2010,7 +2010,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea9Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea9Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2048,7 +2048,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea9Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea9End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea9Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea9End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -2082,12 +2082,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea9Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea9Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea9End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea9End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea9End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea9Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -2129,7 +2129,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea10End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea10End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2156,7 +2156,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea10Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea10Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2194,7 +2194,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea10Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea10End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea10Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea10End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -2228,12 +2228,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea10Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea10Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea10End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea10End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea10End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea10Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -2275,7 +2275,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea11End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea11End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2302,7 +2302,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea11Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea11Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2340,7 +2340,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea11Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea11End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea11Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea11End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -2374,12 +2374,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea11Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea11Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea11End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea11End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea11End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea11Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -2421,7 +2421,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea12End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea12End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2448,7 +2448,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea12Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea12Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2486,7 +2486,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea12Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea12End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea12Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea12End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -2520,12 +2520,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea12Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea12Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea12End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea12End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea12End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea12Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -2567,7 +2567,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea13End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea13End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2594,7 +2594,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea13Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea13Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2632,7 +2632,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea13Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea13End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea13Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea13End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -2666,12 +2666,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea13Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea13Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea13End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea13End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea13End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea13Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -2713,7 +2713,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea14End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea14End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2740,7 +2740,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea14Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea14Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2778,7 +2778,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea14Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea14End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea14Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea14End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -2812,12 +2812,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea14Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea14Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea14End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea14End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea14End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea14Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -2859,7 +2859,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea15End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea15End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2886,7 +2886,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea15Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea15Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -2924,7 +2924,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea15Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea15End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea15Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea15End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -2958,12 +2958,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea15Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea15Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea15End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea15End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea15End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea15Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
@@ -3005,7 +3005,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea16End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea16End.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -3032,7 +3032,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                             break;
                         }
                         DateTime result2;
-                        if (DateTime.TryParseExact(this.txArea16Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result2))
+                        if (DateTime.TryParseExact(this.txArea16Top.Text, strArray, null, DateTimeStyles.None, out result2))
                         {
                             if (!this.validator.BAllDateDGV)
                             {
@@ -3070,7 +3070,7 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         DateTime result3;
                         DateTime result4;
-                        if (DateTime.TryParseExact(this.txArea16Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea16End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                        if (DateTime.TryParseExact(this.txArea16Top.Text, strArray, null, DateTimeStyles.None, out result3) && DateTime.TryParseExact(this.txArea16End.Text, strArray, null, DateTimeStyles.None, out result4))
                         {
                             if (result3 > result4)
                             {
@@ -3104,12 +3104,12 @@ namespace SYMELOR.Desktop.SlidingMenu
                         }
                         if (this.validator.BAllDateDGV)
                         {
-                            if (DateTime.TryParseExact(this.txArea16Top.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea16Top.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea16End.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
                             }
-                            if (DateTime.TryParseExact(this.txArea16End.Text, strArray, (IFormatProvider)null, DateTimeStyles.None, out result4))
+                            if (DateTime.TryParseExact(this.txArea16End.Text, strArray, null, DateTimeStyles.None, out result4))
                             {
                                 this.txArea16Top.BackColor = Color.FromArgb(byte.MaxValue, byte.MaxValue, 192, 192);
                                 break;
