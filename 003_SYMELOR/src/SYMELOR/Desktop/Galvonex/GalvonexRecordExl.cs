@@ -19,7 +19,7 @@ namespace SYMELOR.Desktop.Galvonex
 
         private DateTime StartDay;
         private DateTime EndDay;
-        private bool Cibfudebtl;
+        private bool NotConfidentOnly;
         private bool[] Scenes;
         private bool[] ClassiFicaitons;
 
@@ -34,7 +34,7 @@ namespace SYMELOR.Desktop.Galvonex
 
             StartDay = SDay;
             EndDay = EDay;
-            Cibfudebtl = Conf;
+            NotConfidentOnly = Conf;
             Scenes = Sce;
             ClassiFicaitons = ClsF;
 
@@ -291,7 +291,7 @@ namespace SYMELOR.Desktop.Galvonex
 
         /// <summary>
         /// Builds the six search values: [0] quoted scenes, [1] quoted categories, [2] empty, [3]
-        /// start, [4] end, [5] "true" or "false" for Cibfudebtl.
+        /// start, [4] end, [5] "true" or "false" for NotConfidentOnly.
         /// </summary>
         private string[] ConditionRecData()
         {
@@ -302,7 +302,7 @@ namespace SYMELOR.Desktop.Galvonex
             // The end time is pushed to 23:59:59 so records from the whole end day are included,
             // assuming EndDay has a midnight time.
             CheckDate[4] = this.EndDay.AddHours(23).AddMinutes(59).AddSeconds(59).ToString("yyyy-MM-dd'T'HH:mm:sszzz");
-            if (this.Cibfudebtl == true)
+            if (this.NotConfidentOnly == true)
             {
                 CheckDate[5] = "true";
             }
