@@ -134,9 +134,9 @@ namespace SYMELOR.Desktop
             // highlights one at a time and fades it again.
             for (int i = 0; i < targetCount; i++)
             {
-                GMapPolygon2 wzpTarget = FileIO.ShpData.DtSelected.Rows[i].ItemArray[0] as GMapPolygon2;
-                wzpTarget.FillColor = Color.FromArgb(zeroAlpha, wzpTarget.FillColor);
-                wzpTarget.bLabelEnable = false;
+                GMapPolygon2 poly = FileIO.ShpData.DtSelected.Rows[i].ItemArray[0] as GMapPolygon2;
+                poly.FillColor = Color.FromArgb(zeroAlpha, poly.FillColor);
+                poly.bLabelEnable = false;
             }
 
             // This matches a column letter followed by 3 in lowercased text. It retargets relative
@@ -342,9 +342,9 @@ namespace SYMELOR.Desktop
             // Polygon fills and labels are restored after either path, even if saving failed.
             for (int i = 0; i < targetCount; i++)
             {
-                GMapPolygon2 wzpTarget = FileIO.ShpData.DtSelected.Rows[i].ItemArray[0] as GMapPolygon2;
-                wzpTarget.FillColor = Color.FromArgb(Options.alphaPolyFill, wzpTarget.FillColor);
-                wzpTarget.bLabelEnable = true;
+                GMapPolygon2 poly = FileIO.ShpData.DtSelected.Rows[i].ItemArray[0] as GMapPolygon2;
+                poly.FillColor = Color.FromArgb(Options.alphaPolyFill, poly.FillColor);
+                poly.bLabelEnable = true;
             }
             File.Delete(TempFilenameFullPath);
         }
