@@ -998,7 +998,7 @@ namespace SYMELOR.Desktop.Galvonex
                 if (GalvonexTokenText != "")
                 {
                     string[] GalvonexTokenText_Line = GalvonexTokenText.Trim().Split(new string[] { "\r\n" }, StringSplitOptions.None);
-                    string templla = "";
+                    string linkedMails = "";
                     string hikisu = "";
                     AES AES = new AES();
                     string[] GalvonexTokenText_Split = new string[10];
@@ -1008,18 +1008,18 @@ namespace SYMELOR.Desktop.Galvonex
                         if (GalvonexTokenText_Split[8] == "1")
                         {
                             hikisu = AES.Decrypt(GalvonexTokenText_Split[0]);
-                            if (templla == "")
+                            if (linkedMails == "")
                             {
-                                templla = hikisu;
+                                linkedMails = hikisu;
                             }
                             else
                             {
-                                templla = templla + "," + hikisu;
+                                linkedMails = linkedMails + "," + hikisu;
                             }
                         }
                     }
-                    NormalMailList_Send = templla.Split(',');
-                    Options.GalvonexMailAdd = templla;
+                    NormalMailList_Send = linkedMails.Split(',');
+                    Options.GalvonexMailAdd = linkedMails;
                 }
             }
 
