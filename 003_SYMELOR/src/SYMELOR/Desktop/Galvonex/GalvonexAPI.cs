@@ -1367,8 +1367,6 @@ namespace SYMELOR.Desktop.Galvonex
                                     var ms = new MemoryStream(await (await client.SendAsync(request)).Content.ReadAsByteArrayAsync());
                                     {
                                         Image img = Image.FromStream(ms);
-                                        var imgWidth = img.Width;
-                                        var imgHeight = img.Height;
                                         return img;
                                     };
 
@@ -1430,8 +1428,6 @@ namespace SYMELOR.Desktop.Galvonex
                                     var ms = new MemoryStream(await (await client.SendAsync(request)).Content.ReadAsByteArrayAsync());
                                     {
                                         Image img = Image.FromStream(ms);
-                                        var imgWidth = img.Width;
-                                        var imgHeight = img.Height;
                                         return img;
                                     };
 
