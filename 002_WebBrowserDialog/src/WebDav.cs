@@ -425,9 +425,9 @@ namespace WebBrowserDialog
                 reqDav.Credentials = cache;
 
                 respDav = (HttpWebResponse)reqDav.GetResponse();
-                int cak = (int)respDav.StatusCode;
+                int statusCode = (int)respDav.StatusCode;
                 // Both 200 and 204 count as deleted.
-                if (cak == OK || cak == NOCONTENT) bStatus = true;
+                if (statusCode == OK || statusCode == NOCONTENT) bStatus = true;
             }
             catch (Exception e)
             {
@@ -528,9 +528,9 @@ namespace WebBrowserDialog
                 }
 
                 respDav = (HttpWebResponse)reqDav.GetResponse();
-                int ssk = (int)respDav.StatusCode;
+                int statusCode = (int)respDav.StatusCode;
                 // Any status below 400 counts as success, since bStatus started as true.
-                if (ssk >= 400) bStatus = false;
+                if (statusCode >= 400) bStatus = false;
             }
             catch (Exception e)
             {
@@ -586,8 +586,8 @@ namespace WebBrowserDialog
                 }
 
                 respDav = (HttpWebResponse)reqDav.GetResponse();
-                int ssk = (int)respDav.StatusCode;
-                if (ssk >= 400) bStatus = false;
+                int statusCode = (int)respDav.StatusCode;
+                if (statusCode >= 400) bStatus = false;
             }
             catch (Exception e)
             {
@@ -642,8 +642,8 @@ namespace WebBrowserDialog
                 }
 
                 respDav = (HttpWebResponse)reqDav.GetResponse();
-                int ssk = (int)respDav.StatusCode;
-                if (ssk >= 400) bStatus = false;
+                int statusCode = (int)respDav.StatusCode;
+                if (statusCode >= 400) bStatus = false;
             }
             catch (Exception e)
             {
@@ -686,10 +686,10 @@ namespace WebBrowserDialog
 
                 respDav = (HttpWebResponse)reqDav.GetResponse();
 
-                int fak = (int)respDav.StatusCode;
+                int statusCode = (int)respDav.StatusCode;
                 // 201 means a new resource and 204 means an existing one was replaced; both count
                 // as success.
-                if (fak == OK || fak == CREATED || fak == NOCONTENT) bStatus = true;
+                if (statusCode == OK || statusCode == CREATED || statusCode == NOCONTENT) bStatus = true;
             }
             catch (Exception e)
             {
@@ -724,8 +724,8 @@ namespace WebBrowserDialog
                 reqDav.Headers.Add("Destination", Uri.EscapeUriString(webNewPath));
 
                 respDav = (HttpWebResponse)reqDav.GetResponse();
-                int wck = (int)respDav.StatusCode;
-                if (wck == OK || wck == CREATED) bStatus = true;
+                int statusCode = (int)respDav.StatusCode;
+                if (statusCode == OK || statusCode == CREATED) bStatus = true;
             }
             catch (Exception e)
             {
