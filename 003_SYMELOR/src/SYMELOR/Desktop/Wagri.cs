@@ -561,10 +561,10 @@ namespace SYMELOR.Desktop
                                     dt.Rows.RemoveAt(0);
 
                                     //ファイル日付最終日の翌日から、昨日までのデータを取得し、DataTableのデータに書き加える。
-                                    DateTime ttt = new DateTime(thisYear, mNum, nNum);
+                                    DateTime lastStoredDay = new DateTime(thisYear, mNum, nNum);
                                     // Fetching starts on the day after the last stored date, so
                                     // days already stored are not requested again.
-                                    DateTime firstDay = ttt.AddDays(1);
+                                    DateTime firstDay = lastStoredDay.AddDays(1);
                                     GetPastData(dt, firstDay, new DateTime(thisYear, yesterday.Month, yesterday.Day));
                                     // The sheet is replaced with the extended table, because
                                     // adding a sheet with the same name would clash.
