@@ -3104,12 +3104,12 @@ namespace SYMELOR.Desktop
             {
                 strTitle += startyear.ToString() + "～" + endyear.ToString() + "）";
                 // The old-year segment ends on 30 December.
-                DateTime xxx31 = new DateTime(startyear, 12, 30);
+                DateTime oldYearEnd = new DateTime(startyear, 12, 30);
                 int now_month = FST_DATE.Month;
                 DataRow ar1 = dtAavgT.NewRow();
 
                 bool daySwAr = false;
-                for (DateTime t = FST_DATE; t < xxx31.AddDays(1); t = t.AddDays(1))
+                for (DateTime t = FST_DATE; t < oldYearEnd.AddDays(1); t = t.AddDays(1))
                 {
                     if (now_month != t.Month)
                     {
