@@ -870,7 +870,7 @@ namespace SYMELOR.Desktop
                         if (Options.WxStdTemp > float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                             dTmpStdTemp = 0;
                         else
-                            dTmpStdTemp = float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                            dTmpStdTemp = float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                         //WXWXHALEX WAGRI分岐
                         hitokoop = (float)(float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
                     }
@@ -896,13 +896,13 @@ namespace SYMELOR.Desktop
                     if (Options.WxStdTemp > float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                         dTmpStdTemp = 0;
                     else
-                        dTmpStdTemp = float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                        dTmpStdTemp = float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                     hitokoop2 = (float)(float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
 
                     if (Options.WxStdTemp > float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                         dTmpStdTemp = 0;
                     else
-                        dTmpStdTemp = float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                        dTmpStdTemp = float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                     hitokoop3 = (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
                 }
             }
@@ -933,7 +933,7 @@ namespace SYMELOR.Desktop
                     if (Options.WxStdTemp > float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                         dTmpStdTemp = 0;
                     else
-                        dTmpStdTemp = float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                        dTmpStdTemp = float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                     hitokoop += (float)(float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
 
                     hitokoop3 = (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[endday].ItemArray[5].ToString()));
@@ -941,7 +941,7 @@ namespace SYMELOR.Desktop
                     if (Options.WxStdTemp > float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                         dTmpStdTemp = 0;
                     else
-                        dTmpStdTemp = float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                        dTmpStdTemp = float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                     hitokoop3 += (float)(float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataAVR[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
 
                 }
@@ -1163,7 +1163,7 @@ namespace SYMELOR.Desktop
                         if (Options.WxStdTemp > float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                             dTmpStdTemp = 0;
                         else
-                            dTmpStdTemp = float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                            dTmpStdTemp = float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                         //WXWXHALEX WAGRI分岐
                         hitokoop = (float)(float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetData2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
                     }
@@ -1173,7 +1173,7 @@ namespace SYMELOR.Desktop
                         if (Options.WxStdTemp > float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                             dTmpStdTemp = 0;
                         else
-                            dTmpStdTemp = float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                            dTmpStdTemp = float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                         hitokoop = (float)(float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
                     }
                     else
@@ -1181,7 +1181,7 @@ namespace SYMELOR.Desktop
                         if (Options.WxStdTemp > float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                             dTmpStdTemp = 0;
                         else
-                            dTmpStdTemp = float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                            dTmpStdTemp = float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                         hitokoop = (float)(float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[endday].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
                     }
                 }
@@ -1207,7 +1207,7 @@ namespace SYMELOR.Desktop
                         if (Options.WxStdTemp > float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                             dTmpStdTemp = 0;
                         else
-                            dTmpStdTemp = float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                            dTmpStdTemp = float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                         hitokoop += (float)(float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataLY2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
 
                     }
@@ -1217,7 +1217,7 @@ namespace SYMELOR.Desktop
                         if (Options.WxStdTemp > float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()))
                             dTmpStdTemp = 0;
                         else
-                            dTmpStdTemp = float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - (float)Options.WxStdTemp;
+                            dTmpStdTemp = float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[startday].ItemArray[2].ToString()) - Options.WxStdTemp;
                         hitokoop = (float)(float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[364].ItemArray[5].ToString()) - float.Parse(Wagri.dicMetDataTYB2[currentMesh3rd].Rows[startday].ItemArray[5].ToString()) + dTmpStdTemp);
 
                         if (endyear == DateTime.Today.Year - 1)
@@ -1319,7 +1319,7 @@ namespace SYMELOR.Desktop
                     // base adds 0, so the total never decreases.
                     float dTemp = float.Parse(dtL1.Rows[i][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = (int)hitokoop;
@@ -1354,7 +1354,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL2.Rows[i][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = (int)hitokoop;
@@ -1389,7 +1389,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL2.Rows[i][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = (int)hitokoop;
@@ -1415,7 +1415,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL1.Rows[i][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = (int)hitokoop;
@@ -1449,7 +1449,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL3.Rows[endday + 1][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     // Projected days go into the average column only, so the chart can draw them
@@ -1478,7 +1478,7 @@ namespace SYMELOR.Desktop
                         DR = dtAavgT.NewRow();
                         float dTemp = float.Parse(dtL3.Rows[cntendday + 1][2].ToString());
                         if (Options.WxStdTemp <= dTemp)
-                            hitokoop += dTemp - (float)Options.WxStdTemp;
+                            hitokoop += dTemp - Options.WxStdTemp;
 
                         DR[0] = strDateMonth;
                         DR[1] = DBNull.Value;
@@ -1610,13 +1610,13 @@ namespace SYMELOR.Desktop
                     dTemp = float.Parse(dtL1.Rows[i][2].ToString());
                     // The Wagri add-back rule appears here as a daily sum: only the excess over
                     // the base counts, and a colder day adds 0.
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop += dTemp - Options.WxStdTemp;
                     //昨年
                     dTemp = float.Parse(dtL2.Rows[i][2].ToString());
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop2 += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop2 += dTemp - Options.WxStdTemp;
                     //3平
                     dTemp = float.Parse(dtL3.Rows[i][2].ToString());
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop3 += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop3 += dTemp - Options.WxStdTemp;
 
                     toujitu[0] = strDateMonth;
                     toujitu[1] = (int)hitokoop;
@@ -1637,10 +1637,10 @@ namespace SYMELOR.Desktop
                     DataRow toujitu = dtAavgT.NewRow();
                     //昨年
                     dTemp = float.Parse(dtL2.Rows[i][2].ToString());
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop2 += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop2 += dTemp - Options.WxStdTemp;
                     //3平
                     dTemp = float.Parse(dtL3.Rows[i][2].ToString());
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop3 += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop3 += dTemp - Options.WxStdTemp;
 
                     toujitu[0] = strDateMonth;
                     // For a past year, this year's line is drawn as 0.
@@ -1663,10 +1663,10 @@ namespace SYMELOR.Desktop
 
                     //期間
                     dTemp = float.Parse(dtL2.Rows[i][2].ToString());
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop += dTemp - Options.WxStdTemp;
                     //3平
                     dTemp = float.Parse(dtL3.Rows[i][2].ToString());
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop3 += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop3 += dTemp - Options.WxStdTemp;
 
                     toujitu[0] = strDateMonth;
                     toujitu[1] = (int)hitokoop;
@@ -1687,10 +1687,10 @@ namespace SYMELOR.Desktop
 
                     //今年
                     dTemp = float.Parse(dtL1.Rows[i][2].ToString());
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop += dTemp - Options.WxStdTemp;
                     //3平
                     dTemp = float.Parse(dtL3.Rows[i][2].ToString());
-                    if (dTemp >= (float)Options.WxStdTemp) hitokoop3 += dTemp - (float)Options.WxStdTemp;
+                    if (dTemp >= Options.WxStdTemp) hitokoop3 += dTemp - Options.WxStdTemp;
 
                     toujitu[0] = strDateMonth;
                     toujitu[1] = (int)hitokoop;
@@ -1876,7 +1876,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL1.Rows[i][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = (int)hitokoop;
@@ -1911,7 +1911,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL2.Rows[i][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = (int)hitokoop;
@@ -1944,7 +1944,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL2.Rows[i][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = (int)hitokoop;
@@ -1970,7 +1970,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL1.Rows[i][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = (int)hitokoop;
@@ -2002,7 +2002,7 @@ namespace SYMELOR.Desktop
                     DR = dtAavgT.NewRow();
                     float dTemp = float.Parse(dtL3.Rows[endday + 1][2].ToString());
                     if (Options.WxStdTemp <= dTemp)
-                        hitokoop += dTemp - (float)Options.WxStdTemp;
+                        hitokoop += dTemp - Options.WxStdTemp;
 
                     DR[0] = strDateMonth;
                     DR[1] = DBNull.Value;
@@ -2027,7 +2027,7 @@ namespace SYMELOR.Desktop
                         DR = dtAavgT.NewRow();
                         float dTemp = float.Parse(dtL3.Rows[cntendday + 1][2].ToString());
                         if (Options.WxStdTemp <= dTemp)
-                            hitokoop += dTemp - (float)Options.WxStdTemp;
+                            hitokoop += dTemp - Options.WxStdTemp;
 
                         DR[0] = strDateMonth;
                         DR[1] = DBNull.Value;
