@@ -434,7 +434,7 @@ public partial class WxSingleForm : Form
             // Column 0 holds the outline as text such as "Polygon((x y,x y,...))". The prefix and
             // suffix are stripped, vertices are split on commas, and x and y are split on a single
             // space.
-            string[] tmpThing = dataRow.ItemArray[0].ToString().Replace("Polygon((", "").Replace("))", "").Split(',');
+            string[] vertices = dataRow.ItemArray[0].ToString().Replace("Polygon((", "").Replace("))", "").Split(',');
             
             // The extremes are reset for every row so each field gets its own bounding box. The
             // seeds -1 and 180 only work for coordinates between 0 and 180.
@@ -442,9 +442,9 @@ public partial class WxSingleForm : Form
             iTmpMaxY = -1;
             iTmpMinX = 180;
             iTmpMinY = 180;
-            for (int i = 0; i <= tmpThing.Length - 1; i++)
+            for (int i = 0; i <= vertices.Length - 1; i++)
             {
-                sArray = tmpThing[i].Split(' ');
+                sArray = vertices[i].Split(' ');
                 if (iTmpMaxX < Convert.ToDouble(sArray[0]))
                 {
                     iTmpMaxX = Convert.ToDouble(sArray[0]);
@@ -690,15 +690,15 @@ public partial class WxSingleForm : Form
                 sMaxSekisan = "";
             }
             
-            string[] tmpThing = dataRow.ItemArray[0].ToString().Replace("Polygon((", "").Replace("))", "").Split(',');
+            string[] vertices = dataRow.ItemArray[0].ToString().Replace("Polygon((", "").Replace("))", "").Split(',');
             
             iTmpMaxX = -1;
             iTmpMaxY = -1;
             iTmpMinX = 180;
             iTmpMinY = 180;
-            for (int i = 0; i <= tmpThing.Length - 1; i++)
+            for (int i = 0; i <= vertices.Length - 1; i++)
             {
-                sArray = tmpThing[i].Split(' ');
+                sArray = vertices[i].Split(' ');
                 if (iTmpMaxX < Convert.ToDouble(sArray[0]))
                 {
                     iTmpMaxX = Convert.ToDouble(sArray[0]);
