@@ -348,7 +348,7 @@ public partial class WxSingleForm : Form
             }
 
             //プログレスバー増分
-            backgroundWorker1.ReportProgress(Convert.ToInt16(Math.Floor(iRow * (float) progressPercentage)));
+            backgroundWorker1.ReportProgress(Convert.ToInt16(Math.Floor(iRow * progressPercentage)));
 
             var dataRow = dtExcel.Rows[iRow];
             
@@ -638,7 +638,7 @@ public partial class WxSingleForm : Form
             }
 
             //プログレスバー増分
-            backgroundWorker1.ReportProgress(Convert.ToInt16(Math.Floor(iRow * (float) progressPercentage)));
+            backgroundWorker1.ReportProgress(Convert.ToInt16(Math.Floor(iRow * progressPercentage)));
 
             var dataRow = dtExcel.Rows[iRow];
             
