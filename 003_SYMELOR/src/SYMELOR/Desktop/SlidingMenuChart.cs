@@ -611,7 +611,7 @@ namespace SYMELOR.Desktop
                                     xpos = i - 4;
                                     ypos = 10 + 33;
                                 }
-                                Rectangle xRect = new Rectangle(50 + xpos * 36, ypos, 24, 24);
+                                Rectangle xRect = new Rectangle(50 + xpos * 36, ypos, ColorBtnWH, ColorBtnWH);
                                 lstColorRect1.Add(xRect);
                                 xBrush1.Color = Options.ColorList[xFillColors1[i]];
                                 g1.FillRectangle(xBrush1, xRect);
