@@ -223,7 +223,7 @@ namespace Downloader
         private void btnRestarrt_Click(object sender, EventArgs e)
         {
             // 現用Z-GIS.exeを再起動
-            var results = Process.Start(Program.Args[0]);
+            Process.Start(Program.Args[0]);
             Application.Exit();
         }
     }
