@@ -449,6 +449,28 @@ namespace SYMELOR.Desktop
 			}
 		}
 
+		// 画面サイズを元に戻す: undoes the resize branch that extMap records.
+		private void RestoreMapSize()
+		{
+			if (Program.MainForm.splitContainerL.Orientation == Orientation.Horizontal)
+			{
+				if (extMap == 1)
+				{
+					_gmap.Offset(0, 13);
+					Program.MainForm.splitContainerL.SplitterDistance -= 25;
+				}
+				else if (extMap == 2)
+				{
+					_gmap.Offset(0, 15);
+					Program.MainForm.splitContainerL.Panel2Collapsed = false;
+				}
+			}
+			else
+			{
+				Program.MainForm.statusStrip.Height += 25;
+			}
+		}
+
 		/// <summary>
 		/// Builds the enlarged image in two passes over the same grid. First, labels are drawn on
 		/// an empty background map into bmpLabel. Then real tiles are captured into bmpTotal.
@@ -494,7 +516,7 @@ namespace SYMELOR.Desktop
 			RectLatLng roOrg = _gmap.ViewArea;
 
 			// Records which resize branch ran (0 = status strip, 1 = splitter moved, 2 = panel
-			// collapsed) so the restore block near the end undoes the same one.
+			// collapsed) so RestoreMapSize undoes the same one.
 			extMap = 0;
 			// 画面サイズを強制的にリサイズ
 			if (Program.MainForm.splitContainerL.Orientation == Orientation.Horizontal)
@@ -554,23 +576,7 @@ namespace SYMELOR.Desktop
 					bmpPolygon.Dispose();
 				if (bmpLabel != null)
 					bmpLabel.Dispose();
-				if (Program.MainForm.splitContainerL.Orientation == Orientation.Horizontal)
-				{
-					if (extMap == 1)
-					{
-						_gmap.Offset(0, 13);
-						Program.MainForm.splitContainerL.SplitterDistance -= 25;
-					}
-					else if (extMap == 2)
-					{
-						_gmap.Offset(0, 15);
-						Program.MainForm.splitContainerL.Panel2Collapsed = false;
-					}
-				}
-				else
-				{
-					Program.MainForm.statusStrip.Height += 25;
-				}
+				RestoreMapSize();
 				if (borderWidth >= 0f)
 					Options.fLabelingBorderWidth = borderWidth;
 				MessageBox.Show("作成する画像ファイルが大き過ぎます", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -710,24 +716,7 @@ namespace SYMELOR.Desktop
 
 			_gmap.Overlays[xPolyLayer].IsVisibile = true;
 
-			// 画面サイズを元に戻す
-			if (Program.MainForm.splitContainerL.Orientation == Orientation.Horizontal)
-			{
-				if (extMap == 1)
-				{
-					_gmap.Offset(0, 13);
-					Program.MainForm.splitContainerL.SplitterDistance -= 25;
-				}
-				else if (extMap == 2)
-				{
-					_gmap.Offset(0, 15);
-					Program.MainForm.splitContainerL.Panel2Collapsed = false;
-				}
-			}
-			else
-			{
-				Program.MainForm.statusStrip.Height += 25;
-			}
+			RestoreMapSize();
 
 			_gmap.GrayScaleMode = false;
 			_gmap.ShowCenter = true;
