@@ -195,23 +195,10 @@ namespace SYMELOR.Tests
             // 20 days of this year give 200; the average's 5 a day runs on from 21 January and reaches 250 on 30 January
             target.Value = 250;
             Assert.Equal(new DateTime(y, 1, 30).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
-        }
-
-        [Fact]
-        public void ArrivalAfterAPeriodEndingOn31DecemberIsProjectedIntoNextYear()
-        {
-            int y = WxSingleForm.ThisYear;
-            var form = (WxSingleForm)FormatterServices.GetUninitializedObject(typeof(WxSingleForm));
-            Field(form, "nudSumTarget", new NumericUpDown { Maximum = 5000, Value = 3805 });
-            WxChartDrawer.wxSingleForm = form;
-            Options.WxStdTemp = 10;
-            WxSingleForm.sumStartDate = new DateTime(y, 1, 1);
+            // a period to 31 December gives 3650; the average's 5 a day runs on from next 1 January and reaches 3805 on 31 January
             WxSingleForm.sumEndDate = new DateTime(y, 12, 31);
-            var cache = (Dictionary<int, List<DataTable>>)typeof(Wagri).GetField("lDataTable", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            cache[Mesh] = new List<DataTable> { Year(y, i => 20), Year(y - 1, i => 0), Year(y, i => 15, true), Year(y - 2, i => 0) };
-
-            // the year gives 3650; the average's 5 a day runs on from next 1 January and reaches 3805 on 31 January
-            Assert.Equal(new DateTime(y + 1, 1, 31).ToString("yyyy/M/d"), new WxChartDrawer().DrawSumTemp_SekisanArrival(Mesh, "", ""));
+            target.Value = 3805;
+            Assert.Equal(new DateTime(y + 1, 1, 31).ToString("yyyy/M/d"), drawer.DrawSumTemp_SekisanArrival(Mesh, "", ""));
         }
 
         [Fact]
