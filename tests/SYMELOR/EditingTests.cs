@@ -17,9 +17,14 @@ namespace SYMELOR.Tests.SYMELOR
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-        // The program has one main form: a test's form left open would repaint its table with the next one's links.
+        // The program has one main form: a test's form left open would repaint its table with the next one's links,
+        // and a closed one left as the main form would be the next class's.
         FormMain shown;
-        public void Dispose() => shown?.Dispose();
+        public void Dispose() {
+            shown?.Dispose();
+            var main = typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm");
+            if (main.GetValue(null) == shown) main.SetValue(null, null);
+        }
 
         FormMain Main() {
             var f = shown = new FormMain();
