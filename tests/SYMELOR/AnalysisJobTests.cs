@@ -304,6 +304,7 @@ namespace SYMELOR.Tests
                 tp.Cells[1, 1].Value = "__xl$template__";
                 tp.Cells[3, 3].Formula = "圃場!B3";
                 tp.Cells[4, 3].Formula = "圃場!E3*2";
+                tp.Cells[5, 3].Formula = "ROW(圃場!B30)+ROW(圃場!B$31)";    // rows 30 and 31 stay
                 var shape = tp.Drawings.AddShape("Commands", eShapeStyle.Rect);
                 shape.SetPosition(6, 0, 1, 0);
                 p.Save();
@@ -322,6 +323,7 @@ namespace SYMELOR.Tests
                 Assert.Equal("圃場8", row8.Cells[3, 3].Value);
                 Assert.Equal(900.0, Convert.ToDouble(row8.Cells[4, 3].Value));
                 Assert.Equal("", row8.Cells[4, 3].Formula);
+                Assert.Equal(61.0, Convert.ToDouble(row8.Cells[5, 3].Value));
                 Assert.Single(row8.Drawings);
                 Assert.IsType<OfficeOpenXml.Drawing.ExcelPicture>(row8.Drawings[0]);
             }

@@ -139,9 +139,10 @@ namespace SYMELOR.Desktop
                 poly.bLabelEnable = false;
             }
 
-            // This matches a column letter followed by 3 in lowercased text. It retargets relative
-            // references to the template's row 3.
-            Regex rgx = new Regex(@"(?<pref>[a-z])3");
+            // This matches the column letters of a reference to row 3 in lowercased text, not
+            // rows 30 to 39 or a longer name. It retargets relative references to the template's
+            // row 3.
+            Regex rgx = new Regex(@"(?<![a-z0-9_])(?<pref>[a-z]{1,3})3(?![0-9a-z_])");
 
             bool firstFlg=true;
             for (int i = 3; i < targetCountWithOffset; i++)
@@ -169,7 +170,7 @@ namespace SYMELOR.Desktop
                     string strOriginal = rng.Formula.ToLower();
                     // References to row 3 are moved to this feature's row i. For example, for i =
                     // 5, "b$3" becomes "b$5" and "c3" becomes "c5".
-                    rng.Formula = strOriginal.Replace(@"$3", "$" + i.ToString());
+                    rng.Formula = Regex.Replace(strOriginal, @"\$3(?![0-9])", "$$" + i.ToString());
 
                     //  map[x] - >x まで変換
                     rng.Formula = rgx.Replace(rng.Formula, @"${pref}" + i.ToString());
@@ -251,7 +252,7 @@ namespace SYMELOR.Desktop
                         foreach (ExcelChartSerie series in wsgChart.Series)
                         {
                             var rngStr = series.Series.ToLower();
-                            series.Series = rngStr.Replace(@"$3", "$" + i.ToString());
+                            series.Series = Regex.Replace(rngStr, @"\$3(?![0-9])", "$$" + i.ToString());
 
                             //  map[x] - >x まで変換
                             series.Series = rgx.Replace(series.Series, @"${pref}" + i.ToString());
