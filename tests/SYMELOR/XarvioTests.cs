@@ -116,6 +116,52 @@ namespace SYMELOR.Tests
             } finally { Options.xarvioID = saved.Item1; Options.xarvioPW = saved.Item2; XarvioMan.FARMNAME = saved.Item3; }
         }
 
+        [Fact]
+        public async Task HarvestOfASeason_IsReadWithItsProduceCode()
+        {
+            var saved = Tuple.Create(Options.xarvioID, Options.xarvioPW, XarvioMan.FARMNAME);
+            try {
+                XarvioMan man = await NewFarm("pw-5");
+                XarFieldInfo field = await man.xarAPI.CreateField("北の田", "[[[[140.1,36.1],[140.102,36.1],[140.102,36.101],[140.1,36.101],[140.1,36.1]]]]");
+                await man.xarAPI.CreateCropSeason(field.Uuid, XarvioMan.dicCropName2Uuid[XarvioMan.RICE_NAME], XarvioMan.dicRiceVariety2Uuid["コシヒカリ"], new DateTime(2026, 5, 1), 5, "", "", "", "");
+                string season = man.xarAPI.XarCropSeason.Uuid;
+                // the service's harvest of that season, as the service gives it
+                var web = new WebClient { Encoding = System.Text.Encoding.UTF8 };
+                web.Headers[HttpRequestHeader.Authorization] = "Bearer " + TokenRetriever.AccessToken;
+                web.Headers[HttpRequestHeader.ContentType] = "application/json";
+                web.UploadString(XarAPI.BaseURI + "/harvests", "{\"cropSeasonUuid\":\"" + season + "\",\"harvestedProduceCode\":\"GRAIN\"}");
+
+                await man.xarAPI.GetHarvestUsingFilter(season);
+
+                Assert.Equal("GRAIN", man.xarAPI.XarHarvest.HarvestedProduceCode);
+            } finally { Options.xarvioID = saved.Item1; Options.xarvioPW = saved.Item2; XarvioMan.FARMNAME = saved.Item3; }
+        }
+
+        [Fact]
+        public async Task NewRiceField_WithAnUnknownPlantingMethod_IsRefusedWithItsCode()
+        {
+            var savedMain = Program.MainForm;
+            try {
+                var man = new XarvioMan { jarvioDB = new JarvioUserDB() };
+                man.xarAPI.XarFieldListALL = new List<XarFieldInfo>();
+                var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
+                form.DGV = new DGVX();
+                form.DGV.Columns.Add(XarvioMan.FIELD_NAME, XarvioMan.FIELD_NAME);
+                form.DGV.Rows.Add("北の田");
+                form.DGV.Rows[0].Selected = true;
+                Program.MainForm = form;
+                var dt = new DataTable();
+                dt.Columns.Add("polygon", typeof(object));
+                foreach (var c in new[] { XarvioMan.FIELD_NAME, XarvioMan.CROP, XarvioMan.VARIETY, XarvioMan.SEEDED, XarvioMan.ESTABLISH_METHOD })
+                    dt.Columns.Add(c);
+                var ring = new List<GMap.NET.PointLatLng> { new GMap.NET.PointLatLng(36.1, 140.1), new GMap.NET.PointLatLng(36.101, 140.1), new GMap.NET.PointLatLng(36.101, 140.101), new GMap.NET.PointLatLng(36.1, 140.1) };
+                dt.Rows.Add(new GMapPolygon2(ring, 140.1, 140.101, 36.1, 36.101), "北の田", XarvioMan.RICE_NAME, "コシヒカリ", "2026/05/01", "手植え");
+
+                Assert.False(await man.AddNewFields(dt));
+                Assert.Equal(24, man.ErrCode);
+            } finally { Program.MainForm = savedMain; }
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]

@@ -166,11 +166,7 @@ namespace Xarvio
         public string State = "";
         [JsonProperty("harvestMethodCode")]
         public string HarvestMethodCode = "";
-        /// <summary>
-        /// The JSON key must match what the service sends, spelling included, or the value stays
-        /// empty.
-        /// </summary>
-        [JsonProperty("harvestdProduceCode")]
+        [JsonProperty("harvestedProduceCode")]
         public string HarvestedProduceCode = "";
     }
     [JsonObject("XYieldProperty")]

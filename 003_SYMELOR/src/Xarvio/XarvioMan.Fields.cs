@@ -120,10 +120,9 @@ namespace Xarvio
                                 if (xarDT.Columns.Contains(ESTABLISH_METHOD)) {
                                     string strEst_method = dr[ESTABLISH_METHOD].ToString();
                                     if (strEst_method.Length > 0) {
-                                        // This lookup throws on any method name that is not in the
-                                        // dictionary, before the method checks below get a chance
-                                        // to report an error code.
-                                        p.est_method = dicEstMethodJpn2Name[strEst_method].ToUpper();
+                                        // A method name that is not in the dictionary is left to
+                                        // the method checks below, which report ErrCode 24.
+                                        p.est_method = dicEstMethodJpn2Name.TryGetValue(strEst_method, out string estMethodName) ? estMethodName.ToUpper() : "";
                                         if (xarDT.Columns.Contains(ESTABLISH_GROWTH_STAGE)) {
                                             string strGrowthStage = dr[ESTABLISH_GROWTH_STAGE].ToString().Trim();
                                             // Spaces inside the value are removed so text like a
