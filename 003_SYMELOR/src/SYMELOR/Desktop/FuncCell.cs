@@ -548,6 +548,8 @@ namespace SYMELOR.Desktop
                     else
                         boolFcRng.Add(FuncCell.fcTrue);
                 }
+                else if (_fc.isError)
+                    boolFcRng.Add(_fc);
                 // それ以外はTrue
                 else
                     boolFcRng.Add(FuncCell.fcTrue);
@@ -580,6 +582,8 @@ namespace SYMELOR.Desktop
                     else
                         boolFcRng.Add(FuncCell.fcTrue);
                 }
+                else if (_fc.isError)
+                    boolFcRng.Add(_fc);
                 // それ以外はTrue
                 else
                     boolFcRng.Add(FuncCell.fcTrue);
