@@ -7,6 +7,7 @@ using System.Net;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
+using GMap.NET;
 using SYMELOR.Desktop;
 using WebBrowserDialog;
 using Xunit;
@@ -95,6 +96,102 @@ namespace SYMELOR.Tests
             using (c) {
                 byte[] r = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
                 c.GetStream().Write(r, 0, r.Length);
+            }
+        }
+
+        /// <summary>A year of one mean a day, with its running sum in column 5 as Wagri's sums leave it.</summary>
+        static DataTable Summed(int year, double mean)
+        {
+            var dt = Year(year, i => mean);
+            for (int i = 0; i < 365; i++) dt.Rows[i][5] = (mean * (i + 1)).ToString();
+            return dt;
+        }
+
+        [Fact]
+        public void FailedFetchOfAMeshIsFetchedAgainOnTheNextCall()
+        {
+            _ = server.Value;
+            FormMain.SymelorServer = "https://cloud.example";
+            WebDav.Setup(FormMain.SymelorServer, new NetworkCredential("wxtest", "wxpass123"));
+            Options.WagriAccessTime = "";
+            Assert.True(Wagri.Check());     // a token that stays for 50 minutes
+            string token = Wagri.accessToken;
+            const int mesh = Mesh + 1;      // a mesh no other test keeps
+            try {
+                Wagri.accessToken = "トークン";    // a header HttpClient refuses: the fetch fails
+                Wagri.InitSingle2(mesh, 0);
+                Assert.True(Wagri.stopPast);
+            } finally { Wagri.accessToken = token; }
+
+            Wagri.InitSingle2(mesh, 0);
+
+            Assert.False(Wagri.stopPast);
+            Assert.Equal(365, Wagri.dicMetDataLY2[mesh].Rows.Count);
+        }
+
+        [Fact]
+        public void AreaPaintOfAPeriodInLastYearSumsLastYear()
+        {
+            int y = DateTime.Today.Year;
+            FormMain old = Program.MainForm, f = BatchOpenTests.MainWindow();
+            var saved = Tuple.Create(WxController.lstMesh3rd, WxController.lstMesh3Poly, Options.WxSumStartA, Options.WxSumEndA);
+            try {
+                // two cells: the first is the warmer this year, the cooler last year
+                WxController.lstMesh3rd = new List<int> { Mesh, Mesh + 1 };
+                GMapPolygon2 Cell(double lng) => new GMapPolygon2(new List<PointLatLng> { new PointLatLng(35.5, lng), new PointLatLng(35.51, lng), new PointLatLng(35.51, lng + .01), new PointLatLng(35.5, lng) }, lng, lng + .01, 35.5, 35.51);
+                WxController.lstMesh3Poly = new List<GMapPolygon2> { Cell(139.5), Cell(139.51) };
+                Wagri.dicMetData = new Dictionary<int, DataTable> { { Mesh, Summed(y, 20) }, { Mesh + 1, Summed(y, 10) } };
+                Wagri.dicMetDataLY = new Dictionary<int, DataTable> { { Mesh, Summed(y - 1, 5) }, { Mesh + 1, Summed(y - 1, 15) } };
+                Options.WxSumStartA = new DateTime(y - 1, 10, 1);
+                Options.WxSumEndA = new DateTime(y - 1, 10, 31);
+
+                WxController.ShowPaintedMesh(0, true);
+
+                var warm = (ColorRange)typeof(WxController).GetField("crWarm", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                Assert.Equal(warm.ColorAtIndex(0), WxController.lstMesh3Poly[0].FillColor);
+                Assert.Equal(warm.ColorAtIndex(7), WxController.lstMesh3Poly[1].FillColor);
+            } finally {
+                WxController.ShowPaintedMesh(-1, true);
+                WxController.lstMesh3rd = saved.Item1; WxController.lstMesh3Poly = saved.Item2;
+                Options.WxSumStartA = saved.Item3; Options.WxSumEndA = saved.Item4;
+                Program.MainForm = old;
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AreaCsvGivesEachMeshItsOwnPastYears()
+        {
+            int y = WxSingleForm.ThisYear;
+            FormMain old = Program.MainForm, f = BatchOpenTests.MainWindow();
+            var saved = Tuple.Create(WxController.lstMesh3rd, Options.xWxMode);
+            var form = (WxSingleForm)FormatterServices.GetUninitializedObject(typeof(WxSingleForm));
+            var tabs = new TabControl();
+            tabs.TabPages.Add("積算気温");
+            Field(form, "tabSelector", tabs);
+            string csv = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),
+                "1kmメッシュ気象情報：" + Options.WxMesh3MetCenter + "の周辺[" + Options.WxMeshSquareSize + "x" + Options.WxMeshSquareSize + "].csv");
+            try {
+                Options.xWxMode = 2;
+                WxController.lstMesh3rd = new List<int> { Mesh, Mesh + 1 };
+                WxSingleForm.Mesh3rd = Mesh;
+                WxSingleForm.sumStartDate = new DateTime(y, 1, 1);
+                WxSingleForm.sumEndDate = new DateTime(y, 1, 2);
+                Wagri.dicMetData = new Dictionary<int, DataTable> { { Mesh, Year(y, i => 1) }, { Mesh + 1, Year(y, i => 2) } };
+                Wagri.dicMetDataLY = new Dictionary<int, DataTable> { { Mesh, Year(y - 1, i => 3) }, { Mesh + 1, Year(y - 1, i => 4) } };
+                Wagri.dicMetDataAVR = new Dictionary<int, DataTable> { { Mesh, Year(y, i => 5, true) }, { Mesh + 1, Year(y, i => 6, true) } };
+                Directory.CreateDirectory(Path.GetDirectoryName(csv));
+
+                typeof(WxSingleForm).GetMethod("btnCSV_Click", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+
+                var lines = File.ReadAllLines(csv).SkipWhile(l => !l.StartsWith("[" + (Mesh + 1) + "]")).ToList();
+                Assert.StartsWith("平均気温（" + (y - 1) + "）,4,4,", lines.First(l => l.StartsWith("平均気温（" + (y - 1))));
+                Assert.StartsWith("平均気温（平年）,6,6,", lines.First(l => l.StartsWith("平均気温（平年）")));
+            } finally {
+                File.Delete(csv);
+                WxController.lstMesh3rd = saved.Item1; Options.xWxMode = saved.Item2;
+                Program.MainForm = old;
+                f.Dispose();
             }
         }
 

@@ -323,7 +323,8 @@ namespace SYMELOR.Desktop
                 lDtMet.Add(dtAVR);
                 lDtMet.Add(dtA3);
 
-                if (lDataTable.Count > 0)
+                // A failed fetch is not kept, so the next call for this mesh fetches again.
+                if (!stopPast && lDataTable.Count > 0)
                 {
                     try
                     {
@@ -343,7 +344,7 @@ namespace SYMELOR.Desktop
                     {                       
                     }
                 }
-                else
+                else if (!stopPast)
                 {
                     lDataTable.Add(currentMesh3rd, lDtMet);
                 }

@@ -494,10 +494,10 @@ namespace SYMELOR.Desktop
                             // Within one year, the value is the column 5 total at the end day,
                             // minus its total at the start day, plus the start day's column 2
                             // value, so the start day counts once. For example, 900 − 300 + 12 =
-                            // 612.
+                            // 612. A period within last year reads last year's table.
                             if (Options.WxSumEndA.Year == Options.WxSumStartA.Year)
                             {
-                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = (Options.WxSumEndA.Year < DateTime.Today.Year ? Wagri.dicMetDataLY : Wagri.dicMetData)[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[2].ToString();
@@ -532,7 +532,7 @@ namespace SYMELOR.Desktop
                             int idx = lstMesh3rd.IndexOf(mesh3rd);
                             if (Options.WxSumEndA.Year == Options.WxSumStartA.Year)
                             {
-                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = (Options.WxSumEndA.Year < DateTime.Today.Year ? Wagri.dicMetDataLY : Wagri.dicMetData)[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[5].ToString();
                                 string a3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[2].ToString();
@@ -601,7 +601,7 @@ namespace SYMELOR.Desktop
                             float f = 0;
                             if (Options.WxSumEndA.Year == Options.WxSumStartA.Year)
                             {
-                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = (Options.WxSumEndA.Year < DateTime.Today.Year ? Wagri.dicMetDataLY : Wagri.dicMetData)[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[1].ToString();
@@ -632,7 +632,7 @@ namespace SYMELOR.Desktop
                             int idx = lstMesh3rd.IndexOf(mesh3rd);
                             if (Options.WxSumEndA.Year == Options.WxSumStartA.Year)
                             {
-                                var dt = Options.WHFlg ? Wagri.dicMetData[mesh3rd] : Wagri.dicMetData[mesh3rd];
+                                var dt = (Options.WxSumEndA.Year < DateTime.Today.Year ? Wagri.dicMetDataLY : Wagri.dicMetData)[mesh3rd];
                                 string a1 = dt.Rows[Options.WxSumEndA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a2 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[6].ToString();
                                 string a3 = dt.Rows[Options.WxSumStartA.DayOfYear - 1].ItemArray[1].ToString();

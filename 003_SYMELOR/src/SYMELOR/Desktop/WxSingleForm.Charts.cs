@@ -540,9 +540,9 @@ namespace SYMELOR.Desktop
                     {
                         object[] dicL;
                         if (Options.WHFlg)
-                            dicL = Wagri.dicMetDataLY[Mesh3rd].Rows[i].ItemArray;
+                            dicL = Wagri.dicMetDataLY[mesh3].Rows[i].ItemArray;
                         else
-                            dicL = Wagri.dicMetDataLY[Mesh3rd].Rows[i].ItemArray;
+                            dicL = Wagri.dicMetDataLY[mesh3].Rows[i].ItemArray;
 
                         tempM2L += dicL[2].ToString() + ",";
                         tempM1L += dicL[3].ToString() + ",";
@@ -551,9 +551,9 @@ namespace SYMELOR.Desktop
 
                         object[] dicL2;
                         if (Options.WHFlg)
-                            dicL2 = Wagri.dicMetDataAVR[Mesh3rd].Rows[i].ItemArray;
+                            dicL2 = Wagri.dicMetDataAVR[mesh3].Rows[i].ItemArray;
                         else
-                            dicL2 = Wagri.dicMetDataAVR[Mesh3rd].Rows[i].ItemArray;
+                            dicL2 = Wagri.dicMetDataAVR[mesh3].Rows[i].ItemArray;
 
                         tempM2L2 += dicL2[2].ToString() + ",";
                         tempM1L2 += dicL2[3].ToString() + ",";
