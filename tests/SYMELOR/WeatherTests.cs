@@ -51,13 +51,19 @@ namespace SYMELOR.Tests
             return dt;
         }
 
-        [Fact]
-        public void PointWeatherComesFromWagri()
+        /// <summary>The local SYMELOR server signed in as the weather user, with no WAGRI token kept.</summary>
+        static void SignedInWithoutAToken()
         {
             _ = server.Value;
             FormMain.SymelorServer = "https://cloud.example";
             WebDav.Setup(FormMain.SymelorServer, new NetworkCredential("wxtest", "wxpass123"));
             Options.WagriAccessTime = "";
+        }
+
+        [Fact]
+        public void PointWeatherComesFromWagri()
+        {
+            SignedInWithoutAToken();
             Options.WxStdTemp = 10;
             Wagri.latestPastDataMesh = 0;
             WxSingleForm.Mesh3rd = Mesh;
@@ -110,10 +116,7 @@ namespace SYMELOR.Tests
         [Fact]
         public void FailedFetchOfAMeshIsFetchedAgainOnTheNextCall()
         {
-            _ = server.Value;
-            FormMain.SymelorServer = "https://cloud.example";
-            WebDav.Setup(FormMain.SymelorServer, new NetworkCredential("wxtest", "wxpass123"));
-            Options.WagriAccessTime = "";
+            SignedInWithoutAToken();
             Assert.True(Wagri.Check());     // a token that stays for 50 minutes
             string token = Wagri.accessToken;
             const int mesh = Mesh + 1;      // a mesh no other test keeps
