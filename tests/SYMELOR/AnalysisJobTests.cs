@@ -23,6 +23,7 @@ namespace SYMELOR.Tests
         static readonly int[] Yield = { 540, 600, 480, 520, 610, 500, 590, 450 };
 
         /// <summary>Eight fields 圃場1..8 in two rows of four; columns 名前, 品種, 面積, 収量.</summary>
+        static FormMain own;
         static FormMain Open()
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;     // no message loop here: later async tests must not post to one
@@ -44,17 +45,17 @@ namespace SYMELOR.Tests
                 }
                 wb.SaveAs(path);
             }
-            var main = typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm");
-            if (main.GetValue(null) == null) {
+            // this class's own main window: another class's may be closed or hidden by now
+            if (own == null || own.IsDisposed) {
                 Environment.CurrentDirectory = TestEnv.NewTempDir();
-                var m = new FormMain();
-                main.SetValue(null, m);
-                m.LegendForm = new LegendForm { TopLevel = false };      // as formMain_Load makes it after sign-in
-                m.Controls.Add(m.LegendForm);
+                own = new FormMain();
+                own.LegendForm = new LegendForm { TopLevel = false };      // as formMain_Load makes it after sign-in
+                own.Controls.Add(own.LegendForm);
             }
+            typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.Program").GetField("MainForm").SetValue(null, own);
             FileIO.ReadDataBaseX(path);
             Assert.Equal(8, FileIO.ShpData.DtSelected.Rows.Count);
-            return (FormMain)main.GetValue(null);
+            return own;
         }
 
         static readonly Type Route = typeof(FormMain).Assembly.GetType("SYMELOR.Desktop.RoutePlanner");
