@@ -124,12 +124,35 @@ namespace SYMELOR.Tests
                 Wagri.accessToken = "トークン";    // a header HttpClient refuses: the fetch fails
                 Wagri.InitSingle2(mesh, 0);
                 Assert.True(Wagri.stopPast);
+                WxSingleForm.Mesh3rd = mesh;        // and the point weather's fetch of that mesh
+                Wagri.InitSingle();
+                Assert.True(Wagri.stopPast);
             } finally { Wagri.accessToken = token; }
 
             Wagri.InitSingle2(mesh, 0);
 
             Assert.False(Wagri.stopPast);
             Assert.Equal(365, Wagri.dicMetDataLY2[mesh].Rows.Count);
+            Wagri.InitSingle();
+            Assert.Equal(365, Wagri.dicMetDataLY[mesh].Rows.Count);
+        }
+
+        [Fact]
+        public void NormalYearsKeepEveryDayWhenOneYearFails()
+        {
+            SignedInWithoutAToken();
+            int y = WxSingleForm.ThisYear;
+            DataTable avr = Year(y, i => 0).Clone();
+            // a kept answer for last year's means that is no JSON: its three tries fail
+            var kept = typeof(Wagri).GetField("WXDate", BindingFlags.Static | BindingFlags.NonPublic);
+            kept.SetValue(null, new List<List<string>> { new List<string> { (y - 1) + "-01-01", (y - 1) + "-12-31", "TMP_mea", "unavailable" } });
+            try {
+                Wagri.GetPastAver(avr, new DateTime(y, 1, 1), new DateTime(y, 12, 31));
+            } finally { kept.SetValue(null, new List<List<string>>()); }
+
+            Assert.False(Wagri.stopPastAvr);
+            Assert.Equal(365, avr.Rows.Count);
+            Assert.Equal("1231", avr.Rows[364][0].ToString());
         }
 
         [Fact]

@@ -214,8 +214,8 @@ namespace SYMELOR.Desktop
             dicMetDataAVR.Add(latestPastDataMesh, dtAVR);
 
             // The dictionaries are filled before this check, so callers can still see partially
-            // filled tables when a fetch fails.
-            if (stopPast || stopPastAvr) { return; } //エラーだったら中断する。
+            // filled tables when a fetch fails; the mesh is forgotten so that the next call fetches again.
+            if (stopPast || stopPastAvr) { latestPastDataMesh = 0; return; } //エラーだったら中断する。
 
             // The previous-year and average sums are computed before this year's sums. Both
             // methods use the lstMesh3rd that was just set to this single mesh.
@@ -1248,11 +1248,9 @@ namespace SYMELOR.Desktop
                                             List<AveTempData> AvalueExclude = new List<AveTempData>();
                                             for (int j = 0; j < dayIns; j++)
                                             {
-                                                // The placeholder list tags every entry with the
-                                                // from date. Its dates will not match the real
-                                                // years, so those indexes are skipped by the
-                                                // date-equality check below.
-                                                AvalueExclude.Add(new AveTempData { Date = from.ToString("MMdd"), Value = 0 });
+                                                // The placeholder list tags each entry with its own
+                                                // day, so its zeros join the mean of that day below.
+                                                AvalueExclude.Add(new AveTempData { Date = from.AddDays(j).ToString("MMdd"), Value = 0 });
                                             }
                                             AvalueExclude.RemoveAll(data => data.Date == "0229"); //ここから0229のデータを削除。
                                             YearDevidedDatas.Add(AvalueExclude);
