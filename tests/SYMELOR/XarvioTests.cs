@@ -162,6 +162,37 @@ namespace SYMELOR.Tests
             } finally { Program.MainForm = savedMain; }
         }
 
+        [Fact]
+        public async Task SeasonOfACropWithNoName_IsReadWithItsUuid_InBothReads()
+        {
+            var saved = Tuple.Create(Options.xarvioID, Options.xarvioPW, XarvioMan.FARMNAME, FileIO.ShpData, Program.MainForm);
+            try {
+                await Task.Run(async () => {  // off the runner's context, as in OfflineSync_... above
+                    XarvioMan man = await NewFarm("pw-6");
+                    string crop = Guid.NewGuid().ToString();   // a crop the program has no name for
+                    XarFieldInfo field = await man.xarAPI.CreateField("北の畑", "[[[[140.1,36.1],[140.102,36.1],[140.102,36.101],[140.1,36.101],[140.1,36.1]]]]");
+                    await man.xarAPI.CreateCropSeason(field.Uuid, crop, "", new DateTime(2026, 5, 1), 5, "", "", "", "");
+                    var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
+                    form.statusLabel = new ToolStripStatusLabel(); form.statusStrip = new StatusStrip();
+                    typeof(FormMain).GetField("ProgressBar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, new ToolStripProgressBar());
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);  // as OfflineSync_... above
+                    Program.MainForm = form;
+                    typeof(XarvioMan).GetField("smXar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(man, FormatterServices.GetUninitializedObject(typeof(SlidingMenuXarvio)));
+                    FileIO.ShpData = new ShapeData();
+                    FileIO.ShpData.DtSelected.Columns.Add(XarvioMan.FIELD_NAME);
+                    FileIO.ShpData.DtSelected.Rows.Add("北の畑");
+
+                    await man.PrepareDB_ALL();
+                    Assert.Equal(crop, man.jarvioDB.FieldList.Single().Crop);
+                    await man.PrepareDB_ALL_Extend();   // with the past seasons
+                    Assert.Equal(crop, man.jarvioDB.FieldList.Single().Crop);
+                });
+            } finally {
+                Options.xarvioID = saved.Item1; Options.xarvioPW = saved.Item2; XarvioMan.FARMNAME = saved.Item3;
+                FileIO.ShpData = saved.Item4; Program.MainForm = saved.Item5;
+            }
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]

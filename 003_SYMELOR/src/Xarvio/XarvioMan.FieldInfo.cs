@@ -36,8 +36,8 @@ namespace Xarvio {
             break;
           }
         }
-      } else
-        await dicGetFieldTask[dicCropUuid2Name[xarCropSeason.CropUuid]](xarfield, xarCropSeason, index);
+      } else if (dicCropUuid2Name.TryGetValue(xarCropSeason.CropUuid, out string loaderCrop) && dicGetFieldTask.ContainsKey(loaderCrop))
+        await dicGetFieldTask[loaderCrop](xarfield, xarCropSeason, index);   // an unknown crop loads nothing and shows its raw UUID below
       FieldInfo f = new FieldInfo();
       f.xarFieldInfo = xarfield;
       f.xarCropSeason = xarCropSeason;

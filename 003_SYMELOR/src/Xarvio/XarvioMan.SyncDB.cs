@@ -109,14 +109,14 @@ namespace Xarvio
 
         private async Task GetFieldInfo_TaskX(XarFieldInfo xarfield, XarCropSeason xarCropSeason, int index)
         {
-            // The crop name picked here selects the per-crop loader; both this lookup and the one
-            // on the next line throw KeyNotFoundException for an unknown crop UUID or a crop with
-            // no loader, and the task then faults.
-            string CropUuid = dicCropUuid2Name[xarCropSeason.CropUuid];
+            // The crop name picked here selects the per-crop loader; an unknown crop UUID or a crop
+            // with no loader loads nothing, and the record below shows the raw UUID.
+            string CropUuid;
             // The loader must fill xarAPI's per-index lists before they are read below; every
             // ...ListList[index] access depends on SetSize having sized them to at least index +
             // 1.
-            await dicGetFieldTask[CropUuid](xarfield, xarCropSeason, index);
+            if (dicCropUuid2Name.TryGetValue(xarCropSeason.CropUuid, out CropUuid) && dicGetFieldTask.ContainsKey(CropUuid))
+                await dicGetFieldTask[CropUuid](xarfield, xarCropSeason, index);
 
             FieldInfo fieldInfo = new FieldInfo();
             fieldInfo.xarFieldInfo = xarfield;
