@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -77,11 +78,27 @@ namespace SYMELOR.Tests
                 }
             };
             t.Start();
+            // the continuation after its await runs on this thread, as on the program's UI thread (WinForms' own context
+            // posts to the thread that made the first control, which need not be this test's)
+            var saved = System.Threading.SynchronizationContext.Current;
+            var ui = new ThisThread();
+            bool auto = WindowsFormsSynchronizationContext.AutoInstall;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(ui);
             AccessController.ChangePWAsync();
-            TestEnv.WaitFor(() => { Application.DoEvents(); return shown != null; }, 15000);
+            TestEnv.WaitFor(() => { Application.DoEvents(); ui.Run(); return shown != null; }, 15000);
+            System.Threading.SynchronizationContext.SetSynchronizationContext(saved);
+            WindowsFormsSynchronizationContext.AutoInstall = auto;
             t.Stop();
             signIn = (id, pw) => AccessController.CheckIDPW(id, pw);
             return shown;
+        }
+
+        sealed class ThisThread : System.Threading.SynchronizationContext
+        {
+            readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => posted.Enqueue(() => d(state));
+            public void Run() { while (posted.TryDequeue(out var a)) a(); }
         }
 
         [Fact]
