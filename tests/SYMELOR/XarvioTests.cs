@@ -57,6 +57,15 @@ namespace SYMELOR.Tests
             return man;
         }
 
+        /// <summary>The main window's status line and progress bar, which the reads write to, without the rest of it.</summary>
+        static FormMain StatusLine()
+        {
+            var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
+            form.statusLabel = new ToolStripStatusLabel(); form.statusStrip = new StatusStrip();
+            typeof(FormMain).GetField("ProgressBar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, new ToolStripProgressBar());
+            return form;
+        }
+
         [Fact]
         public async Task OfflineSync_OfOneUser_WritesTheFarmsFieldsToItsFile()
         {
@@ -172,9 +181,7 @@ namespace SYMELOR.Tests
                     string crop = Guid.NewGuid().ToString();   // a crop the program has no name for
                     XarFieldInfo field = await man.xarAPI.CreateField("北の畑", "[[[[140.1,36.1],[140.102,36.1],[140.102,36.101],[140.1,36.101],[140.1,36.1]]]]");
                     await man.xarAPI.CreateCropSeason(field.Uuid, crop, "", new DateTime(2026, 5, 1), 5, "", "", "", "");
-                    var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-                    form.statusLabel = new ToolStripStatusLabel(); form.statusStrip = new StatusStrip();
-                    typeof(FormMain).GetField("ProgressBar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, new ToolStripProgressBar());
+                    var form = StatusLine();
                     System.Threading.SynchronizationContext.SetSynchronizationContext(null);  // as OfflineSync_... above
                     Program.MainForm = form;
                     typeof(XarvioMan).GetField("smXar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(man, FormatterServices.GetUninitializedObject(typeof(SlidingMenuXarvio)));
@@ -209,9 +216,7 @@ namespace SYMELOR.Tests
                     Assert.True(await man.PrepareDB());
 
                     // the xarvio sheet: the void field kept void and the cabbage field with a new variety and sowing date
-                    var form = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-                    form.statusLabel = new ToolStripStatusLabel(); form.statusStrip = new StatusStrip();
-                    typeof(FormMain).GetField("ProgressBar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, new ToolStripProgressBar());
+                    var form = StatusLine();
                     form.DGV = new DGVX();
                     System.Threading.SynchronizationContext.SetSynchronizationContext(null);  // as OfflineSync_... above
                     Program.MainForm = form;
